@@ -1,0 +1,9 @@
+namespace Common.DTOs.EmailAddress
+{
+    public class EmailAddressDto
+    {
+        public int AccountId { get; set; }
+        public string Address { get; set; }
+        public int EmailAddressId { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common.DTOs.ExtendedStay
+{
+    public class PassNumberColorDto
+    {
+        public string PassColor { get; set; }
+        public string PassNumber { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.DTOs.PropertyManagment
+{
+    public class PropertyManagementDto
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.DTOs.TowCount
+{
+    public class TowCountDto
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Dispatch.Models
+{
+    public class VehicleProcessingModel
+    {
+        public int LocationId { get; set; }
+
+        public int ProcessingId { get; set; }
+
+        public int Status { get; set; }
+
+        public int TowId { get; set; }
+
+        public DateTime UpdateDateTime { get; set; }
+    }
+}

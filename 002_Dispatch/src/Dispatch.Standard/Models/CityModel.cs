@@ -1,0 +1,8 @@
+namespace Dispatch.Models
+{
+    public class CityModel
+    {
+        public int CityId { get; set; }
+        public string CityName { get; set; }
+    }
+}

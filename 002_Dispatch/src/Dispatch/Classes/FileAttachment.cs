@@ -1,0 +1,12 @@
+namespace Dispatch.Classes
+{
+    public static class FileAttachment
+    {
+        public enum Type
+        {
+            Image,
+            Other,
+            Unknown
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Dispatch.Classes;
+
+public enum LogLevel
+{
+    Information,
+    Warning,
+    Error
+}

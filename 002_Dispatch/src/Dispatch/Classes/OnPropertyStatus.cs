@@ -1,0 +1,10 @@
+namespace Dispatch.Classes
+{
+    public enum OnPropertyStatus
+    {
+        Open,
+        Cancelled,
+        Completed,
+        NoneMoved
+    }
+}

@@ -1,0 +1,8 @@
+namespace Dispatch.Classes;
+
+public enum PeriodLength
+{
+    Weekly = 1,
+    Monthly,
+    Yearly
+}

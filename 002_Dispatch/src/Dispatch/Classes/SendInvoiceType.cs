@@ -1,0 +1,9 @@
+namespace Dispatch.Classes;
+
+public enum SendInvoiceType
+{
+    None,
+    InvoiceOnly,
+    InvoiceAndPictures,
+    OwnerInfoOnly
+}

@@ -1,0 +1,8 @@
+namespace Dispatch.Classes;
+
+public enum ShiftReportType
+{
+    EndOfShift,
+    EndOfDay,
+    Reprint
+}

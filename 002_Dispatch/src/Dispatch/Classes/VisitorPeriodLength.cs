@@ -1,0 +1,8 @@
+namespace Dispatch.Classes;
+
+public enum VisitorPeriodLength
+{
+    Weekly = 1,
+    Monthly,
+    Yearly
+}

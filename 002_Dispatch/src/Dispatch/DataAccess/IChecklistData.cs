@@ -1,0 +1,19 @@
+using Dispatch.Models.Reminder;
+using Refit;
+
+namespace Dispatch.DataAccess;
+
+public interface IChecklistData
+{
+    [Post("/Checklist")]
+    Task<ApiResponse<int>> Create(ChecklistModel checklistItem);
+
+    [Delete("/Checklist/{id}")]
+    Task<ApiResponse<bool>> Delete(int id);
+
+    [Delete("/Checklist")]
+    Task<ApiResponse<bool>> DeleteAll();
+
+    [Get("/Checklist/Active")]
+    Task<ApiResponse<List<ChecklistModel>>> GetActive([Query(CollectionFormat.Multi)] List<int> locations);
+}

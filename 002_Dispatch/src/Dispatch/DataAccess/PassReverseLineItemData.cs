@@ -1,0 +1,5 @@
+namespace Dispatch.DataAccess;
+
+public partial interface IPassReverseLineItemData
+{
+}

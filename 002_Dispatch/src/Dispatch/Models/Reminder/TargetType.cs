@@ -1,0 +1,14 @@
+namespace Dispatch.Models.Reminder
+{
+    public enum TargetType
+    {
+        None,
+        VisitorList,
+        Invoice,
+        InvoiceAndPictures,
+        OwnerInfo,
+        TowReport,
+        TowRequest,
+        OnProperty
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace Dispatch.Models
+{
+    public class StickerModel
+    {
+        public DateTime DateEntered { get; set; }
+        public DateTime? DateUpdated { get; set; }
+        public string EnteredBy { get; set; }
+        public int Id { get; set; }
+        public bool? IsVoid { get; set; }
+        public bool PostedToSlack { get; set; }
+        public int PropertyId { get; set; }
+        public string StickerNumber { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Dispatch.Models
+{
+    public enum UserType
+    {
+        Driver,
+        Dispatcher,
+        Manager,
+        Admin
+    }
+}

@@ -1,0 +1,12 @@
+using Dispatch.Models;
+using FluentValidation;
+
+namespace Dispatch.Validation;
+
+public class VisitorAddressValidator : AbstractValidator<VisitorAddressModel>
+{
+    public VisitorAddressValidator()
+    {
+        RuleFor(a => a.StreetAddress).NotEmpty().WithMessage("Address must be entered.");
+    }
+}

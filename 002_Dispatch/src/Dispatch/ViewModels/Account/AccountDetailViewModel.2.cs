@@ -1,0 +1,82 @@
+using AutoMapper;
+using Caliburn.Micro;
+using Dispatch.Classes;
+using Common.Enums.Account;
+using Dispatch.Exceptions;
+using Dispatch.Models;
+using Common.DTOs.Account;
+using Dispatch.OutRoutr;
+using Dispatch.Properties;
+using Dispatch.Services;
+using Dispatch.Static;
+using Dispatch.ViewModels.AccountLine;
+using Dispatch.ViewModels.AccountUpdate;
+using Dispatch.ViewModels.AccountViolation;
+using Dispatch.ViewModels.File.FileUpload;
+using Dispatch.ViewModels.File.FileViewCard;
+using Microsoft.AspNetCore.SignalR.Client;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Http;
+using Refit;
+using System.Windows;
+using Common.DTOs.Account.AccountNote;
+using Common;
+using Notification.Wpf;
+using Dispatch.ViewModels.BannedVehicle;
+using Dispatch.ViewModels.AccountWarningNote;
+using Common.Enums.DefaultValue;
+
+namespace Dispatch.ViewModels.Account;
+
+public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
+{
+    private async Task UpdateOnHoldList()
+    {
+        try
+        {
+            var defaultValues = AppState.GetDefaultValues((int)DefaultValueModelId.Default);
+            var accounts = await _accountRepository.GetAccountsOnHold(new List<int>() { (int)AccountOnHoldFilter.HasWarningNote });
+            var formattedMessage = BuildAccountsOnHoldString(accounts);
+            var slackClient = new SlackClient(defaultValues.SlackToken);
+            var result = await slackClient.UpdateMessageAsync(defaultValues.OnHoldListSlackChannel,
+                defaultValues.OnHoldListSlackTimeStamp,
+                formattedMessage);
+
+            if (!result)
+            {
+                NotificationHandler.ShowNotification(
+                    title: "Unable to update Slack list.",
+                    message: "Slack Client returned false.",
+                    notificationType: NotificationType.Warning);
+            }
+        }
+        catch (AppException e)
+        {
+            NotificationHandler.ShowNotification(
+                title: "Unable to update Slack list.",
+                message: e.Message,
+                notificationType: NotificationType.Warning);
+        }
+    }
+
+    private async Task HandleUpdateClicked()
+    {
+        await _windowManager.ShowDialogAsync(
+            new AccountUpdateDetailViewModel(_windowManager, _eventAggregator, _httpClientFactory, Account.AccountId),
+            null, SetOwnerToThis());
+    }
+
+    private async Task AddWarning()
+    {
+        await _windowManager.ShowDialogAsync(
+            new AccountWarningDetailViewModel(Account, _windowManager, _eventAggregator, _httpClientFactory),
+            null, SetOwnerToThis());
+    }
+
+    private async Task BanVehicle()
+    {
+        await _windowManager.ShowDialogAsync(
+            new BannedVehicleViewModel(Account, _windowManager, _eventAggregator, _httpClientFactory),
+            null, SetOwnerToThis());
+    }
+}

@@ -1,0 +1,55 @@
+using AutoUpdaterDotNET;
+using Caliburn.Micro;
+using Common.Classes;
+using Dispatch.Models;
+using Dispatch.ViewModels.Authentication;
+using Dispatch.ViewModels.Calendar;
+using Dispatch.ViewModels.Document;
+using Dispatch.ViewModels.DoNotTow;
+using Dispatch.ViewModels.DoNotTowSearch;
+using Dispatch.ViewModels.FaultInformation;
+using Dispatch.ViewModels.Settings;
+using Dispatch.ViewModels.UserActivity;
+using Dispatch.Wrappers;
+using NLog;
+using System;
+using System.Threading.Tasks;
+using System.Windows;
+using Common.Legacy;
+using Common.Enums;
+using AutoMapper;
+using System.Net.Http;
+using Dispatch.ViewModels.Impound;
+using Dispatch.ViewModels.AuthorizedBy;
+using System.Windows.Media.Media3D;
+using Dispatch.Services;
+using System.Windows.Controls;
+using Dispatch.ViewModels.Reporting;
+using Microsoft.AspNetCore.SignalR.Client;
+using Microsoft.Extensions.DependencyInjection;
+using System.Windows.Media.Animation;
+using MaterialDesignThemes.Wpf;
+using Dispatch.ViewModels.Legacy;
+using System.Net.Sockets;
+using System.Security.Policy;
+
+namespace Dispatch.ViewModels
+{
+    public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEvent>
+    {
+        public async Task SearchDna()
+        {
+            await _windowManager.ShowWindowAsync(new DoNotTowSearchViewModel(_httpClientFactory), null, this.SetOwnerToThis());
+        }
+
+        public async Task OpenDoNotTow()
+        {
+            await _windowManager.ShowWindowAsync(new DoNotTowViewModel(_windowManager, _eventAggregator, _httpClientFactory), null, this.SetOwnerToThis());
+        }
+
+        public async Task DocumentLog()
+        {
+            await _windowManager.ShowWindowAsync(new AccountDocumentLogViewModel(_windowManager, _eventAggregator, _httpClientFactory, _mapper), null, this.SetOwnerToThis());
+        }
+    }
+}

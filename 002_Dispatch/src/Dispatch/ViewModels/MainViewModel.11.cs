@@ -1,0 +1,39 @@
+using System;
+using System.Security.Principal;
+using System.Threading.Tasks;
+using System.Windows;
+using Caliburn.Micro;
+using Common.Classes;
+using Common.Enums;
+using Common.ObjClasses;
+using Dispatch.Classes;
+using Dispatch.Models;
+using Dispatch.ViewModels.Account;
+using Dispatch.ViewModels.Assignments;
+using Dispatch.ViewModels.EmailLog;
+using Dispatch.ViewModels.EmailTemplate;
+using Dispatch.ViewModels.Motorcycles;
+using Dispatch.ViewModels.Reporting;
+using Dispatch.ViewModels.Tow;
+using Dispatch.ViewModels.ELocate;
+
+namespace Dispatch.ViewModels
+{
+    public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEvent>
+    {
+        private async void ShowDriverTotals(object _)
+        {
+            await _windowManager!.ShowDialogAsync(new DriverTotalsViewModel(_httpClientFactory), null, SetOwnerToThis());
+        }
+
+        private async Task ShowELocate(object _)
+        {
+            await _windowManager!.ShowWindowAsync(new ELocateSearchViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
+        }
+
+        private async Task ShowEmailLog(object _)
+        {
+            await _windowManager!.ShowWindowAsync(new EmailLogViewModel(_windowManager, _httpClientFactory), null, SetOwnerToThis());
+        }
+    }
+}

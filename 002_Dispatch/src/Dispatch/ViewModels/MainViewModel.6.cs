@@ -1,0 +1,45 @@
+using AutoMapper;
+using Caliburn.Micro;
+using Common.Classes;
+using Dispatch.Extensions;
+using Dispatch.Models;
+using Dispatch.Threads;
+using Dispatch.ViewModels.Customers;
+using Dispatch.ViewModels.Fuel;
+using Dispatch.ViewModels.Invoices;
+using Dispatch.ViewModels.Maintenance;
+using Dispatch.ViewModels.Notifications;
+using Dispatch.ViewModels.OnProperty;
+using Dispatch.ViewModels.Quarterly;
+using Dispatch.ViewModels.Repairs;
+using Dispatch.ViewModels.Signs;
+using Dispatch.ViewModels.TowRequest;
+using Dispatch.ViewModels.TowRequest.Filters;
+using Dispatch.ViewModels.Vehicles;
+using Dispatch.ViewModels.Vendors;
+using MaterialDesignThemes.Wpf;
+using MaterialDesignThemes.Wpf.Transitions;
+using Microsoft.Extensions.DependencyInjection;
+using System;
+using System.Threading.Tasks;
+using System.Windows;
+
+namespace Dispatch.ViewModels;
+
+public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEvent>
+{
+    public async Task NewTow()
+    {
+        await _windowManager.ShowDialogAsync(new NewTowRequestViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
+    }
+
+    public async Task NewSignRequest()
+    {
+        await _windowManager.ShowDialogAsync(new SignDetailViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
+    }
+
+    public async Task NewOnProperty()
+    {
+        await _windowManager.ShowDialogAsync(new OnPropertyDetailViewModel(_windowManager, _eventAggregator, _httpClientFactory), null, SetOwnerToThis());
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows;
+using System.Windows.Controls;
+using MaterialDesignExtensions.Controls;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Dispatch.Views.OnHold
+{
+    public partial class OnHoldView : MaterialWindow
+    {
+        public OnHoldView()
+        {
+            InitializeComponent();
+        }
+    }
+}

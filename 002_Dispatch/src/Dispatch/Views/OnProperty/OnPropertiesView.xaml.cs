@@ -1,0 +1,12 @@
+using MaterialDesignExtensions.Controls;
+
+namespace Dispatch.Views.OnProperty
+{
+    public partial class OnPropertiesView : MaterialWindow
+    {
+        public OnPropertiesView()
+        {
+            InitializeComponent();   
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows;
+using System.Windows.Controls;
+using MaterialDesignExtensions.Controls;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Dispatch.Views.PendingAccount
+{
+    public partial class PendingAccountDetailView : MaterialWindow
+    {
+        public PendingAccountDetailView()
+        {
+            InitializeComponent();
+        }
+    }
+}

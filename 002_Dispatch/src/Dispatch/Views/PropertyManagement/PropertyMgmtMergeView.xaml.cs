@@ -1,0 +1,15 @@
+using System.Windows;
+using System.Windows.Controls;
+using MaterialDesignExtensions.Controls;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Dispatch.Views.PropertyManagement
+{
+    public partial class PropertyMgmtMergeView : MaterialWindow
+    {
+        public PropertyMgmtMergeView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Windows;
+using AutoMapper;
+using Caliburn.Micro;
+using Common.Classes;
+using Common.Exceptions;
+using EVLALIO.Bramero.Data.Models.WiFiModels;
+using Dispatch.Assets.Theme;
+using Dispatch.Helpers;
+using Dispatch.Models;
+using Dispatch.Services;
+using Dispatch.Services.API;
+using Dispatch.Services.Result;
+using Dispatch.ViewModels.Account;
+using Dispatch.ViewModels.AccountClear;
+using Dispatch.ViewModels.Auth;
+using Dispatch.ViewModels.Certificates;
+using Dispatch.ViewModels.Dialogs;
+using Dispatch.ViewModels.Drivers;
+using Dispatch.ViewModels.Home;
+using Dispatch.ViewModels.Hosts;
+using Dispatch.ViewModels.InformationAccounts;
+using Dispatch.ViewModels.ResultsOfServices;
+using Dispatch.ViewModels.Location;
+using Dispatch.ViewModels.MikroReader;
+using Dispatch.ViewModels.Searches;
+using Dispatch.ViewModels.Reports;
+using Dispatch.ViewModels.Settings;
+using Help = Dispatch.Views.Help.Help;
+
+namespace Dispatch.ViewModels
+{
+    using AccountsViewModel = Account.AccountsViewModel;
+
+
+    public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEvent>
+    {
+        #region Private Methods
+
+        private async System.Threading.Tasks.Task AccountClearAsync()
+        {
+            await _windowManager.ShowWindowAsync(new AccountsClearViewModel(_eventAggregator, _httpClientFactory), null,
+                SetOwnerToThis());
+        }
+
+        private async System.Threading.Tasks.Task OpenAccountsReportAsync()
+        {
+            await _windowManager.ShowDialogAsync(new AccountsReportViewModel(_mapper, _httpClientFactory), null,
+                SetOwnerToThis());
+        }
+
+        private async System.Threading.Tasks.Task OpenAccountsWithVisitorsAsync()
+        {
+            await _windowManager.ShowDialogAsync(new AccountsWithVisitorsViewModel(_mapper, _httpClientFactory), null,
+                SetOwnerToThis());
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+using Dispatch.ViewModels;
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+
+namespace Dispatch.Views.Account
+{
+	/// <summary>
+	/// Interaction logic for ParkingRuleView.xaml
+	/// </summary>
+	public partial class ParkingRuleView : MaterialWindow
+	{
+		public ParkingRuleView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using Dispatch.ViewModels;
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+
+namespace Dispatch.Views.AccountClear
+{
+	/// <summary>
+	/// Interakt logic for AccountClearView.xaml
+	/// </summary>
+	public partial class AccountClearView : MaterialWindow
+	{
+		public AccountClearView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using Dispatch.ViewModels;
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+
+namespace Dispatch.Views.AccountClear
+{
+	/// <summary>
+	/// Interaction logic for AccountsClearView.xaml
+	/// </summary>
+	public partial class AccountsClearView : MaterialWindow
+	{
+		public AccountsClearView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using Dispatch.Properties;
+using Dispatch.ViewModels;
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+
+namespace Dispatch.Views.AccountUpdate
+{
+	/// <summary>
+	/// Interakt logic for AccountUpdateDetailView.xaml
+	/// </summary>
+	public partial class AccountUpdateDetailView : MaterialWindow
+	{
+		public AccountUpdateDetailView()
+		{
+			InitializeComponent();
+		}
+	}
+}

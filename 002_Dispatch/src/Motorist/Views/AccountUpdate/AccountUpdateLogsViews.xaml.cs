@@ -1,0 +1,17 @@
+using Dispatch.ViewModels;
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+
+namespace Dispatch.Views.AccountUpdateLog
+{
+	/// <summary>
+	/// Interakt logic for AccountUpdateLogsView.xaml
+	/// </summary>
+	public partial class AccountUpdateLogsView : MaterialWindow
+	{
+		public AccountUpdateLogsView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using Dispatch.ViewModels;
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+
+namespace Dispatch.Views.AccountUpdateNotification
+{
+	/// <summary>
+	/// Interakt logic for AccountUpdateNotificationView.xaml
+	/// </summary>
+	public partial class AccountUpdateNotificationView : MaterialWindow
+	{
+		public AccountUpdateNotificationView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+namespace Microsoft.Office.Interop.Word
+{
+  [Guid("00020968-0000-0000-C000-000000000046")]
+  [DefaultMember("Name")]
+  [TypeIdentifier]
+  [ComImport]
+  public interface Bookmark
+  {
+    [DispId(0)]
+    string Name { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+    [DispId(1)]
+    Range Range { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+  }
+}

@@ -1,0 +1,49 @@
+using AutoMapper;
+using Caliburn.Micro;
+using Dispatch.EventModels;
+using Dispatch.Models;
+using Dispatch.Models.Account;
+using Dispatch.Services.Account;
+using Dispatch.Services.ELocate;
+using Dispatch.Services.EmailAddress;
+using Dispatch.Utilities;
+using Dispatch.ViewModels.ELocate;
+using MaterialDesignThemes.Wpf;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Http;
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace Dispatch.ViewModels.Account
+{
+    public partial class AccountDetailViewModel : Caliburn.Micro.Screen, IHandle<AppEvent>
+    {
+        private async void AddELocate(ELocateModel eLocate)
+        {
+            if (eLocate == null) return;
+            await _windowManager.ShowDialogAsync(new ELocateDetailViewModel(eLocate.ELocatorId, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
+            LoadELocates();
+        }
+
+        private async Task AddEmail(EmailAddressModel email)
+        {
+            if (email == null) return;
+            await _windowManager.ShowDialogAsync(new EmailAddressViewModel(email.EmailAddressId, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
+            LoadEmailAddresses();
+        }
+
+        private async Task AddNote(AccountNoteModel note)
+        {
+            if (note == null) return;
+            await _windowManager.ShowDialogAsync(new AccountNoteViewModel(note.Id, _windowManager, _eventAggregator, _httpClientFactory), null, SetOwnerToThis());
+            LoadNotes();
+        }
+
+        private async Task AddOnHold(Common.DTOs.OnHold.OnHoldDto onHold)
+        {
+            await _windowManager.ShowDialogAsync(new AccountOnHoldViewModel(onHold, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
+            LoadOnHolds();
+        }
+    }
+}

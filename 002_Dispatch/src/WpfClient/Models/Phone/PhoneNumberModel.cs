@@ -1,0 +1,7 @@
+namespace Dispatch.Models.Phone;
+
+public class PhoneNumberModel
+{
+  public int Id { get; set; }
+  public string PhoneNumber { get; set; } = null!;
+}

@@ -1,0 +1,10 @@
+namespace Dispatch.Views.Account;
+
+/// <summary>
+/// Interaction logic for AccountNoteView.xaml
+/// </summary>
+public partial class AccountNoteView {
+    public AccountNoteView() {
+        InitializeComponent();
+    }
+}

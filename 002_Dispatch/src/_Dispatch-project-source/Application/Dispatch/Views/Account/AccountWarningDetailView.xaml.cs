@@ -1,0 +1,10 @@
+namespace Dispatch.Views.Account;
+
+/// <summary>
+/// Interaction logic for AccountWarningDetailView.xaml
+/// </summary>
+public partial class AccountWarningDetailView {
+    public AccountWarningDetailView() {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Dispatch.Views.Account;
+
+public partial class AccountsView {
+    public AccountsView() {
+        InitializeComponent();
+    }
+}

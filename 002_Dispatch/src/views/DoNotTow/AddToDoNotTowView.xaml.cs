@@ -1,0 +1,11 @@
+using MaterialDesignExtensions.Controls;
+
+namespace Dispatch.Views.DoNotTow;
+
+public partial class AddToDoNotTowView : MaterialWindow
+{
+    public AddToDoNotTowView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,11 @@
+using MaterialDesignExtensions.Controls;
+
+namespace Dispatch.Views.DoNotTow;
+
+public partial class DoNotTowView : MaterialWindow
+{
+    public DoNotTowView()
+    {
+        InitializeComponent();
+    }
+}

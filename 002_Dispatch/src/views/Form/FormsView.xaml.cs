@@ -1,0 +1,11 @@
+using MaterialDesignExtensions.Controls;
+
+namespace Dispatch.Views.Form;
+
+public partial class FormsView : MaterialWindow
+{
+    public FormsView()
+    {
+        InitializeComponent();
+    }
+}

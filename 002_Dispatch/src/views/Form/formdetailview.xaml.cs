@@ -1,0 +1,13 @@
+using Dispatch.ViewModels.Form;
+using MaterialDesignExtensions.Controls;
+
+namespace Dispatch.Views.Form
+{
+    public partial class FormDetailView : MaterialWindow
+    {
+        public FormDetailView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows;
+using MaterialDesignExtensions.Controls;
+
+namespace Dispatch.Views.Testing;
+
+public partial class VisitorTestingView : MaterialWindow
+{
+    public VisitorTestingView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,16 @@
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Dispatch.Views.Calendar;
+
+/// <summary>
+/// Interaction logic for CalendarEventDetailView.xaml
+/// </summary>
+public partial class CalendarEventDetailView : MaterialWindow
+{
+    public CalendarEventDetailView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,17 @@
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Dispatch.Views.ChangeLog
+{
+    /// <summary>
+    /// Interaction logic for ChangeLogView.xaml
+    /// </summary>
+    public partial class ChangeLogView : MaterialWindow
+    {
+        public ChangeLogView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Dispatch.Views.Checklist;
+
+/// <summary>
+/// Interaction logic for ChecklistCompletionView.xaml
+/// </summary>
+public partial class ChecklistCompletionView : MaterialWindow
+{
+    public ChecklistCompletionView()
+    {
+        InitializeComponent();
+    }
+}

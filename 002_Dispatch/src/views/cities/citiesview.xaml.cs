@@ -1,0 +1,12 @@
+using MaterialDesignExtensions.Controls;
+using System.Windows.Controls;
+
+namespace Dispatch.Views.Cities;
+
+public partial class CitiesView : MaterialWindow
+{
+    public CitiesView()
+    {
+        InitializeComponent();
+    }
+}

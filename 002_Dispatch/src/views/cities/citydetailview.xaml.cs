@@ -1,0 +1,16 @@
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Dispatch.Views.Cities;
+
+/// <summary>
+/// Interaction logic for CityDetailView.xaml
+/// </summary>
+public partial class CityDetailView : MaterialWindow
+{
+    public CityDetailView()
+    {
+        InitializeComponent();
+    }
+}

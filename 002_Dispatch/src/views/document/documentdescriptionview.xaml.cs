@@ -1,0 +1,17 @@
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Dispatch.Views.Document
+{
+    /// <summary>
+    /// Interaction logic for DocumentDescriptionView.xaml
+    /// </summary>
+    public partial class DocumentDescriptionView : MaterialWindow
+    {
+        public DocumentDescriptionView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Dispatch.Views.Document;
+
+/// <summary>
+/// Interaction logic for DocumentListView.xaml
+/// </summary>
+public partial class DocumentListView : MaterialWindow
+{
+    public DocumentListView()
+    {
+        InitializeComponent();
+    }
+}

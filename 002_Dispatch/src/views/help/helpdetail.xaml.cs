@@ -1,0 +1,14 @@
+using Dispatch.ViewModels.Help;
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+
+namespace Dispatch.Views.Help
+{
+    public partial class HelpDetailView : MaterialWindow
+    {
+        public HelpDetailView()
+        {
+            InitializeComponent();
+        }
+    }
+}

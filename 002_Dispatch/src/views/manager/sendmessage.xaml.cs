@@ -1,0 +1,14 @@
+using Dispatch.ViewModels.Manager;
+using MaterialDesignExtensions.Controls;
+using System.Windows;
+
+namespace Dispatch.Views.Manager
+{
+    public partial class SendMessageView : MaterialWindow
+    {
+        public SendMessageView()
+        {
+            InitializeComponent();
+        }
+    }
+}
