@@ -6,6 +6,7 @@ using Common.DTOs.Police;
 using Common.DTOs.Tow_Truck;
 using Common.DTOs.TowYard;
 using Common.DTOs.User;
+using Common.DTOs.VehicleBuyer;
 using Common.DTOs.VehicleProcessing;
 using Common.DTOs.VehicleWeight;
 

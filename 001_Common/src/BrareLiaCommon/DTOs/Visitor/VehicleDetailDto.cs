@@ -1,0 +1,12 @@
+namespace Common.DTOs.Visitor;
+
+public class VehicleDetailDto
+{
+    public int CallsInPeriod { get; set; }
+    public string? Color { get; set; }
+    public int Id { get; set; }
+    public bool IsEligible { get; set; } = true;
+    public string? Make { get; set; }
+    public string? Model { get; set; }
+    public string? Plate { get; set; }
+}
