@@ -5,9 +5,7 @@ using Common.DTOs.Account;
 using Common.DTOs.User;
 using Common.Static;
 using Dispatch.Models.TowNote;
-using Dispatch.ProgramExtensions;
 using Dispatch.Providers;
-using Dispatch.ProviderSources;
 using Dispatch.Services;
 using Dispatch.Views;
 using Dispatch.Views.Tow;
@@ -27,7 +25,6 @@ using PhotoType = Common.Static.PhotoType;
 using TowStatus = Common.Classes.TowStatus;
 using UserNameDto = Common.DTOs.User.UserNameDto;
 using Common.DTOs.Police;
-using Common.Reports;
 
 namespace Dispatch.ViewModels.Tow;
 

@@ -1,5 +1,4 @@
 using Common.DTOs.Account;
-using Common.Enums;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 

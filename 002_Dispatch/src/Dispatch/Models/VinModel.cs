@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Common.Tools;
 using Newtonsoft.Json;
 
 namespace Dispatch.Models

@@ -1,4 +1,3 @@
-using Common.DTOs.Towbook.OnProperty;
 using Dispatch.DataAccess;
 using Dispatch.Exceptions;
 using Dispatch.Extensions;

@@ -6,7 +6,6 @@ using AutoMapper;
 using Caliburn.Micro;
 using Dispatch.Helpers;
 using Dispatch.Models;
-using Dispatch.Translations;
 using FluentValidation;
 using Microsoft.AspNetCore.SignalR.Client;
 using NLog;

@@ -4,16 +4,10 @@ using System.Threading.Tasks;
 using System.Windows;
 using Caliburn.Micro;
 using Common.Classes;
-using Common.Enums;
-using Common.ObjClasses;
 using Dispatch.Classes;
 using Dispatch.Models;
 using Dispatch.ViewModels.Account;
-using Dispatch.ViewModels.Assignments;
 using Dispatch.ViewModels.EmailLog;
-using Dispatch.ViewModels.EmailTemplate;
-using Dispatch.ViewModels.Motorcycles;
-using Dispatch.ViewModels.Reporting;
 using Dispatch.ViewModels.Tow;
 using Dispatch.ViewModels.ELocate;
 

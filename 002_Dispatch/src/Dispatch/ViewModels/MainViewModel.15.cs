@@ -1,9 +1,6 @@
 using AutoUpdaterDotNET;
 using Caliburn.Micro;
 using Common.Classes;
-using Common.Classes.DailyLogSummaryResponse;
-using Common.Enums;
-using MaterialDesignThemes.Wpf;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Http;
@@ -16,13 +13,8 @@ using System.Windows.Threading;
 using Dispatch.Classes;
 using Dispatch.Models;
 using Dispatch.ViewModels.VisitorCalls;
-using Dispatch.ViewModels.Jobs;
 using Dispatch.ViewModels.Reports;
-using Dispatch.ViewModels.BookedHours;
-using Dispatch.ViewModels.Communications;
-using Dispatch.ViewModels.WorkOrders;
 using Dispatch.ViewModels.Form;
-using Dispatch.ViewModels.HelpViewModels;
 
 namespace Dispatch.ViewModels;
 

@@ -1,10 +1,7 @@
 using AutoMapper;
 using Dispatch.Models;
 using Dispatch.ViewModels.Account;
-using Dispatch.ViewModels.Accounting;
-using Dispatch.ViewModels.Billing;
 using Dispatch.ViewModels.Calendar;
-using Dispatch.ViewModels.Drivers;
 using Dispatch.ViewModels.Reports;
 using System;
 using System.Net.Http;

@@ -1,17 +1,8 @@
 using AutoUpdaterDotNET;
 using Caliburn.Micro;
 using Common.Classes;
-using Common.DTOs.ClientEvent;
-using Common.DTOs.Load;
-using Common.Enums;
 using Dispatch.Models;
-using Dispatch.ViewModels.Inspection;
-using Dispatch.ViewModels.Persons;
-using Dispatch.ViewModels.Relocate;
 using Dispatch.ViewModels.Reports;
-using Dispatch.ViewModels.Scales;
-using Dispatch.ViewModels.Util;
-using Dispatch.ViewModels.VehicleCheckin;
 using Dispatch.ViewModels.VehicleProcessing;
 using Dispatch.ViewModels.VisitorCalls;
 using Microsoft.AspNetCore.SignalR.Client;

@@ -1,4 +1,3 @@
-using Dispatch.Models.ResidentCall;
 
 namespace Dispatch.Models.Visitor_Call
 {

@@ -1,4 +1,3 @@
-using Common.DTOs.Calls.Reports;
 using Dispatch.Extensions;
 using Dispatch.Models.Visitor_Call;
 using Dispatch.Reports.Components;

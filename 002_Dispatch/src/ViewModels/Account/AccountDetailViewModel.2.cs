@@ -5,10 +5,8 @@ using AutoMapper;
 using Caliburn.Micro;
 using Dispatch.Models;
 using Dispatch.Models.Account;
-using Dispatch.Utils;
 using Dispatch.ViewModels.ChangeLog;
 using Dispatch.ViewModels.VisitorCalls;
-using MaterialDesignThemes.Wpf;
 using NLog;
 
 namespace Dispatch.ViewModels.Account

@@ -6,7 +6,6 @@ using Dispatch.Exceptions;
 using Dispatch.Models;
 using Dispatch.Services;
 using Dispatch.Static;
-using Dispatch.ViewModels.Nexcess;
 using Notification.Wpf;
 using System.ComponentModel;
 using System.Net.Http;

@@ -1,5 +1,4 @@
 using Dispatch.ViewModels.ExtendedStay;
-using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.ExtendedStay
 {

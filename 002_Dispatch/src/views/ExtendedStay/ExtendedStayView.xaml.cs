@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using Dispatch.ViewModels.ExtendedStay;
-using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.ExtendedStay;
 

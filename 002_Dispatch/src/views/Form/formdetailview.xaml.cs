@@ -1,5 +1,4 @@
 using Dispatch.ViewModels.Form;
-using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Form
 {

@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Signs;
 

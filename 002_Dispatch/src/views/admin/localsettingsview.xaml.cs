@@ -1,4 +1,3 @@
-using MaterialDesignExtensions.Controls;
 using System.Windows;
 using System.Windows.Controls;
 

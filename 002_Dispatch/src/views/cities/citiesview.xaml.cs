@@ -1,4 +1,3 @@
-using MaterialDesignExtensions.Controls;
 using System.Windows.Controls;
 
 namespace Dispatch.Views.Cities;

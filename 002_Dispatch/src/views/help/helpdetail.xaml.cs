@@ -1,5 +1,4 @@
 using Dispatch.ViewModels.Help;
-using MaterialDesignExtensions.Controls;
 using System.Windows;
 
 namespace Dispatch.Views.Help

@@ -1,4 +1,3 @@
-using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Help
 {

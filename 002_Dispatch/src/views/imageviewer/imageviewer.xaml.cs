@@ -1,6 +1,5 @@
 using Dispatch.Classes;
 using Dispatch.ViewModels.ImageViewer;
-using MaterialDesignExtensions.Controls;
 using Notification.Wpf;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Dispatch.ViewModels.Location;
-using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Location
 {

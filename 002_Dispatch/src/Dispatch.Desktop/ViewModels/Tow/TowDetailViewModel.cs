@@ -1,20 +1,8 @@
 using Caliburn.Micro;
 using Dispatch.Models;
-using Dispatch.Models.AuditEntry;
-using Dispatch.Models.RideshareUpload;
-using Dispatch.Models.Shared;
-using Dispatch.Models.TowDocument;
-using Dispatch.Models.TowDocumentUpload;
-using Dispatch.Models.TowHistory;
-using Dispatch.Models.TowLocation;
 using Dispatch.Models.TowNote;
-using Dispatch.Models.TowRequestPhoto;
-using Dispatch.Models.TowStatusUpdate;
-using Dispatch.ViewModels.Communications;
 using Dispatch.ViewModels.TowNote;
 using Dispatch.ViewModels.TowRequest;
-using Dispatch.CustomServices;
-using MaterialDesignThemes.Wpf;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Extensions.DependencyInjection;
 using Refit;
@@ -25,8 +13,6 @@ using System.Windows;
 using Dispatch.Services;
 using Application = System.Windows.Application;
 using DayOfWeek = Dispatch.Models.DataType.DayOfWeek;
-using Dispatch.Infrastructure;
-using Dispatch.Infrastructure.Validation;
 
 namespace Dispatch.ViewModels.Tow
 {

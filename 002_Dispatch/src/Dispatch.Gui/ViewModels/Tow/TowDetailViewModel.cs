@@ -1,15 +1,11 @@
 using Caliburn.Micro;
-using Common.Enums;
 using Dispatch.Classes;
-using Dispatch.Classes.Managers;
 using Dispatch.Exceptions;
 using Dispatch.Extensions;
 using Dispatch.Models;
 using Dispatch.Services;
 using Dispatch.Static;
-using Dispatch.ViewModels.Contact;
 using Dispatch.ViewModels.ImageViewer;
-using Dispatch.ViewModels.NoteEditor;
 using FluentValidation.Results;
 using MimeKit;
 using Notification.Wpf;

@@ -1,17 +1,12 @@
 using AutoMapper;
 using AutoUpdaterDotNET;
 using Caliburn.Micro;
-using Common.Helpers;
-using Dispatch.DataModels;
 using Dispatch.Exceptions;
 using Dispatch.Helpers;
 using Dispatch.Models;
 using Dispatch.Properties;
 using Dispatch.ViewModels.Account;
-using Dispatch.ViewModels.Claim;
 using Dispatch.ViewModels.Document;
-using Dispatch.ViewModels.Renewal;
-using Dispatch.ViewModels.Task;
 using Dispatch.ViewModels.User;
 using Dispatch.ViewModels.VisitorCalls;
 using MailKit.Net.Smtp;
@@ -25,11 +20,6 @@ using System.Windows;
 using System.Windows.Controls;
 using AutoCompleteTextBox.Helpers;
 using Common.Classes;
-using Dispatch.DataModels.Account;
-using Dispatch.DataModels.Task;
-using Dispatch.DataModels.VisitorCall;
-using Common.Responses;
-using Common.Helpers.AutoCompleteTextboxHelper;
 
 #pragma warning disable CS0436 // Type conflicts with imported type
 

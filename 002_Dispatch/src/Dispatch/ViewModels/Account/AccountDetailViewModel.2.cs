@@ -1,30 +1,21 @@
 using AutoMapper;
 using Caliburn.Micro;
 using Dispatch.Classes;
-using Common.Enums.Account;
 using Dispatch.Exceptions;
 using Dispatch.Models;
 using Common.DTOs.Account;
-using Dispatch.OutRoutr;
 using Dispatch.Properties;
 using Dispatch.Services;
 using Dispatch.Static;
-using Dispatch.ViewModels.AccountLine;
 using Dispatch.ViewModels.AccountUpdate;
-using Dispatch.ViewModels.AccountViolation;
-using Dispatch.ViewModels.File.FileUpload;
-using Dispatch.ViewModels.File.FileViewCard;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Http;
 using Refit;
 using System.Windows;
-using Common.DTOs.Account.AccountNote;
 using Common;
 using Notification.Wpf;
 using Dispatch.ViewModels.BannedVehicle;
-using Dispatch.ViewModels.AccountWarningNote;
-using Common.Enums.DefaultValue;
 
 namespace Dispatch.ViewModels.Account;
 

@@ -1,15 +1,10 @@
 using System;
 using System.Threading.Tasks;
 using Caliburn.Micro;
-using Dispatch.EntityModels;
 using Dispatch.Models;
 using Dispatch.Services;
-using Dispatch.Services.Response.Common;
-using Dispatch.Utils;
-using Dispatch.ViewModels.GateCheck;
 using Dispatch.ViewModels.OnHold;
 using Dispatch.Views.Account;
-using MaterialDesignThemes.Wpf;
 using Refit;
 using System.Text.Json;
 using Notification.Wpf;

@@ -1,14 +1,10 @@
 using Caliburn.Micro;
-using Common.Constants;
-using Dispatch.eCitation.Logic;
-using Dispatch.Handlers;
 using Dispatch.ViewModels.Signs;
 using Dispatch.ViewModels.ParkingRule;
 using System.Threading.Tasks;
 using System.Windows;
 using AutoMapper;
 using Dispatch.Models;
-using Dispatch.Models.PropertyManagement;
 using Refit;
 using InputType = Common.Constants.InputType;
 using Dispatch.ViewModels.Account;

@@ -1,8 +1,6 @@
 using Caliburn.Micro;
 using Common.Classes;
-using Common.Constants;
 using Common.DTOs.Account;
-using Common.DTOs.HaulingCompanies;
 using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Models;

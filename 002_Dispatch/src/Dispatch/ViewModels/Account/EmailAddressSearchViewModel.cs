@@ -4,7 +4,6 @@ using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Models.Email_Address;
 using Dispatch.Services;
-using MaterialDesignThemes.Wpf;
 using System.Net.Http;
 using System.Threading.Tasks;
 

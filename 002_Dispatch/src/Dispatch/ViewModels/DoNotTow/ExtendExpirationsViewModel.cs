@@ -1,6 +1,5 @@
 using Caliburn.Micro;
 using Common.Classes;
-using Common.Constants;
 using Common.DTOs.DoNotTow;
 using Dispatch.Classes;
 using Dispatch.Exceptions;

@@ -9,7 +9,6 @@ using Dispatch.Exceptions;
 using Dispatch.Models;
 using Dispatch.Providers;
 using Dispatch.Reports.ExtendedStay;
-using Dispatch.Reports.ExtendedVisitorPass;
 using Dispatch.Services;
 using Dispatch.Static;
 using System;

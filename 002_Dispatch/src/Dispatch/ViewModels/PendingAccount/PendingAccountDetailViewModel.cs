@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using Common.DTOs.PendingAccount;
 using Dispatch.Classes;
-using Dispatch.Events;
 using Dispatch.Exceptions;
 using Dispatch.Models;
 using Dispatch.Services;

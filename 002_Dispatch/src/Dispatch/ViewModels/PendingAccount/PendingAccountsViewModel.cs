@@ -7,7 +7,6 @@ using System.Windows;
 using Caliburn.Micro;
 using Common.DTOs.PendingAccount;
 using Dispatch.Classes;
-using Dispatch.Events;
 using Dispatch.Exceptions;
 using Dispatch.Models;
 using Dispatch.Services;

@@ -8,13 +8,8 @@ using Dispatch.Helpers;
 using Dispatch.Models;
 using NLog;
 using Caliburn.Micro;
-using Common.DTO;
-using Dispatch.ViewModels.Partner;
 using Dispatch.ViewModels.DoNotTow;
 using Dispatch.ViewModels.ChangeLog;
-using Dispatch.ViewModels.RateSheet;
-using Common.DTO.TrelloIntegration;
-using Dispatch.Interfaces.TrelloIntegration;
 
 namespace Dispatch.ViewModels.Tow
 {

@@ -1,14 +1,9 @@
 using AutoMapper;
 using Common.Classes;
-using Common.Models;
 using Dispatch.Classes;
 using Dispatch.Exceptions;
-using Dispatch.Interfaces;
 using Dispatch.Models;
-using Dispatch.Services.Api;
 using Dispatch.Static;
-using Dispatch.Utilities;
-using Dispatch.Views.Common;
 using NLog;
 using PropertyChanged;
 using System;

@@ -1,7 +1,6 @@
 using System.Net.Http;
 using Caliburn.Micro;
 using Common.Classes;
-using Common.DTOs.Users;
 using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Models;

@@ -5,7 +5,6 @@ using System.Windows;
 using AutoMapper;
 using Caliburn.Micro;
 using Common.Classes;
-using Common.Dto;
 using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Extensions;

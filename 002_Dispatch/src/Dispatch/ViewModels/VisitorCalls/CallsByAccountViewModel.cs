@@ -7,13 +7,10 @@ using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Extensions;
 using Dispatch.Models;
-using Dispatch.Models.EmployeeTrainingLog;
 using Dispatch.Models.Visitor_Call;
-using Dispatch.Models.VisitorCall;
 using Dispatch.Providers;
 using Dispatch.Reports.VisitorCalls;
 using Dispatch.Services;
-using Dispatch.ViewModels.VisitorCallSearch;
 
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using AutoMapper;
 using Caliburn.Micro;
 using Common.DTOs.Visitor;
-using Dispatch.Enums;
 using Dispatch.Exceptions;
 using Dispatch.Models;
 using Dispatch.Models.Visitor_Call;
@@ -14,7 +13,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using Dispatch.Classes;
-using Dispatch.Models.VisitorCourtesy;
 using Common.DTOs;
 
 namespace Dispatch.ViewModels.VisitorCalls

@@ -1,13 +1,11 @@
 using Caliburn.Micro;
 
-using Common.DTOs.Employee;
 using Common.DTOs.YardList;
 
 using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Services;
 using Dispatch.ViewModels.Tow;
-using Dispatch.Views.Yard_List;
 
 using Notification.Wpf;
 

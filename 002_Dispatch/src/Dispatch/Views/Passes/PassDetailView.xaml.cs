@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using MaterialDesignExtensions.Controls;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Dispatch.Views.Passes

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using Common.Classes;
 using Dispatch.Classes;
-using Dispatch.Enums;
 using Dispatch.Exceptions;
 using Dispatch.Models;
 using Dispatch.Services;

@@ -1,7 +1,6 @@
 using AutoMapper;
 using Caliburn.Micro;
 using Common.Classes;
-using Common.Constants;
 using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Models;

@@ -1,6 +1,5 @@
 using Dispatch.Properties;
 using Dispatch.ViewModels;
-using MaterialDesignExtensions.Controls;
 using System.Windows;
 
 namespace Dispatch.Views.AccountUpdate

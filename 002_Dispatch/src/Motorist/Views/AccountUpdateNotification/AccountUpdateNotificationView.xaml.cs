@@ -1,5 +1,4 @@
 using Dispatch.ViewModels;
-using MaterialDesignExtensions.Controls;
 using System.Windows;
 
 namespace Dispatch.Views.AccountUpdateNotification

@@ -1,14 +1,8 @@
 using AutoMapper;
 using Caliburn.Micro;
-using Dispatch.EventModels;
 using Dispatch.Models;
 using Dispatch.Models.Account;
-using Dispatch.Services.Account;
-using Dispatch.Services.ELocate;
-using Dispatch.Services.EmailAddress;
-using Dispatch.Utilities;
 using Dispatch.ViewModels.ELocate;
-using MaterialDesignThemes.Wpf;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Http;
 using System;

@@ -1,6 +1,5 @@
 using System.Net;
 using Common;
-using Dispatch.ClientSecureStorageModels;
 using Refit;
 
 namespace Dispatch.DataAccess.Client;

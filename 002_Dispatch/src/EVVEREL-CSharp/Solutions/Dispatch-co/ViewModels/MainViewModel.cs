@@ -5,17 +5,12 @@ using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Extensions;
 using Dispatch.Models;
-using Dispatch.Models.EtaResponse;
-using Dispatch.Repositories.ServiceRequests;
-using Dispatch.Repositories.VisitorCalls;
 using Dispatch.ViewModels.VisitorCalls;
 using Dispatch.ViewModels.Form;
 using Notification.Wpf;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Dispatch.Repositories;
-using Dispatch.Views.Dashboard;
 
 namespace Dispatch.ViewModels
 {

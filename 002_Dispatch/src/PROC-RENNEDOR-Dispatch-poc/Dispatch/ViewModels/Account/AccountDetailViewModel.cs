@@ -1,18 +1,6 @@
 using Caliburn.Micro;
-using Dispatch.Common.Forms.BindingModels;
-using Dispatch.Common.Forms;
 using Dispatch.Converters;
-using Dispatch.Dialogs;
-using Dispatch.EmailManagement;
-using Dispatch.EmailManagement.Email;
-using Dispatch.Http.Interfaces;
 using Dispatch.Models;
-using Dispatch.Utilities;
-using Dispatch.Validators;
-using Dispatch.ViewModels.Dialogs;
-using Dispatch.ViewModels.DockingTools;
-using Dispatch.ViewModels.WindowManager;
-using MaterialDesignColors.WpfExample;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.ComponentModel.DataAnnotations;
@@ -21,15 +9,11 @@ using System.Net.Mail;
 using System.Text.Json;
 using System.Threading.Tasks;
 using System.Windows.Shell;
-using Dispatch.ViewModels.Billing;
 using Dispatch.ViewModels.ELocate;
-using Dispatch.ViewModels.TaskManagement;
-using Dispatch.ViewModels.WorkOrder;
 using MimeKit;
 using Newtonsoft.Json;
 using Refit;
 using Dispatch.ViewModels.PropertyManagement;
-using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.ViewModels.Account;
 
