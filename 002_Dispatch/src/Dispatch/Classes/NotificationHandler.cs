@@ -1,0 +1,30 @@
+using Dispatch.Services;
+using Dispatch.Static;
+using Notification.Wpf;
+
+namespace Dispatch.Classes
+{
+    /// <summary>
+    /// Shows a toast in the window's notification area (by its x:Name), or on the desktop where no area is named.
+    /// </summary>
+    public static class NotificationHandler
+    {
+        public static void ShowDefaultError(string title)
+        {
+            ShowNotification(title, Constants.SEELOG);
+        }
+
+        public static void ShowMaterialNotification(string title, string message, NotificationType type)
+        {
+            ShowNotification(title, message, type);
+        }
+
+        /// <param name="expirationTime">Milliseconds the toast stays; -1 keeps it until it is closed.</param>
+        public static void ShowNotification(string title, string message, NotificationType type = NotificationType.Error,
+            string areaName = null, int expirationTime = 5000)
+        {
+            NotifyManager.GetInstance().Show(title, message, type, areaName ?? string.Empty,
+                expirationTime < 0 ? TimeSpan.MaxValue : TimeSpan.FromMilliseconds(expirationTime));
+        }
+    }
+}

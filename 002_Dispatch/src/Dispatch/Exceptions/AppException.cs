@@ -1,0 +1,13 @@
+namespace Dispatch.Exceptions
+{
+    /// <summary>
+    /// A failure the user is told about: its message is shown as it is.
+    /// </summary>
+    public class AppException : Exception
+    {
+        public AppException(string message)
+            : base(message)
+        {
+        }
+    }
+}
