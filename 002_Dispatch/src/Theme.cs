@@ -4,6 +4,7 @@ using System.ComponentModel.Design;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Media;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch
 {

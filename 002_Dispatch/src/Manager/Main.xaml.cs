@@ -3,6 +3,7 @@ using Dispatch.Models;
 using Microsoft.Extensions.DependencyInjection;
 using System.Windows;
 using Dispatch.Reports;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.UI.Main;
 

@@ -8,6 +8,7 @@ using Dispatch.ViewModels.PropertyManagement;
 using Dispatch.ViewModels.User;
 using Microsoft.AspNetCore.SignalR.Client;
 using System.Threading.Tasks;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.ViewModels
 {

@@ -20,6 +20,7 @@ using Microsoft.Extensions.DependencyInjection;
 using System.Windows.Media.Animation;
 using System.Net.Sockets;
 using System.Security.Policy;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.ViewModels
 {

@@ -15,6 +15,7 @@ using Dispatch.Models;
 using Dispatch.ViewModels.VisitorCalls;
 using Dispatch.ViewModels.Reports;
 using Dispatch.ViewModels.Form;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.ViewModels;
 

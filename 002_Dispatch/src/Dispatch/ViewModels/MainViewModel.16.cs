@@ -16,6 +16,7 @@ using static Common.Constants.ReportConstant;
 using CommandResult = Common.DotNetCommunication.CommandResult;
 using System.Windows.Threading;
 using Notification.Wpf;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.ViewModels
 {

@@ -15,6 +15,7 @@ using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
+using MaterialDesignThemes.Wpf;
 using MessageBox = System.Windows.MessageBox;
 
 namespace Dispatch.ViewModels

@@ -20,6 +20,7 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using System.Windows;
 using Notification.Wpf;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.ViewModels
 {

@@ -8,6 +8,7 @@ using Dispatch.Models.Account;
 using Dispatch.ViewModels.ChangeLog;
 using Dispatch.ViewModels.VisitorCalls;
 using NLog;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.ViewModels.Account
 {

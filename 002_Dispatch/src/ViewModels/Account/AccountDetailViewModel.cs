@@ -17,6 +17,7 @@ using Notification.Wpf;
 using System.Net.Http;
 using System.Windows;
 using System.Windows.Media;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.ViewModels.Account
 {

@@ -1,4 +1,5 @@
 using Dispatch.ViewModels.ExtendedStay;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.ExtendedStay
 {

@@ -1,5 +1,6 @@
 using System.Windows.Controls;
 using Dispatch.ViewModels.ExtendedStay;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.ExtendedStay;
 

@@ -1,4 +1,5 @@
 using Dispatch.ViewModels.Form;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Form
 {

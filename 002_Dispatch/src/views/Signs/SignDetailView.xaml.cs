@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Signs;
 

@@ -1,4 +1,5 @@
 using System.Windows;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.TowNote;
 

@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Admin;
 

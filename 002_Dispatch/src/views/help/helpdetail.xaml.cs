@@ -1,5 +1,6 @@
 using Dispatch.ViewModels.Help;
 using System.Windows;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Help
 {

@@ -4,6 +4,7 @@ using Notification.Wpf;
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.ImageViewer
 {

@@ -1,4 +1,5 @@
 using Dispatch.ViewModels.Location;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Location
 {

@@ -1,5 +1,6 @@
 using Dispatch.ViewModels.Manager;
 using System.Windows;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Manager
 {

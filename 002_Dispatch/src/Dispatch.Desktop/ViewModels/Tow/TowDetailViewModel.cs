@@ -11,6 +11,7 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using System.Windows;
 using Dispatch.Services;
+using MaterialDesignThemes.Wpf;
 using Application = System.Windows.Application;
 using DayOfWeek = Dispatch.Models.DataType.DayOfWeek;
 

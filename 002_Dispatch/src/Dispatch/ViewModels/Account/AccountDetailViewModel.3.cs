@@ -10,6 +10,7 @@ using System.Text.Json;
 using Notification.Wpf;
 using Microsoft.AspNetCore.SignalR.Client;
 using Dispatch.ViewModels.ELocate;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.ViewModels.Account
 {

@@ -22,6 +22,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using MailKit;
+using MaterialDesignThemes.Wpf;
 using PackIconKind = MaterialDesignThemes.Wpf.PackIconKind;
 
 namespace Dispatch.ViewModels.Account;

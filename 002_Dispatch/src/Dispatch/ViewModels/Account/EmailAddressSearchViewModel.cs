@@ -6,6 +6,7 @@ using Dispatch.Models.Email_Address;
 using Dispatch.Services;
 using System.Net.Http;
 using System.Threading.Tasks;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.ViewModels.Account
 {

@@ -16,6 +16,8 @@ using ConfirmationDialogViewModel = Dispatch.ViewModels.Dialog.ConfirmationDialo
 using NotificationDialogViewModel = Dispatch.ViewModels.Dialog.NotificationDialogViewModel;
 using System.Windows.Media;
 using AutoCompleteTextBox.Editors;
+using MaterialDesignExtensions.Controls;
+using MaterialDesignThemes.Wpf;
 using NotificationModel = Dispatch.Models.NotificationModel;
 using Color = System.Windows.Media.Color;
 using Task = System.Threading.Tasks.Task;

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Extensions.DependencyInjection;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Manager
 {

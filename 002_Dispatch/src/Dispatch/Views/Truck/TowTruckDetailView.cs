@@ -1,3 +1,4 @@
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Truck;
 

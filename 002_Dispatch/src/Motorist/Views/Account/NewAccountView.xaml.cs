@@ -1,6 +1,7 @@
 using Dispatch.ViewModels;
 using System.Windows;
 using System.Windows.Input;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Account
 {

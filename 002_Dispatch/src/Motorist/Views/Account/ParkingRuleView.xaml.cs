@@ -1,5 +1,6 @@
 using Dispatch.ViewModels;
 using System.Windows;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.Account
 {

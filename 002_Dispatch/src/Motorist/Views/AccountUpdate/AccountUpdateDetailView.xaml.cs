@@ -1,6 +1,7 @@
 using Dispatch.Properties;
 using Dispatch.ViewModels;
 using System.Windows;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.Views.AccountUpdate
 {

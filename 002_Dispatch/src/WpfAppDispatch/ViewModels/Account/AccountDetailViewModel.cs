@@ -8,6 +8,7 @@ using Microsoft.Extensions.Http;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
+using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.ViewModels.Account
 {

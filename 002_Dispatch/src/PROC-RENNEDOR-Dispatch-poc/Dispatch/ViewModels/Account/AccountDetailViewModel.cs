@@ -14,6 +14,7 @@ using MimeKit;
 using Newtonsoft.Json;
 using Refit;
 using Dispatch.ViewModels.PropertyManagement;
+using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.ViewModels.Account;
 

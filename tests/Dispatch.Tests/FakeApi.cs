@@ -1,0 +1,68 @@
+using System.Net;
+using System.Text;
+using System.Text.Json;
+using Caliburn.Micro;
+using Dispatch;
+using Microsoft.Extensions.DependencyInjection;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Dispatch.Tests;
+
+/// <summary>
+/// The company's API as a test sees it: the "api" client's handler. It records each request and answers with
+/// the JSON a test set for its verb and path (404 where none was set).
+/// </summary>
+public class FakeApi : HttpMessageHandler
+{
+    private readonly List<(string Method, string Path, HttpStatusCode Status, string Json)> _answers = new();
+
+    public List<Request> Requests { get; } = new();
+
+    public FakeApi On(string method, string path, object body, HttpStatusCode status = HttpStatusCode.OK)
+    {
+        _answers.Insert(0, (method, path, status, body as string ?? JsonSerializer.Serialize(body, JsonSerializerOptions.Web)));
+        return this;
+    }
+
+    protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+    {
+        var recorded = new Request(request.Method.Method, request.RequestUri!.AbsolutePath, Uri.UnescapeDataString(request.RequestUri.Query),
+            request.Content == null ? null : await request.Content.ReadAsStringAsync(cancellationToken),
+            request.Headers.Authorization?.ToString());
+        lock (Requests)
+        {
+            Requests.Add(recorded);
+        }
+
+        var answer = _answers.FirstOrDefault(a => a.Method == recorded.Method && string.Equals(a.Path, recorded.Path, StringComparison.OrdinalIgnoreCase));
+        return answer.Json == null
+            ? new HttpResponseMessage(HttpStatusCode.NotFound)
+            : new HttpResponseMessage(answer.Status) { Content = new StringContent(answer.Json, Encoding.UTF8, "application/json") };
+    }
+
+    public record Request(string Method, string Path, string Query, string Body, string Authorization);
+
+    /// <summary>
+    /// The services as the bootstrapper joins them, with this fake behind the "api" client.
+    /// </summary>
+    public IServiceProvider Start()
+    {
+        var services = new ServiceCollection();
+        Bootstrapper.ConfigureServices(services);
+        services.AddHttpClient("api").ConfigurePrimaryHttpMessageHandler(() => this);
+        var provider = services.BuildServiceProvider();
+        IoC.GetInstance = (type, key) => provider.GetRequiredService(type);
+        return provider;
+    }
+
+    public static async Task Until(Func<bool> condition)
+    {
+        for (var i = 0; i < 200 && !condition(); i++)
+        {
+            await Task.Delay(25);
+        }
+
+        Assert.True(condition(), "timed out");
+    }
+}
