@@ -1,4 +1,5 @@
 // Stand-in for the Notification.Wpf package (not served here): only what the client calls.
+// NotificationConstants: the background brushes of the kinds of notification, set by App.OnStartup and MainViewModel.
 using System.Windows.Media;
 
 namespace Notification.Wpf.Constants
