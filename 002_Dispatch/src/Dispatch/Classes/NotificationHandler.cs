@@ -19,12 +19,21 @@ namespace Dispatch.Classes
             ShowNotification(title, message, type);
         }
 
+        public static void ShowNotification(NotificationContent content, int expirationTime = -1)
+        {
+            NotifyManager.GetInstance().Show(content, string.Empty, Expiration(expirationTime));
+        }
+
         /// <param name="expirationTime">Milliseconds the toast stays; -1 keeps it until it is closed.</param>
         public static void ShowNotification(string title, string message, NotificationType type = NotificationType.Error,
             string areaName = null, int expirationTime = 5000)
         {
-            NotifyManager.GetInstance().Show(title, message, type, areaName ?? string.Empty,
-                expirationTime < 0 ? TimeSpan.MaxValue : TimeSpan.FromMilliseconds(expirationTime));
+            NotifyManager.GetInstance().Show(title, message, type, areaName ?? string.Empty, Expiration(expirationTime));
+        }
+
+        private static TimeSpan Expiration(int milliseconds)
+        {
+            return milliseconds < 0 ? TimeSpan.MaxValue : TimeSpan.FromMilliseconds(milliseconds);
         }
     }
 }
