@@ -1,0 +1,33 @@
+namespace Dispatch.Extensions
+{
+    public static class StringExtensions
+    {
+        /// <summary>
+        /// The first characters of a text, as many as fit a form's field.
+        /// </summary>
+        public static string First(this string value, int length)
+        {
+            return value == null || value.Length <= length ? value : value.Substring(0, length);
+        }
+
+        /// <summary>
+        /// A ten-digit phone number as (555) 555-0100; anything else as it was typed.
+        /// </summary>
+        public static string ToPhoneNumberFormat(this string phoneNumber)
+        {
+            if (phoneNumber == null)
+            {
+                return null;
+            }
+
+            var digits = new string(phoneNumber.Where(char.IsDigit).ToArray());
+
+            if (digits.Length == 11 && digits[0] == '1')
+            {
+                digits = digits.Substring(1);
+            }
+
+            return digits.Length == 10 ? $"({digits[..3]}) {digits[3..6]}-{digits[6..]}" : phoneNumber;
+        }
+    }
+}
