@@ -1,5 +1,5 @@
-using AccountNameModel = Dispatch.Common.DTOs.Account.AccountNameDto;
-using UserNameModel = Dispatch.Common.DTOs.User.UserNameDto;
+using AccountNameModel = Common.DTOs.Account.AccountNameDto;
+using UserNameModel = Common.DTOs.User.UserNameDto;
 
 namespace Dispatch.Models.AccountClear;
 

@@ -1,4 +1,4 @@
-using UserNameDto = Dispatch.Common.DTOs.User.UserNameDto;
+using UserNameDto = Common.DTOs.User.UserNameDto;
 
 namespace Dispatch.Models.Deleted_Record;
 

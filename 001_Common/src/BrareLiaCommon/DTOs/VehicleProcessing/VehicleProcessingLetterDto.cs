@@ -1,0 +1,5 @@
+namespace Common.DTOs.VehicleProcessing;
+
+public class VehicleProcessingLetterDto
+{
+}

@@ -1,0 +1,8 @@
+namespace Common.DTOs.YardList;
+
+public class YardListItemDto
+{
+    public bool IsInYard { get; set; }
+    public int VehicleId { get; set; }
+    public int YardListId { get; set; }
+}

@@ -1,0 +1,12 @@
+namespace Common.Classes;
+
+public enum VehicleProcessingStatus
+{
+    Entered,
+    Inventory,
+    First,
+    Closed,
+    Deleted,
+    Siezed,
+    Unassigned
+}

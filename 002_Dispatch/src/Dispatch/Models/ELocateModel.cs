@@ -1,0 +1,8 @@
+using Common.DTOs.ELocate;
+
+namespace Dispatch.Models
+{
+    public class ELocateModel : ELocateDto
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Common.DTOs.EmailAddress;
+
+namespace Dispatch.Models
+{
+    public class EmailAddressModel : EmailAddressDto
+    {
+    }
+}

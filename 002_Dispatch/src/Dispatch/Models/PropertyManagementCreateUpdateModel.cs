@@ -1,0 +1,6 @@
+namespace Dispatch.Models
+{
+    public class PropertyManagementCreateUpdateModel
+    {
+    }
+}

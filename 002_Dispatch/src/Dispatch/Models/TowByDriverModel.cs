@@ -1,0 +1,11 @@
+using System;
+
+namespace Dispatch.Models
+{
+    public class TowByDriverModel
+    {
+        public string AccountName { get; set; }
+        public string IccInvoiceNumber { get; set; }
+        public DateTime? TowedDateTime { get; set; }
+    }
+}

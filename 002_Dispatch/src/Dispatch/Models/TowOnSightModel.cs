@@ -1,0 +1,8 @@
+using Common.DTOs.TowOnSight;
+
+namespace Dispatch.Models
+{
+    public class TowOnSightModel : TowOnSightMobileDto
+    {
+    }
+}

@@ -1,0 +1,51 @@
+using AutoMapper;
+using Caliburn.Micro;
+using Common.DTOs.Account;
+using Common.DTOs.User;
+using PropertyChanged;
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace Dispatch.Models
+{
+    [AddINotifyPropertyChangedInterface]
+    public class TowRequestDetailModel
+    {
+        public AccountNameDto Account { get; set; }
+        public string Address { get; set; }
+        public string CallerName { get; set; }
+        public string CallerPhone { get; set; }
+        public string CallType { get; set; }
+        public int? CompletedBy { get; set; }
+        public UserNameDto CompletedByNavigation { get; set; }
+        public UserNameDto Driver { get; set; }
+        public int? ELocatorId { get; set; }
+        public int EnteredBy { get; set; }
+        public UserNameDto EnteredByNavigation { get; set; }
+        public DateTime? FutureDateTime { get; set; }
+        public bool? IsResidentCall { get; set; }
+        public DateTime? LastNotificationDateTime { get; set; }
+        public string Location { get; set; }
+        public int LocationId { get; set; }
+        public string Reason { get; set; }
+        public int RequestStatus { get; set; }
+        public string SlackChannel { get; set; }
+        public string SlackTimestamp { get; set; }
+        public int? StickerHours { get; set; }
+        public bool StickerOnly { get; set; }
+        public DateTime? TimeCalled { get; set; }
+        public DateTime? TimeCompleted { get; set; }
+        public DateTime? TimeStickered { get; set; }
+        public int? TowId { get; set; }
+        public int TowRequestId { get; set; }
+        public string VehicleColor { get; set; }
+        [NotMapped]
+        public string VehicleFull => $"{VehicleYear} {VehicleColor} {VehicleMake} {VehicleModel} {VehiclePlate}";
+        public string VehicleMake { get; set; }
+        public string VehicleModel { get; set; }
+        public string VehiclePlate { get; set; }
+        public string VehicleYear { get; set; }
+
+        public TowCreateUpdateModel CreateTow() => IoC.Get<IMapper>().Map<TowCreateUpdateModel>(this);
+    }
+}

@@ -1,0 +1,8 @@
+using Common.DTOs.TowYard;
+
+namespace Dispatch.Models
+{
+    public class TowYardNameModel : TowYardNameDto
+    {
+    }
+}
