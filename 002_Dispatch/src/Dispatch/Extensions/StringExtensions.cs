@@ -11,6 +11,14 @@ namespace Dispatch.Extensions
         }
 
         /// <summary>
+        /// The last six characters of a VIN, as the yard and the reports know a vehicle by.
+        /// </summary>
+        public static string LastSix(this string value)
+        {
+            return value == null || value.Length <= 6 ? value : value.Substring(value.Length - 6);
+        }
+
+        /// <summary>
         /// A ten-digit phone number as (555) 555-0100; anything else as it was typed.
         /// </summary>
         public static string ToPhoneNumberFormat(this string phoneNumber)
