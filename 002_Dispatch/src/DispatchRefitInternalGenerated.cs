@@ -2,7 +2,7 @@
 #pragma warning disable CS1591
 namespace Refit.Implementation
 {
-    static partial class Generated
+    static partial class GeneratedDispatch
     {
         partial class DispatchDataAccessIVehicleBuyerData : global::Dispatch.DataAccess.IVehicleBuyerData
         {

@@ -3,7 +3,7 @@
 #pragma warning disable
 namespace Refit.Implementation
 {
-    internal static partial class Generated
+    internal static partial class GeneratedDispatch
     {
         partial class DispatchDataAccessIHelpData : global::Dispatch.DataAccess.IHelpData
         {

@@ -1,7 +1,7 @@
 #pragma warning disable
 namespace Refit.Implementation
 {
-    internal static partial class Generated
+    internal static partial class GeneratedDispatch
     {
         /// <inheritdoc />
         private partial class DispatchDataAccessITowData

@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 using System.Reflection;
 using Refit;
 namespace Refit.Implementation {
-    internal static partial class Generated
+    internal static partial class GeneratedDispatch
     {
         partial class DispatchDataAccessIEmailAddressData : global::Dispatch.DataAccess.IEmailAddressData
         {

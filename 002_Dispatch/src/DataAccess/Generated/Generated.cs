@@ -1,11 +1,27 @@
 using System;
 
 namespace Refit.Implementation { /// <inheritdoc />
-internal static partial class Generated
+internal static partial class GeneratedDispatch
 {
 ///<inheritdoc cref="global::Dispatch.DataAccess.IPassReverseLineItemData"/>
+[System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
+[System.Diagnostics.DebuggerNonUserCode]
+[DispatchRefitInternalGenerated.Preserve]
+[System.Reflection.Obfuscation(Exclude=true)]
+[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 partial class DispatchDataAccessIPassReverseLineItemData: global::Dispatch.DataAccess.IPassReverseLineItemData
 {
+/// <inheritdoc />
+public System.Net.Http.HttpClient Client { get; }
+readonly IRequestBuilder requestBuilder;
+
+/// <inheritdoc />
+public DispatchDataAccessIPassReverseLineItemData(System.Net.Http.HttpClient client, IRequestBuilder requestBuilder)
+{
+Client = client;
+this.requestBuilder = requestBuilder;
+}
+
  /// <inheritdoc />
 public System.Threading.Tasks.Task<ApiResponse<bool>> Delete(int passReverseLineItemId)
 {

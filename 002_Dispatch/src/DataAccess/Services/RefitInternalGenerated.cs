@@ -1,5 +1,5 @@
 namespace Refit.Implementation {
-    static partial class Generated
+    static partial class GeneratedDispatch
     {
         partial class DispatchDataAccessIVisitorCallData : global::Dispatch.DataAccess.IVisitorCallData
         {

@@ -2,7 +2,7 @@ using Dispatch.DataAccess;
 
 namespace Refit.Implementation
 {
-    internal static partial class Generated
+    internal static partial class GeneratedDispatch
     {
         /// <inheritdoc cref="global::Dispatch.DataAccess.ISystemLogData" />
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]

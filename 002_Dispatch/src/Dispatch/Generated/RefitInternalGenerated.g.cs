@@ -14,7 +14,7 @@ namespace Refit.Implementation
     using Refit;
     using DispatchRefitInternalGenerated;
 
-    internal static partial class Generated
+    internal static partial class GeneratedDispatch
     {
 partial class DispatchDataAccessITowYardData : Dispatch.DataAccess.ITowYardData
 {

@@ -4,7 +4,7 @@ namespace Refit.Implementation {
     using System.Net.Http;
     using DispatchRefitInternalGenerated;
     
-    static partial class Generated {
+    static partial class GeneratedDispatch {
         
         partial class DispatchDataAccessITowOnSightNoteData : Dispatch.DataAccess.ITowOnSightNoteData
         {

@@ -10,7 +10,7 @@ namespace Refit.Implementation
 
     using global::DispatchRefitInternalGenerated;
 
-    static partial class Generated
+    static partial class GeneratedDispatch
     {
 
         partial class DispatchDataAccessIYardListItemData : IYardListItemData

@@ -2,7 +2,7 @@
 namespace Refit.Implementation
 {
     /// <inheritdoc />
-    static partial class Generated
+    static partial class GeneratedDispatch
     {
         [global::DispatchRefitInternalGenerated.Preserve]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
@@ -259,8 +259,26 @@ namespace Refit.Implementation
             }
         }
 
+        [global::DispatchRefitInternalGenerated.Preserve]
+        [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+        [global::System.Reflection.Obfuscation(Exclude=true)]
+        [global::System.Diagnostics.DebuggerNonUserCode]
+        [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
         partial class DispatchDataAccessIAccountNoteData : global::Dispatch.DataAccess.IAccountNoteData
         {
+            private readonly global::Refit.IRequestBuilder requestBuilder;
+
+            public DispatchDataAccessIAccountNoteData(
+                global::System.Net.Http.HttpClient client,
+                global::Refit.IRequestBuilder requestBuilder)
+            {
+                Client = client;
+                this.requestBuilder = requestBuilder;
+            }
+
+            /// <inheritdoc />
+            public global::System.Net.Http.HttpClient Client { get; }
+
             /// <inheritdoc />
             public global::System.Threading.Tasks.Task<global::Refit.ApiResponse<int>> Create(global::Dispatch.Models.Account.AccountNoteModel accountNote)
             {

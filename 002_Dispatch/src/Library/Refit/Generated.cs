@@ -14,7 +14,7 @@ using Refit;
 
 namespace Refit.Implementation
 {
-    internal static partial class Generated
+    internal static partial class GeneratedDispatch
     {
         partial class DispatchDataAccessIChecklistData : global::Dispatch.DataAccess.IChecklistData
         {

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace Refit.Implementation
 {
-    partial class Generated
+    partial class GeneratedDispatch
     {
         partial class DispatchDataAccessIAttachmentData : global::Dispatch.DataAccess.IAttachmentData
         {

@@ -19,7 +19,7 @@ using System.Buffers.Text;
 using DispatchRefitInternalGenerated;
 #pragma warning disable
 namespace Refit.Implementation {
-    static partial class Generated {
+    static partial class GeneratedDispatch {
         // Dispatch.DataAccess.IPropertyManagementData
         partial class DispatchDataAccessIPropertyManagementData : global::Dispatch.DataAccess.IPropertyManagementData
         {

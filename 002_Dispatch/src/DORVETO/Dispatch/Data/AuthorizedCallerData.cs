@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace Refit.Implementation
 {
-    partial class Generated
+    partial class GeneratedDispatch
     {
         [ExcludeFromCodeCoverage]
         [DebuggerNonUserCode]

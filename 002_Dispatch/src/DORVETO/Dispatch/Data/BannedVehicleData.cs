@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 
 namespace Refit.Implementation
 {
-    partial class Generated
+    partial class GeneratedDispatch
     {
         [ExcludeFromCodeCoverage]
         [DebuggerNonUserCode]

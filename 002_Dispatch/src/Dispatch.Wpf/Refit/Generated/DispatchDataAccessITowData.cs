@@ -10,7 +10,7 @@ using Refit.Implementation;
 #pragma warning disable
 namespace Refit.Implementation
 {
-    internal static partial class Generated
+    internal static partial class GeneratedDispatch
     {
         private partial class DispatchDataAccessITowData: global::Dispatch.DataAccess.ITowData
         {

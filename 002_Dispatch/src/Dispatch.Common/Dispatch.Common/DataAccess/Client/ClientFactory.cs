@@ -1,5 +1,6 @@
 using System.Net;
 using Common;
+using Dispatch.Models;
 using Refit;
 
 namespace Dispatch.DataAccess.Client;

@@ -10,7 +10,7 @@ namespace Refit.Implementation
     using global::Dispatch.DataAccess;
     using global::Refit;
 
-    internal static partial class Generated
+    internal static partial class GeneratedDispatch
     {
     private partial class DispatchDataAccessIDoNotTowData: IDoNotTowData
     {
@@ -124,7 +124,7 @@ namespace Refit.Implementation
     using global::Dispatch.DataAccess;
     using global::Refit;
 
-    internal static partial class Generated
+    internal static partial class GeneratedDispatch
     {
     /// <inheritdoc />
     [global::DispatchRefitInternalGenerated.Preserve]
@@ -214,7 +214,7 @@ namespace Refit.Implementation
     using global::Dispatch.DataAccess;
     using global::Refit;
 
-    internal static partial class Generated
+    internal static partial class GeneratedDispatch
     {
     /// <inheritdoc />
     [global::DispatchRefitInternalGenerated.Preserve]
@@ -388,7 +388,7 @@ namespace Refit.Implementation
     using global::Dispatch.DataAccess;
     using global::Refit;
 
-    internal static partial class Generated
+    internal static partial class GeneratedDispatch
     {
     /// <inheritdoc />
     [global::DispatchRefitInternalGenerated.Preserve]
