@@ -2,7 +2,6 @@ using System.Net;
 using System.Text;
 using System.Text.Json;
 using Caliburn.Micro;
-using Dispatch;
 using Microsoft.Extensions.DependencyInjection;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -19,9 +18,12 @@ public class FakeApi : HttpMessageHandler
 
     public List<Request> Requests { get; } = new();
 
+    /// <summary>What the network throws instead of answering (a timeout, say).</summary>
+    public Exception Throw { get; set; }
+
     public FakeApi On(string method, string path, object body, HttpStatusCode status = HttpStatusCode.OK)
     {
-        _answers.Insert(0, (method, path, status, body as string ?? JsonSerializer.Serialize(body, JsonSerializerOptions.Web)));
+        _answers.Insert(0, (method, path, status, body as string ?? JsonSerializer.Serialize(body, new JsonSerializerOptions(JsonSerializerDefaults.Web))));
         return this;
     }
 
@@ -35,22 +37,29 @@ public class FakeApi : HttpMessageHandler
             Requests.Add(recorded);
         }
 
+        if (Throw != null)
+        {
+            throw Throw;
+        }
+
         var answer = _answers.FirstOrDefault(a => a.Method == recorded.Method && string.Equals(a.Path, recorded.Path, StringComparison.OrdinalIgnoreCase));
         return answer.Json == null
-            ? new HttpResponseMessage(HttpStatusCode.NotFound)
-            : new HttpResponseMessage(answer.Status) { Content = new StringContent(answer.Json, Encoding.UTF8, "application/json") };
+            ? new HttpResponseMessage(HttpStatusCode.NotFound) { RequestMessage = request }
+            : new HttpResponseMessage(answer.Status) { RequestMessage = request, Content = new StringContent(answer.Json, Encoding.UTF8, "application/json") };
     }
 
     public record Request(string Method, string Path, string Query, string Body, string Authorization);
 
     /// <summary>
-    /// The services as the bootstrapper joins them, with this fake behind the "api" client.
+    /// The "api" client with this fake behind it.
     /// </summary>
-    public IServiceProvider Start()
+    public IHttpClientFactory Start() => StartServices().GetRequiredService<IHttpClientFactory>();
+
+    public IServiceProvider StartServices()
     {
         var services = new ServiceCollection();
-        Bootstrapper.ConfigureServices(services);
-        services.AddHttpClient("api").ConfigurePrimaryHttpMessageHandler(() => this);
+        services.AddHttpClient("api", c => c.BaseAddress = new Uri(Dispatch.DataAccess.ENV.ConnectionString))
+            .ConfigurePrimaryHttpMessageHandler(() => this);
         var provider = services.BuildServiceProvider();
         IoC.GetInstance = (type, key) => provider.GetRequiredService(type);
         return provider;

@@ -10,6 +10,11 @@ namespace Dispatch.Extensions
             return value == null || value.Length <= length ? value : value.Substring(0, length);
         }
 
+        public static bool IsNumeric(this string value)
+        {
+            return !string.IsNullOrEmpty(value) && value.All(char.IsDigit);
+        }
+
         /// <summary>
         /// The last six characters of a VIN, as the yard and the reports know a vehicle by.
         /// </summary>

@@ -25,7 +25,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountClearData.Create(accountClear));
+                return Extensions.DataAccess.ProcessResponse(await _accountClearData.Create(accountClear));
             }
             catch (TaskCanceledException)
             {
@@ -37,7 +37,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountClearData.Get(accountClearQuery));
+                return Extensions.DataAccess.ProcessResponse(await _accountClearData.Get(accountClearQuery));
             }
             catch (TaskCanceledException)
             {

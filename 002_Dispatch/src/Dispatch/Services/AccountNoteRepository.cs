@@ -25,7 +25,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountNoteData.Create(accountNote));
+                return Extensions.DataAccess.ProcessResponse(await _accountNoteData.Create(accountNote));
             }
             catch (TaskCanceledException)
             {
@@ -37,7 +37,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountNoteData.Delete(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountNoteData.Delete(id));
             }
             catch (TaskCanceledException)
             {
@@ -49,7 +49,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountNoteData.Get(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountNoteData.Get(id));
             }
             catch (TaskCanceledException)
             {
@@ -61,7 +61,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountNoteData.GetByAccount(accountId));
+                return Extensions.DataAccess.ProcessResponse(await _accountNoteData.GetByAccount(accountId));
             }
             catch (TaskCanceledException)
             {
@@ -73,7 +73,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountNoteData.Update(accountNote));
+                return Extensions.DataAccess.ProcessResponse(await _accountNoteData.Update(accountNote));
             }
             catch (TaskCanceledException)
             {

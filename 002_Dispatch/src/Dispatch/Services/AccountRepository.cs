@@ -32,7 +32,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.AllowsMultipleAddressRegistration(residentId));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.AllowsMultipleAddressRegistration(residentId));
             }
             catch (TaskCanceledException)
             {
@@ -44,7 +44,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.CopyAddressesToVisitor(accountId, deleteExisting));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.CopyAddressesToVisitor(accountId, deleteExisting));
             }
             catch (TaskCanceledException)
             {
@@ -56,7 +56,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.Create(account));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.Create(account));
             }
             catch (TaskCanceledException)
             {
@@ -68,7 +68,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.Delete(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.Delete(id));
             }
             catch (TaskCanceledException)
             {
@@ -80,7 +80,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.DeleteAllRules(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.DeleteAllRules(id));
             }
             catch (TaskCanceledException)
             {
@@ -92,7 +92,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.Get(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.Get(id));
             }
             catch (TaskCanceledException)
             {
@@ -108,7 +108,7 @@ namespace Dispatch.Services
             }
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.Get(locations, searchTerm, includeInactive));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.Get(locations, searchTerm, includeInactive));
             }
             catch (TaskCanceledException)
             {
@@ -120,7 +120,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.GetAccountsOnHold(locations));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.GetAccountsOnHold(locations));
             }
             catch (TaskCanceledException)
             {
@@ -132,7 +132,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.GetAccountsWhichAllowVisitors(locations));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.GetAccountsWhichAllowVisitors(locations));
             }
             catch (TaskCanceledException)
             {
@@ -144,7 +144,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.GetAccountsWithAllowedVisitors(locationId, searchTerm));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.GetAccountsWithAllowedVisitors(locationId, searchTerm));
             }
             catch (TaskCanceledException)
             {
@@ -156,7 +156,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.GetByLocation(locations, includeInactive));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.GetByLocation(locations, includeInactive));
             }
             catch (TaskCanceledException)
             {
@@ -168,7 +168,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.GetExtendedStayAccounts(locations));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.GetExtendedStayAccounts(locations));
             }
             catch (TaskCanceledException)
             {
@@ -180,7 +180,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.GetList(locations, includeInactive));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.GetList(locations, includeInactive));
             }
             catch (TaskCanceledException)
             {
@@ -192,7 +192,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.GetNames(locations, includeCallAccounts));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.GetNames(locations, includeCallAccounts));
             }
             catch (TaskCanceledException)
             {
@@ -204,7 +204,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.GetOnlyELocate(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.GetOnlyELocate(id));
             }
             catch (TaskCanceledException)
             {
@@ -216,7 +216,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.GetTowsCount(accountId));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.GetTowsCount(accountId));
             }
             catch (TaskCanceledException)
             {
@@ -228,7 +228,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.GetVoidedStickers(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.GetVoidedStickers(id));
             }
             catch (TaskCanceledException)
             {
@@ -239,7 +239,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.HasEmailAddresses(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.HasEmailAddresses(id));
             }
             catch (TaskCanceledException)
             {
@@ -251,7 +251,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.HasTows(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.HasTows(id));
             }
             catch (TaskCanceledException)
             {
@@ -263,7 +263,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.MigrateOnHolds(deleteExisting));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.MigrateOnHolds(deleteExisting));
             }
             catch (TaskCanceledException)
             {
@@ -275,7 +275,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.SetMaxTowsCount(maxTowsCount));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.SetMaxTowsCount(maxTowsCount));
             }
             catch (TaskCanceledException)
             {
@@ -289,7 +289,7 @@ namespace Dispatch.Services
 
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.Update(accountModel));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.Update(accountModel));
             }
             catch (TaskCanceledException)
             {
@@ -301,7 +301,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountData.UpdatePropertyManagement(accountId, propertyManagementId));
+                return Extensions.DataAccess.ProcessResponse(await _accountData.UpdatePropertyManagement(accountId, propertyManagementId));
             }
             catch (TaskCanceledException)
             {

@@ -27,7 +27,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountUpdateLogData.GetByAccountUpdate(accountUpdateId));
+                return Extensions.DataAccess.ProcessResponse(await _accountUpdateLogData.GetByAccountUpdate(accountUpdateId));
             }
             catch (TaskCanceledException)
             {

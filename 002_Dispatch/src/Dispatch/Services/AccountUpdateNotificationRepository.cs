@@ -25,7 +25,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountUpdateNotificationData.Delete(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountUpdateNotificationData.Delete(id));
             }
             catch (TaskCanceledException)
             {
@@ -37,7 +37,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountUpdateNotificationData.GetAll());
+                return Extensions.DataAccess.ProcessResponse(await _accountUpdateNotificationData.GetAll());
             }
             catch (TaskCanceledException)
             {

@@ -26,7 +26,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountUpdateData.Create(accountUpdate));
+                return Extensions.DataAccess.ProcessResponse(await _accountUpdateData.Create(accountUpdate));
             }
             catch (TaskCanceledException)
             {
@@ -38,7 +38,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountUpdateData.Delete(id, userId));
+                return Extensions.DataAccess.ProcessResponse(await _accountUpdateData.Delete(id, userId));
             }
             catch (TaskCanceledException)
             {
@@ -50,7 +50,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountUpdateData.Get(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountUpdateData.Get(id));
             }
             catch (TaskCanceledException)
             {
@@ -62,7 +62,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountUpdateData.GetByAccount(accountId));
+                return Extensions.DataAccess.ProcessResponse(await _accountUpdateData.GetByAccount(accountId));
             }
             catch (TaskCanceledException)
             {
@@ -74,7 +74,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountUpdateData.Update(accountUpdateDto));
+                return Extensions.DataAccess.ProcessResponse(await _accountUpdateData.Update(accountUpdateDto));
             }
             catch (TaskCanceledException)
             {

@@ -27,7 +27,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountWarningData.Create(accountWarning));
+                return Extensions.DataAccess.ProcessResponse(await _accountWarningData.Create(accountWarning));
             }
             catch (TaskCanceledException)
             {
@@ -40,7 +40,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountWarningData.Delete(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountWarningData.Delete(id));
             }
             catch (TaskCanceledException)
             {
@@ -52,7 +52,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountWarningData.Get(id));
+                return Extensions.DataAccess.ProcessResponse(await _accountWarningData.Get(id));
             }
             catch (TaskCanceledException)
             {
@@ -64,7 +64,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountWarningData.GetActiveByAccount(accountId));
+                return Extensions.DataAccess.ProcessResponse(await _accountWarningData.GetActiveByAccount(accountId));
             }
             catch (TaskCanceledException)
             {
@@ -76,7 +76,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountWarningData.GetByAccount(accountId));
+                return Extensions.DataAccess.ProcessResponse(await _accountWarningData.GetByAccount(accountId));
             }
             catch (TaskCanceledException)
             {
@@ -88,7 +88,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _accountWarningData.Update(accountWarning));
+                return Extensions.DataAccess.ProcessResponse(await _accountWarningData.Update(accountWarning));
             }
             catch (TaskCanceledException)
             {

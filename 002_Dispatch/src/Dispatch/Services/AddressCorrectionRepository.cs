@@ -30,7 +30,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _addressCorrectionData.GetCorrections(addresses));
+                return Extensions.DataAccess.ProcessResponse(await _addressCorrectionData.GetCorrections(addresses));
             }
             catch (TaskCanceledException)
             {

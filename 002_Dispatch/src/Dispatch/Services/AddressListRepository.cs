@@ -30,7 +30,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _addressListData.SubmitAddressList(addressList));
+                return Extensions.DataAccess.ProcessResponse(await _addressListData.SubmitAddressList(addressList));
             }
             catch (TaskCanceledException)
             {

@@ -27,7 +27,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _attachmentData.Create(attachment));
+                return Extensions.DataAccess.ProcessResponse(await _attachmentData.Create(attachment));
             }
             catch (TaskCanceledException)
             {
@@ -40,7 +40,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _attachmentData.Delete(id));
+                return Extensions.DataAccess.ProcessResponse(await _attachmentData.Delete(id));
             }
             catch (TaskCanceledException)
             {
@@ -52,7 +52,7 @@ namespace Dispatch.Services
         {
             try
             {
-                return DataAccess.ProcessResponse(await _attachmentData.GetByForm(formId));
+                return Extensions.DataAccess.ProcessResponse(await _attachmentData.GetByForm(formId));
             }
             catch (TaskCanceledException)
             {

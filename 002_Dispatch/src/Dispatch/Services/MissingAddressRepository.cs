@@ -22,7 +22,7 @@ namespace Dispatch.Services
             {
                 var response = await _misssingAddressData.Create(missingAddress);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -36,7 +36,7 @@ namespace Dispatch.Services
             {
                 var response = await _misssingAddressData.Delete(id);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -50,7 +50,7 @@ namespace Dispatch.Services
             {
                 var response = await _misssingAddressData.GetAll();
 
-                return DataAccess.ProcessResponse<List<MissingAddressDto>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<MissingAddressDto>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -64,7 +64,7 @@ namespace Dispatch.Services
             {
                 var response = await _misssingAddressData.Update(missingAddress);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {

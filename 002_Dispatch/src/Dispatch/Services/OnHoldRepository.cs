@@ -22,7 +22,7 @@ namespace Dispatch.Services
             {
                 var response = await _onHoldData.Combine(onHolds);
 
-                return DataAccess.ProcessResponse<OnHoldDto>(response);
+                return Extensions.DataAccess.ProcessResponse<OnHoldDto>(response);
             }
             catch (TaskCanceledException)
             {
@@ -41,7 +41,7 @@ namespace Dispatch.Services
             {
                 var response = await _onHoldData.Create(onHold);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -55,7 +55,7 @@ namespace Dispatch.Services
             {
                 var response = await _onHoldData.Delete(id, userId);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -74,7 +74,7 @@ namespace Dispatch.Services
             {
                 var response = await _onHoldData.Get(id);
 
-                return DataAccess.ProcessResponse<OnHoldDto>(response);
+                return Extensions.DataAccess.ProcessResponse<OnHoldDto>(response);
             }
             catch (TaskCanceledException)
             {
@@ -93,7 +93,7 @@ namespace Dispatch.Services
             {
                 var response = await _onHoldData.GetByAccount(accountId);
 
-                return DataAccess.ProcessResponse<List<OnHoldDto>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<OnHoldDto>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -112,7 +112,7 @@ namespace Dispatch.Services
             {
                 var response = await _onHoldData.GetOverlaps(onHold);
 
-                return DataAccess.ProcessResponse<List<OnHoldDto>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<OnHoldDto>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -131,7 +131,7 @@ namespace Dispatch.Services
             {
                 var response = await _onHoldData.Update(onHold);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {

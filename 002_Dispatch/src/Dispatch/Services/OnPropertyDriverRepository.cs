@@ -27,7 +27,7 @@ namespace Dispatch.Services
             {
                 var response = await _onPropertyDriverData.GetByOnProperty(onPropertyId);
 
-                return DataAccess.ProcessResponse<List<OnPropertyDriverModel>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<OnPropertyDriverModel>>(response);
             }
             catch (TaskCanceledException)
             {

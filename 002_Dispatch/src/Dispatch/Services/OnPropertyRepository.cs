@@ -29,7 +29,7 @@ namespace Dispatch.Services
             {
                 var response = await _onPropertyData.AssignDriver(id, driverId);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -48,7 +48,7 @@ namespace Dispatch.Services
             {
                 var response = await _onPropertyData.Create(onProperty);
 
-                return DataAccess.ProcessResponse<int>(response);
+                return Extensions.DataAccess.ProcessResponse<int>(response);
             }
             catch (TaskCanceledException)
             {
@@ -68,7 +68,7 @@ namespace Dispatch.Services
             {
                 var response = await _onPropertyData.Delete(id, userId);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -91,7 +91,7 @@ namespace Dispatch.Services
             {
                 var response = await _onPropertyData.Get(id);
 
-                return DataAccess.ProcessResponse<OnPropertyCreateUpdateModel>(response);
+                return Extensions.DataAccess.ProcessResponse<OnPropertyCreateUpdateModel>(response);
             }
             catch (TaskCanceledException)
             {
@@ -109,7 +109,7 @@ namespace Dispatch.Services
             {
                 var response = await _onPropertyData.GetActive(locations);
 
-                return DataAccess.ProcessResponse<List<OnPropertyModel>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<OnPropertyModel>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -127,7 +127,7 @@ namespace Dispatch.Services
             {
                 var response = await _onPropertyData.GetCompleted(locations, count);
 
-                return DataAccess.ProcessResponse<List<OnPropertyModel>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<OnPropertyModel>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -141,7 +141,7 @@ namespace Dispatch.Services
             {
                 var response = await _onPropertyData.SearchCompleted(locations, SearchTerm);
 
-                return DataAccess.ProcessResponse<List<OnPropertyModel>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<OnPropertyModel>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -161,7 +161,7 @@ namespace Dispatch.Services
             {
                 var response = await _onPropertyData.UnassignDriver(id, driverId);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -180,7 +180,7 @@ namespace Dispatch.Services
             {
                 var response = await _onPropertyData.Update(onProperty);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {

@@ -30,7 +30,7 @@ namespace Dispatch.Services
             {
                 var response = await _parkingRuleData.Create(parkingRule);
 
-                return DataAccess.ProcessResponse<int>(response);
+                return Extensions.DataAccess.ProcessResponse<int>(response);
             }
             catch (TaskCanceledException)
             {
@@ -49,7 +49,7 @@ namespace Dispatch.Services
             {
                 var response = await _parkingRuleData.Delete(id);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -68,7 +68,7 @@ namespace Dispatch.Services
             {
                 var response = await _parkingRuleData.Get(id);
 
-                return DataAccess.ProcessResponse<ParkingRuleModel>(response);
+                return Extensions.DataAccess.ProcessResponse<ParkingRuleModel>(response);
             }
             catch (TaskCanceledException)
             {
@@ -87,7 +87,7 @@ namespace Dispatch.Services
             {
                 var response = await _parkingRuleData.GetByAccount(accountId, true);
 
-                return DataAccess.ProcessResponse<List<ParkingRuleModel>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<ParkingRuleModel>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -108,7 +108,7 @@ namespace Dispatch.Services
             {
                 var response = await _parkingRuleData.GetByAccount(accountId, searchTerm, includeInactive);
 
-                return DataAccess.ProcessResponse<List<ParkingRuleModel>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<ParkingRuleModel>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -122,7 +122,7 @@ namespace Dispatch.Services
             {
                 var response = await _parkingRuleData.SetAllTimes(ruleTimes);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -141,7 +141,7 @@ namespace Dispatch.Services
             {
                 var response = await _parkingRuleData.Update(parkingRule);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {

@@ -27,7 +27,7 @@ namespace Dispatch.Services
             {
                 var response = await _passData.Create(pass);
 
-                return DataAccess.ProcessResponse<int>(response);
+                return Extensions.DataAccess.ProcessResponse<int>(response);
             }
             catch (TaskCanceledException)
             {
@@ -46,7 +46,7 @@ namespace Dispatch.Services
             {
                 var response = await _passData.Delete(id);
 
-                return DataAccess.ProcessResponse<int>(response);
+                return Extensions.DataAccess.ProcessResponse<int>(response);
             }
             catch (TaskCanceledException)
             {
@@ -60,7 +60,7 @@ namespace Dispatch.Services
             {
                 var response = await _passData.Get(id);
 
-                return DataAccess.ProcessResponse<PassDto>(response);
+                return Extensions.DataAccess.ProcessResponse<PassDto>(response);
             }
             catch (TaskCanceledException)
             {
@@ -74,7 +74,7 @@ namespace Dispatch.Services
             {
                 var response = await _passData.GetAll();
 
-                return DataAccess.ProcessResponse<List<PassDto>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<PassDto>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -88,7 +88,7 @@ namespace Dispatch.Services
             {
                 var response = await _passData.GetByAccount(accountId);
 
-                return DataAccess.ProcessResponse<List<PassDto>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<PassDto>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -107,7 +107,7 @@ namespace Dispatch.Services
             {
                 var response = await _passData.Update(pass);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {

@@ -22,7 +22,7 @@ namespace Dispatch.Services
             {
                 var response = await _passReverseLineItemData.Post(passReverseLineItemDto);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -36,7 +36,7 @@ namespace Dispatch.Services
             {
                 var response = await _passReverseLineItemData.Delete(passReverseLineItemId);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -50,7 +50,7 @@ namespace Dispatch.Services
             {
                 var response = await _passReverseLineItemData.Put(passReverseLineItemDto);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {

@@ -22,7 +22,7 @@ namespace Dispatch.Services
             {
                 var response = await _pathData.Create(locationId, computerName);
 
-                return DataAccess.ProcessResponse<int>(response);
+                return Extensions.DataAccess.ProcessResponse<int>(response);
             }
             catch (TaskCanceledException)
             {
@@ -36,7 +36,7 @@ namespace Dispatch.Services
             {
                 var response = await _pathData.Get(locationId, computerName);
 
-                return DataAccess.ProcessResponse<PathModel>(response);
+                return Extensions.DataAccess.ProcessResponse<PathModel>(response);
             }
             catch (TaskCanceledException)
             {
@@ -50,7 +50,7 @@ namespace Dispatch.Services
             {
                 var response = await _pathData.Update(path);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {

@@ -26,7 +26,7 @@ namespace Dispatch.Services
             {
                 var response = await _paymentMethodData.Get(searchTerm);
 
-                return DataAccess.ProcessResponse<List<PaymentMethodDto>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<PaymentMethodDto>>(response);
             }
             catch (TaskCanceledException)
             {

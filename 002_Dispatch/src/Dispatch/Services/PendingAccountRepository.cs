@@ -22,7 +22,7 @@ namespace Dispatch.Services
             {
                 var response = await _pendingAccountData.Create(pendingAccount);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -36,7 +36,7 @@ namespace Dispatch.Services
             {
                 var response = await _pendingAccountData.Delete(id);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -50,7 +50,7 @@ namespace Dispatch.Services
             {
                 var response = await _pendingAccountData.Get(id);
 
-                return DataAccess.ProcessResponse<PendingAccountDto>(response);
+                return Extensions.DataAccess.ProcessResponse<PendingAccountDto>(response);
             }
             catch (TaskCanceledException)
             {
@@ -64,7 +64,7 @@ namespace Dispatch.Services
             {
                 var response = await _pendingAccountData.GetAll();
 
-                return DataAccess.ProcessResponse<List<PendingAccountDto>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<PendingAccountDto>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -78,7 +78,7 @@ namespace Dispatch.Services
             {
                 var response = await _pendingAccountData.GetByAccount(accountId);
 
-                return DataAccess.ProcessResponse<PendingAccountDto>(response);
+                return Extensions.DataAccess.ProcessResponse<PendingAccountDto>(response);
             }
             catch (TaskCanceledException)
             {
@@ -93,7 +93,7 @@ namespace Dispatch.Services
             {
                 var response = await _pendingAccountData.Update(pendingAccount);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {

@@ -29,7 +29,7 @@ namespace Dispatch.Services
             {
                 var response = await _phoneData.Create(residentId, phoneNumber);
 
-                return DataAccess.ProcessResponse<int>(response);
+                return Extensions.DataAccess.ProcessResponse<int>(response);
             }
             catch (TaskCanceledException)
             {
@@ -48,7 +48,7 @@ namespace Dispatch.Services
             {
                 var response = await _phoneData.Delete(id);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {
@@ -67,7 +67,7 @@ namespace Dispatch.Services
             {
                 var response = await _phoneData.GetByPhoneNumber(phoneNumber);
 
-                return DataAccess.ProcessResponse<PhoneModel>(response);
+                return Extensions.DataAccess.ProcessResponse<PhoneModel>(response);
             }
             catch (TaskCanceledException)
             {
@@ -86,7 +86,7 @@ namespace Dispatch.Services
             {
                 var response = await _phoneData.GetByresident(residentId);
 
-                return DataAccess.ProcessResponse<List<PhoneNumberModel>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<PhoneNumberModel>>(response);
             }
             catch (TaskCanceledException)
             {

@@ -27,7 +27,7 @@ namespace Dispatch.Services
             {
                 var response = await _policeDepartmentData.Create(PoliceDepartmentDto);
 
-                return DataAccess.ProcessResponse<int>(response);
+                return Extensions.DataAccess.ProcessResponse<int>(response);
             }
             catch (TaskCanceledException)
             {
@@ -46,7 +46,7 @@ namespace Dispatch.Services
             {
                 var response = await _policeDepartmentData.Get(id);
 
-                return DataAccess.ProcessResponse<PoliceDepartmentDto>(response);
+                return Extensions.DataAccess.ProcessResponse<PoliceDepartmentDto>(response);
             }
             catch (TaskCanceledException)
             {
@@ -63,7 +63,7 @@ namespace Dispatch.Services
             {
                 var response = await _policeDepartmentData.GetAll();
 
-                return DataAccess.ProcessResponse<List<PoliceDepartmentNameDto>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<PoliceDepartmentNameDto>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -80,7 +80,7 @@ namespace Dispatch.Services
             {
                 var response = await _policeDepartmentData.Get(locations);
 
-                return DataAccess.ProcessResponse<List<PoliceDepartmentNameDto>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<PoliceDepartmentNameDto>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -97,7 +97,7 @@ namespace Dispatch.Services
             {
                 var response = await _policeDepartmentData.GetNames(locations, searchTerm);
 
-                return DataAccess.ProcessResponse<List<PoliceDepartmentNameDto>>(response);
+                return Extensions.DataAccess.ProcessResponse<List<PoliceDepartmentNameDto>>(response);
             }
             catch (TaskCanceledException)
             {
@@ -116,7 +116,7 @@ namespace Dispatch.Services
             {
                 var response = await _policeDepartmentData.Update(PoliceDepartmentDto);
 
-                return DataAccess.ProcessResponse<bool>(response);
+                return Extensions.DataAccess.ProcessResponse<bool>(response);
             }
             catch (TaskCanceledException)
             {

@@ -26,7 +26,7 @@ public static class ClientFactory
         var client = new HttpClient(handler);
         client.DefaultRequestHeaders.Add("Version", assemblyVersion.ToString());
         if (_location is not null)
-            client.DefaultRequestHeaders.Add("Location", _location.Id.ToString());
+            client.DefaultRequestHeaders.Add("Location", _location.LocationId.ToString());
 
         client.Timeout = TimeSpan.FromMinutes(10);
         return client;

@@ -1,8 +1,9 @@
 using System.Net;
 using Dispatch.Exceptions;
+using Dispatch.Static;
 using Refit;
 
-namespace Dispatch.Services
+namespace Dispatch.Extensions
 {
     /// <summary>
     /// Turns the API's reply into the value the repositories return.
@@ -20,12 +21,20 @@ namespace Dispatch.Services
                 return response.Content;
             }
 
+            if (response.StatusCode == null)
+            {
+                // No reply at all: the request timed out or the server could not be reached.
+                throw new AppException(response.Error?.InnerException is TaskCanceledException
+                    ? Constants.CONNECTIONFAILUREMESSAGE
+                    : response.Error?.InnerException?.Message ?? response.Error?.Message);
+            }
+
             if (response.StatusCode is HttpStatusCode.NotFound or HttpStatusCode.Unauthorized)
             {
                 return default;
             }
 
-            var message = response.Error?.Content;
+            var message = (response.Error as ApiException)?.Content;
 
             throw new AppException(string.IsNullOrWhiteSpace(message)
                 ? $"{(int)response.StatusCode} {response.ReasonPhrase ?? response.StatusCode.ToString()}"
