@@ -75,7 +75,17 @@ public enum ActionType
     RefreshItem,
     Select,
     Unfilter,
-    Updated
+    Updated,
+
+    // Called by the tow and document screens of the client
+    Add,
+    Edit,
+    INSERT,
+    LOAD,
+    REFRESH,
+    SAVE,
+    SendEmail,
+    Update
 }
 
 public enum ScheduleEmployeeType { Dispatcher, Driver }

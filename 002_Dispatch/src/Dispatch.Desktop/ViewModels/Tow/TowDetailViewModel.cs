@@ -13,7 +13,6 @@ using System.Windows;
 using Dispatch.Services;
 using MaterialDesignThemes.Wpf;
 using Application = System.Windows.Application;
-using DayOfWeek = Dispatch.Models.DataType.DayOfWeek;
 
 namespace Dispatch.ViewModels.Tow
 {
@@ -24,12 +23,15 @@ namespace Dispatch.ViewModels.Tow
             await _windowManager.ShowDialogAsync(new ProcessingHistoryViewModel(Tow.TowId, _httpClientFactory), null, SetOwnerToThis());
         }
 
+        // TowRequestDetailViewModel belongs to the tow-request screens (job 13): built once that class is in the build
+#if WITH_TOW_REQUEST_DETAIL
         private async Task OpenTowRequestDetail(object sender)
         {
             if (Tow?.TowRequestId == null)
                 return;
             await _windowManager.ShowDialogAsync(new TowRequestDetailViewModel(Tow.TowRequestId.Value, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
         }
+#endif
 
 
 

@@ -20,7 +20,7 @@ namespace Dispatch.ViewModels.Tow
     {
         private async Task<bool> SetOwnerToUnclaimed()
         {
-            return await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Are you sure you want mark this as unclaimed?\n\rThis will clear all release information.", "Yes", "No, Cancel"), null, SetOwnerToThis());
+            return await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Are you sure you want mark this as unclaimed?\n\rThis will clear all release information.", "Yes", "No, Cancel"), null, SetOwnerToThis()) == true;
         }
 
         private async Task<string> GetNextInvoiceNumber()
@@ -55,7 +55,7 @@ namespace Dispatch.ViewModels.Tow
         {
             var imgreq = imagesRequired ? "images required for account" : "images not required for account";
 
-            return await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel($"Send images with invoice ({imgreq})?", "Yes", "No"), null, SetOwnerToThis());
+            return await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel($"Send images with invoice ({imgreq})?", "Yes", "No"), null, SetOwnerToThis()) == true;
         }
     }
 }

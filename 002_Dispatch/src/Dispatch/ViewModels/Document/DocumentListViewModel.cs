@@ -12,7 +12,6 @@ using Dispatch.Models;
 using Dispatch.Models.Document;
 using Dispatch.Services;
 using Dispatch.Static;
-using Dispatch.Views;
 using Notification.Wpf;
 using System.Net.Http;
 using System.Windows;
@@ -99,7 +98,7 @@ namespace Dispatch.ViewModels.Document
         /// <returns></returns>
         public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
         {
-            if (message.Entity == Entity.Document && message.Action == ActionType.Refreshed)
+            if (message.Entity == Entity.Document && message.Action == ActionType.Edit)
             {
                 await GetDocuments(_tableId, _primaryKey);
             }

@@ -20,7 +20,7 @@ namespace Dispatch.ViewModels.Tow
 {
     public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
     {
-        private object SetOwnerToThis()
+        private dynamic SetOwnerToThis()
         {
             dynamic settings = new System.Dynamic.ExpandoObject();
             settings.Owner = GetView() as Window;
@@ -54,7 +54,7 @@ namespace Dispatch.ViewModels.Tow
         {
             if (Tow.ReleasedDateTime != null) return;
 
-            Tow.ReleasedDateTime = DateTime.Now.RoundUp(5);
+            Tow.ReleasedDateTime = TimeHelper.RoundUp(DateTime.Now, 5);
             Tow.ReleasedByNavigation = AppState.Token.User;
 
             switch ((TowStatus)Tow.Status)
@@ -96,7 +96,7 @@ namespace Dispatch.ViewModels.Tow
                 case TowStatus.Scrapped:
                     if (Tow.Status == (int)TowStatus.Unclaimed)
                     {
-                        if (!await ConfirmUnrelease()) return;
+                        if (!await SetOwnerToUnclaimed()) return;
 
                         SetUnclaimedValues(Tow);
                     }

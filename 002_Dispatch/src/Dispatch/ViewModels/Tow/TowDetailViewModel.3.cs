@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Net.Http.Json;
 using System.Threading.Tasks;
 using System.Windows;
-using Dispatch.Helpers;
 using Dispatch.Models;
 using NLog;
 using Caliburn.Micro;
@@ -30,7 +29,7 @@ namespace Dispatch.ViewModels.Tow
             if (Tow.Account is null || string.IsNullOrWhiteSpace(Tow.License))
             {
                 await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel(
-                    "Account and plate number must be entered before vehicle can be checked for do-not-tow.", "OK"));
+                    "Account and plate number must be entered before vehicle can be checked for do-not-tow.", "OK", null));
                 return;
             }
             
@@ -43,7 +42,7 @@ namespace Dispatch.ViewModels.Tow
         {
             var deleteResult = await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Delete this tow?",
                 "Delete", "Cancel"), null, SetOwnerToThis());
-            return deleteResult;
+            return deleteResult ?? false;
         }
     }
 }

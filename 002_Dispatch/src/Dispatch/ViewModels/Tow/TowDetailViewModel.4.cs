@@ -22,7 +22,7 @@ namespace Dispatch.ViewModels.Tow
             if (Tow.Account == null)
             {
                 _ = await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Account must be entered.",
-                    "OK"), settings: SetOwnerToThis()).ConfigureAwait(true);
+                    "OK", null), settings: SetOwnerToThis()).ConfigureAwait(true);
                 return false;
             }
 
@@ -34,7 +34,7 @@ namespace Dispatch.ViewModels.Tow
             if (Tow.Status == 6 && string.IsNullOrWhiteSpace(Tow.VoidedReason))
             {
                 _ = await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Reason for voiding this tow must be entered.",
-                    "OK")).ConfigureAwait(true);
+                    "OK", null)).ConfigureAwait(true);
                 return false;
             }
             else

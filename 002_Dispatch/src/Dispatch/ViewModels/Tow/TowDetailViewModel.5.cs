@@ -12,13 +12,10 @@ using FluentValidation.Results;
 using Microsoft.AspNetCore.SignalR.Client;
 using Refit;
 using NLog;
-using ConfirmationDialogViewModel = Dispatch.ViewModels.Dialog.ConfirmationDialogViewModel;
-using NotificationDialogViewModel = Dispatch.ViewModels.Dialog.NotificationDialogViewModel;
 using System.Windows.Media;
 using AutoCompleteTextBox.Editors;
 using MaterialDesignExtensions.Controls;
 using MaterialDesignThemes.Wpf;
-using NotificationModel = Dispatch.Models.NotificationModel;
 using Color = System.Windows.Media.Color;
 using Task = System.Threading.Tasks.Task;
 
@@ -40,10 +37,13 @@ public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
         await _windowManager.ShowDialogAsync(new TowListViewModel(plate, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, this.SetOwnerToThis());
     }
 
+    // AccountDetailViewModel belongs to the account screen (job 16): built once that class is in the build
+#if WITH_ACCOUNT_DETAIL
     public async Task ViewAccount()
     {
         if (Tow.Account != null)
             await _windowManager.ShowWindowAsync(
                 new AccountDetailViewModel(Tow.Account.AccountId, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, this.SetOwnerToThis());
     }
+#endif
 }

@@ -23,33 +23,33 @@ public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
 {
     public bool ReportedDateTimeDialogIsOpen
     {
-        get => foe;
+        get => _reportedDateTimeDialogIsOpen;
         set
         {
-            if (foe == value) return;
-            foe = value;
+            if (_reportedDateTimeDialogIsOpen == value) return;
+            _reportedDateTimeDialogIsOpen = value;
             OnPropertyChanged();
         }
     }
 
     public DateTime ReportedTime
     {
-        get => fof;
+        get => _reportedTime;
         set
         {
-            if (fof.Equals(value)) return;
-            fof = value;
+            if (_reportedTime.Equals(value)) return;
+            _reportedTime = value;
             OnPropertyChanged();
         }
     }
 
     public bool RevertButtonTextVisible
     {
-        get => fog;
+        get => _revertButtonTextVisible;
         set
         {
-            if (fog == value) return;
-            fog = value;
+            if (_revertButtonTextVisible == value) return;
+            _revertButtonTextVisible = value;
             OnPropertyChanged();
         }
     }
@@ -58,99 +58,99 @@ public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
 
     public string ScreenTitle
     {
-        get => foh;
+        get => _screenTitle;
         set
         {
-            if (string.Equals(foh, value, StringComparison.Ordinal)) return;
-            foh = value;
+            if (string.Equals(_screenTitle, value, StringComparison.Ordinal)) return;
+            _screenTitle = value;
             OnPropertyChanged();
         }
     }
 
     public ELocateModel SelectedAddress
     {
-        get => foi;
+        get => _selectedAddress;
         set
         {
-            if (Equals(foi, value)) return;
-            foi = value;
+            if (Equals(_selectedAddress, value)) return;
+            _selectedAddress = value;
             OnPropertyChanged();
         }
     }
 
     public VehicleBuyerNameModel SelectedBuyer
     {
-        get => foj;
+        get => _selectedBuyer;
         set
         {
-            if (Equals(foj, value)) return;
-            foj = value;
+            if (Equals(_selectedBuyer, value)) return;
+            _selectedBuyer = value;
             OnPropertyChanged();
         }
     }
 
     public ParkingRuleModel SelectedRule
     {
-        get => fok;
+        get => _selectedRule;
         set
         {
-            if (Equals(fok, value)) return;
-            fok = value;
+            if (Equals(_selectedRule, value)) return;
+            _selectedRule = value;
             OnPropertyChanged();
         }
     }
 
     public BindableCollection<EnumItem> Statuses
     {
-        get => fol;
+        get => _statuses;
         set
         {
-            if (Equals(fol, value)) return;
-            fol = value;
+            if (Equals(_statuses, value)) return;
+            _statuses = value;
             OnPropertyChanged();
         }
     }
 
     public string StorageString
     {
-        get => fom;
+        get => _storageString;
         set
         {
-            if (string.Equals(fom, value, StringComparison.Ordinal)) return;
-            fom = value;
+            if (string.Equals(_storageString, value, StringComparison.Ordinal)) return;
+            _storageString = value;
             OnPropertyChanged();
         }
     }
 
     public bool SupressWarningVisible
     {
-        get => fon;
+        get => _supressWarningVisible;
         set
         {
-            if (fon == value) return;
-            fon = value;
+            if (_supressWarningVisible == value) return;
+            _supressWarningVisible = value;
             OnPropertyChanged();
         }
     }
 
     public bool SurrenderedVisible
     {
-        get => foo;
+        get => _surrenderedVisible;
         set
         {
-            if (foo == value) return;
-            foo = value;
+            if (_surrenderedVisible == value) return;
+            _surrenderedVisible = value;
             OnPropertyChanged();
         }
     }
 
     public TowDetailModel Tow
     {
-        get => fop;
+        get => _tow;
         set
         {
-            if (Equals(fop, value)) return;
-            fop = value;
+            if (Equals(_tow, value)) return;
+            _tow = value;
             OnPropertyChanged(nameof(PoliceTextVisible));
             OnPropertyChanged(nameof(PostedInfoVisible));
             OnPropertyChanged(nameof(RevertButtonVisible));
@@ -165,44 +165,44 @@ public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
 
     public DateTime TowedDate
     {
-        get => foq;
+        get => _towedDate;
         set
         {
-            if (foq.Equals(value)) return;
-            foq = value;
+            if (_towedDate.Equals(value)) return;
+            _towedDate = value;
             OnPropertyChanged();
         }
     }
 
     public bool TowedDateTimeDialogIsOpen
     {
-        get => fos;
+        get => _towedDateTimeDialogIsOpen;
         set
         {
-            if (fos == value) return;
-            fos = value;
+            if (_towedDateTimeDialogIsOpen == value) return;
+            _towedDateTimeDialogIsOpen = value;
             OnPropertyChanged();
         }
     }
 
     public DateTime TowedTime
     {
-        get => fot;
+        get => _towedTime;
         set
         {
-            if (fot.Equals(value)) return;
-            fot = value;
+            if (_towedTime.Equals(value)) return;
+            _towedTime = value;
             OnPropertyChanged();
         }
     }
 
     public BindableCollection<TowNoteModel> TowNotes
     {
-        get => fou;
+        get => _towNotes;
         set
         {
-            if (Equals(fou, value)) return;
-            fou = value;
+            if (Equals(_towNotes, value)) return;
+            _towNotes = value;
             OnPropertyChanged(nameof(NotesTabBackgroundColor));
             OnPropertyChanged(nameof(NotesTabFontSize));
             OnPropertyChanged(nameof(NotesTabForegroundColor));
@@ -212,44 +212,44 @@ public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
 
     public string TowReasonHint
     {
-        get => fov;
+        get => _towReasonHint;
         set
         {
-            if (string.Equals(fov, value, StringComparison.Ordinal)) return;
-            fov = value;
+            if (string.Equals(_towReasonHint, value, StringComparison.Ordinal)) return;
+            _towReasonHint = value;
             OnPropertyChanged();
         }
     }
 
     public ParkingRuleModel TowReasonListBoxSelectedItem
     {
-        get => fow;
+        get => _towReasonListBoxSelectedItem;
         set
         {
-            if (Equals(fow, value)) return;
-            fow = value;
+            if (Equals(_towReasonListBoxSelectedItem, value)) return;
+            _towReasonListBoxSelectedItem = value;
             OnPropertyChanged();
         }
     }
 
     public BindableCollection<ParkingRuleModel> TowReasons
     {
-        get => fox;
+        get => _towReasons;
         set
         {
-            if (Equals(fox, value)) return;
-            fox = value;
+            if (Equals(_towReasons, value)) return;
+            _towReasons = value;
             OnPropertyChanged();
         }
     }
 
     public string TowReasonWatermark
     {
-        get => foy;
+        get => _towReasonWatermark;
         set
         {
-            if (string.Equals(foy, value, StringComparison.Ordinal)) return;
-            foy = value;
+            if (string.Equals(_towReasonWatermark, value, StringComparison.Ordinal)) return;
+            _towReasonWatermark = value;
             OnPropertyChanged();
         }
     }
@@ -258,144 +258,144 @@ public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
 
     public BindableCollection<string> TowTypes
     {
-        get => foz;
+        get => _towTypes;
         set
         {
-            if (Equals(foz, value)) return;
-            foz = value;
+            if (Equals(_towTypes, value)) return;
+            _towTypes = value;
             OnPropertyChanged();
         }
     }
 
     public TowYardProvider TowYardProvider
     {
-        get => fpa;
+        get => _towYardProvider;
         set
         {
-            if (Equals(fpa, value)) return;
-            fpa = value;
+            if (Equals(_towYardProvider, value)) return;
+            _towYardProvider = value;
             OnPropertyChanged();
         }
     }
 
     public VehicleBuyerProvider VehicleBuyerProvider
     {
-        get => fpb;
+        get => _vehicleBuyerProvider;
         set
         {
-            if (Equals(fpb, value)) return;
-            fpb = value;
+            if (Equals(_vehicleBuyerProvider, value)) return;
+            _vehicleBuyerProvider = value;
             OnPropertyChanged();
         }
     }
 
     public VehicleModelProvider VehicleModelProvider
     {
-        get => fpc;
+        get => _vehicleModelProvider;
         set
         {
-            if (Equals(fpc, value)) return;
-            fpc = value;
+            if (Equals(_vehicleModelProvider, value)) return;
+            _vehicleModelProvider = value;
             OnPropertyChanged();
         }
     }
 
     public BindableCollection<VehicleWeightModel> VehicleWeights
     {
-        get => fpd;
+        get => _vehicleWeights;
         set
         {
-            if (Equals(fpd, value)) return;
-            fpd = value;
+            if (Equals(_vehicleWeights, value)) return;
+            _vehicleWeights = value;
             OnPropertyChanged();
         }
     }
 
     public bool VinDialogIsOpen
     {
-        get => fpe;
+        get => _vinDialogIsOpen;
         set
         {
-            if (fpe == value) return;
-            fpe = value;
+            if (_vinDialogIsOpen == value) return;
+            _vinDialogIsOpen = value;
             OnPropertyChanged();
         }
     }
 
     public bool VinErrorVisible
     {
-        get => fpf;
+        get => _vinErrorVisible;
         private set
         {
-            if (fpf == value) return;
-            fpf = value;
+            if (_vinErrorVisible == value) return;
+            _vinErrorVisible = value;
             OnPropertyChanged();
         }
     }
 
     public bool VinResultPanelVisible
     {
-        get => fpg;
+        get => _vinResultPanelVisible;
         private set
         {
-            if (fpg == value) return;
-            fpg = value;
+            if (_vinResultPanelVisible == value) return;
+            _vinResultPanelVisible = value;
             OnPropertyChanged();
         }
     }
 
     public bool VoidedTowIdVisible
     {
-        get => fph;
+        get => _voidedTowIdVisible;
         set
         {
-            if (fph == value) return;
-            fph = value;
+            if (_voidedTowIdVisible == value) return;
+            _voidedTowIdVisible = value;
             OnPropertyChanged();
         }
     }
 
-    public bool VoidedWarningVisible => Tow?.Status == Common.Classes.TowStatus.Voided;
+    public bool VoidedWarningVisible => Tow?.Status == (int)Common.Classes.TowStatus.Voided;
 
     public bool VoidReleaseVisible
     {
-        get => fpi;
+        get => _voidReleaseVisible;
         set
         {
-            if (fpi == value) return;
-            fpi = value;
+            if (_voidReleaseVisible == value) return;
+            _voidReleaseVisible = value;
             OnPropertyChanged();
         }
     }
 
     public string WarningText
     {
-        get => fpj;
+        get => _warningText;
         set
         {
-            if (string.Equals(fpj, value, StringComparison.Ordinal)) return;
-            fpj = value;
+            if (string.Equals(_warningText, value, StringComparison.Ordinal)) return;
+            _warningText = value;
             OnPropertyChanged();
         }
     }
     public object YearColor
     {
-        get => fpk;
+        get => _yearColor;
         private set
         {
-            if (Equals(fpk, value)) return;
-            fpk = value;
+            if (Equals(_yearColor, value)) return;
+            _yearColor = value;
             OnPropertyChanged();
         }
     }
     
     public string YearFromVin
     {
-        get => fpl;
+        get => _yearFromVin;
         private set
         {
-            if (string.Equals(fpl, value, StringComparison.Ordinal)) return;
-            fpl = value;
+            if (string.Equals(_yearFromVin, value, StringComparison.Ordinal)) return;
+            _yearFromVin = value;
             OnPropertyChanged();
         }
     }
@@ -575,7 +575,7 @@ public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
 
     public async Task DeleteTow()
     {
-        if (!await ConfirmDeletion()) return;
+        if (!await Delete()) return;
         try
         {
             if (await _towRepository.Delete(Tow.TowId))
@@ -639,7 +639,7 @@ public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
         }
         try
         {
-            int id = await _towRepository.Duplicate(Tow.TowId);
+            int id = await _towRepository.Duplicate(Tow.TowId, Tow.Driver?.UserId ?? 0);
             if (id > -1)
             {
                 if (!await _vehicleProcessingRepository.Create(Tow.LocationId, id, VehicleProcessingStatus.Unassigned))

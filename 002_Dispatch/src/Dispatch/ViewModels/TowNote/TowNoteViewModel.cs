@@ -74,7 +74,7 @@ public class TowNoteViewModel : Screen
             }
 
             _screenTitle = value;
-            OnPropertyChanged(nameof(ScreenTitle));
+            NotifyOfPropertyChange(nameof(ScreenTitle));
         }
     }
 
@@ -89,7 +89,7 @@ public class TowNoteViewModel : Screen
             }
 
             _towNote = value;
-            OnPropertyChanged(nameof(TowNote));
+            NotifyOfPropertyChange(nameof(TowNote));
         }
     }
 

@@ -122,7 +122,7 @@ public class DocumentDescriptionViewModel : Screen
         catch (AppException ex)
         {
             NotificationHandler.ShowNotification("Unable to Delete Log", ex.Message,
-                containerName: "DocumentDescriptionNotificationArea");
+                areaName: "DocumentDescriptionNotificationArea");
         }
     }
 }
