@@ -14,7 +14,7 @@ namespace Dispatch.ViewModels.Tow
 {
     public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
     {
-        private async Task ChangeLog()
+        public async Task ChangeLog()
         {
             if (Tow is null)
             {
