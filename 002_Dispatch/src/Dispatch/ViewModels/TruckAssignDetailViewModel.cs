@@ -76,7 +76,7 @@ namespace Dispatch.ViewModels.Truck
 			{
 				if (await _userRepository.AssignTruck(Driver.UserId, Driver.Truck.TruckId))
 				{
-					await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Entity = Entity.TruckAssignment, Action = ActionType.Add });
+					await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Entity = Entity.TowTruck, Action = ActionType.New });
 
 					await TryCloseAsync();
 				}
@@ -116,7 +116,7 @@ namespace Dispatch.ViewModels.Truck
 		{
 			try
 			{
-				var trucks = await _truckRepository.GetNumbers(new List<int> { Driver.LocationId });
+				var trucks = await _truckRepository.GetNumbers(new List<int> { Driver.LocationId }, false);
 
 				Trucks = new BindableCollection<TowTruckNumberDto>(trucks);
 			}

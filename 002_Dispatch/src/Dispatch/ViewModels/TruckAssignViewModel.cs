@@ -62,7 +62,7 @@ namespace Dispatch.ViewModels.Truck
 		#region Event Handler
 		public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
 		{
-			if (message.Entity == Entity.TruckAssignment && message.Action == ActionType.Add)
+			if (message.Entity == Entity.TowTruck && message.Action == ActionType.New)
 			{
 				var newUsers = await GetDrivers();
 				Drivers = new BindableCollection<UserNameDto>(newUsers);

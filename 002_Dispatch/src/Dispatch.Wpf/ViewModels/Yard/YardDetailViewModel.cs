@@ -120,7 +120,7 @@ public class YardDetailViewModel : Screen
             {
                 await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
                 {
-                    Entity = Entity.Yard,
+                    Entity = Entity.TowYard,
                     Action = ActionType.Updated
                 });
                 await TryCloseAsync();

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using Dispatch.Classes;
 using Dispatch.Exceptions;
-using Dispatch.Helpers;
 using Dispatch.Models;
 using Dispatch.Services;
 using Notification.Wpf;

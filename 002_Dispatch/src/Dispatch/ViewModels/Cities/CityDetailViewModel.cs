@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using Dispatch.Classes;
 using Dispatch.Exceptions;
-using Dispatch.Helpers;
 using Dispatch.Models;
 using Dispatch.Services;
 using Dispatch.Validation;
@@ -46,7 +45,7 @@ public class CityDetailViewModel : Screen
 
   #region Public Methods
 
-  public async Task Closewindow()
+  public async Task CloseWindow()
   {
     await TryCloseAsync();
   }

@@ -51,7 +51,7 @@ public class OnPropertiesViewModel : Screen, IHandle<AppEvent>
             if (Equals(_activeOnProperties, value))
                 return;
             _activeOnProperties = value;
-            OnPropertyChanged(nameof(ActiveOnProperties));
+            NotifyOfPropertyChange(nameof(ActiveOnProperties));
         }
     }
 
@@ -63,7 +63,7 @@ public class OnPropertiesViewModel : Screen, IHandle<AppEvent>
             if (Equals(_completedOnProperties, value))
                 return;
             _completedOnProperties = value;
-            OnPropertyChanged(nameof(CompletedOnProperties));
+            NotifyOfPropertyChange(nameof(CompletedOnProperties));
         }
     }
 
@@ -75,7 +75,7 @@ public class OnPropertiesViewModel : Screen, IHandle<AppEvent>
             if (_dataGridSelectedIndex == value)
                 return;
             _dataGridSelectedIndex = value;
-            OnPropertyChanged(nameof(DataGridSelectedIndex));
+            NotifyOfPropertyChange(nameof(DataGridSelectedIndex));
         }
     }
 
@@ -87,7 +87,7 @@ public class OnPropertiesViewModel : Screen, IHandle<AppEvent>
             if (string.Equals(_searchTerm, value, StringComparison.Ordinal))
                 return;
             _searchTerm = value;
-            OnPropertyChanged(nameof(SearchTerm));
+            NotifyOfPropertyChange(nameof(SearchTerm));
         }
     }
 
@@ -99,7 +99,7 @@ public class OnPropertiesViewModel : Screen, IHandle<AppEvent>
             if (_selectedTab == value)
                 return;
             _selectedTab = value;
-            OnPropertyChanged(nameof(SelectedTab));
+            NotifyOfPropertyChange(nameof(SelectedTab));
         }
     }
 
@@ -111,7 +111,7 @@ public class OnPropertiesViewModel : Screen, IHandle<AppEvent>
             if (_showingActive == value)
                 return;
             _showingActive = value;
-            OnPropertyChanged(nameof(ShowingActive));
+            NotifyOfPropertyChange(nameof(ShowingActive));
         }
     }
 
@@ -122,7 +122,7 @@ public class OnPropertiesViewModel : Screen, IHandle<AppEvent>
 
     public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
     {
-        if (message.Entity is Entity.On_Property && message.Action is ActionType.Updated)
+        if (message.Entity is Entity.OnProperty && message.Action is ActionType.Updated)
             await GetOnProperties();
     }
 

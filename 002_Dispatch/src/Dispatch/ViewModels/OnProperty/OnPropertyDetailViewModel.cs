@@ -23,6 +23,11 @@ public class OnPropertyDetailViewModel : Screen
 {
     #region Fields
 
+    private static class NotificationArea
+    {
+        public const string OnPropertyDetail = "OnPropertyDetailNotificationArea";
+    }
+
     private readonly bool _editing;
     private readonly IEventAggregator _eventAggregator;
     private readonly IWindowManager _windowManager;
@@ -58,7 +63,7 @@ public class OnPropertyDetailViewModel : Screen
             LocationId = AppState.Token.User.LocationId,
             EnteredDateTime = DateTime.Now,
             EnteredByNavigation = AppState.Token.User,
-            Status = (int)Dispatch.Classes.OnPropertyStatus.Pending
+            Status = (int)Dispatch.Classes.OnPropertyStatus.Open
         };
 
         ScreenTitle = " New On Property";

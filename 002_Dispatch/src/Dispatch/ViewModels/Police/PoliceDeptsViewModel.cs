@@ -51,7 +51,7 @@ namespace Dispatch.ViewModels.Police
 
         public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
         {
-            if (message.Entity == Entity.PoliceDepartment && message.Action == ActionType.Created)
+            if (message.Entity == Entity.PoliceDept && message.Action == ActionType.Updated)
                 await GetPoliceDepts();
         }
 

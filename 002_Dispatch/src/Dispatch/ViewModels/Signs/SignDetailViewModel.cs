@@ -95,7 +95,7 @@ namespace Dispatch.ViewModels.Signs
                 if (Equals(_accountProvider, value)) { return; }
 
                 _accountProvider = value;
-                OnPropertyChanged(nameof(AccountProvider));
+                NotifyOfPropertyChange(nameof(AccountProvider));
             }
         }
 
@@ -129,7 +129,7 @@ namespace Dispatch.ViewModels.Signs
                 if (Equals(_locations, value)) { return; }
 
                 _locations = value;
-                OnPropertyChanged(nameof(Locations));
+                NotifyOfPropertyChange(nameof(Locations));
             }
         }
 
@@ -141,7 +141,7 @@ namespace Dispatch.ViewModels.Signs
                 if (string.Equals(_screenTitle, value, StringComparison.Ordinal)) { return; }
 
                 _screenTitle = value;
-                OnPropertyChanged(nameof(ScreenTitle));
+                NotifyOfPropertyChange(nameof(ScreenTitle));
             }
         }
 
@@ -153,7 +153,7 @@ namespace Dispatch.ViewModels.Signs
                 if (Equals(_sign, value)) { return; }
 
                 _sign = value;
-                OnPropertyChanged(nameof(Sign));
+                NotifyOfPropertyChange(nameof(Sign));
             }
         }
 
@@ -178,7 +178,7 @@ namespace Dispatch.ViewModels.Signs
                 var success = await _signRepository.Delete(Sign.Id);
                 if (success)
                 {
-                    await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.Update, Entity = Entity.Sign });
+                    await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.Updated, Entity = Entity.Sign });
                     await TryCloseAsync();
                 }
                 else
@@ -216,8 +216,8 @@ namespace Dispatch.ViewModels.Signs
 
             if (success)
             {
-                await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.Update, Entity = Entity.Sign });
-                await _eventAggregator.PublishOnBackgroundThreadAsync(new ClientEvent { Entity = Entity.Sign, Action = ActionType.Update, Locations = new List<int> { Sign.LocationId } });
+                await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.Updated, Entity = Entity.Sign });
+                await _eventAggregator.PublishOnBackgroundThreadAsync(new ClientEvent { Entity = Entity.Sign, Action = ActionType.Updated, Locations = new List<int> { Sign.LocationId } });
                 await TryCloseAsync();
             }
         }
@@ -339,7 +339,7 @@ namespace Dispatch.ViewModels.Signs
                 var success = await _pendingAccountRepository.Update(pendingAccount);
                 if (success)
                 {
-                    NotificationHandler.ShowNotification("Updated", "Signs updated for pending account.", NotificationType.Warning, time: 3000);
+                    NotificationHandler.ShowNotification("Updated", "Signs updated for pending account.", NotificationType.Warning, expirationTime: 3000);
                 }
                 else
                 {
@@ -370,7 +370,7 @@ namespace Dispatch.ViewModels.Signs
                 var success = await _signRepository.Update(sign);
                 if (success)
                 {
-                    await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.Update, Entity = Entity.PendingAccount });
+                    await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.Updated, Entity = Entity.PendingAccount });
                     if (signInstalled)
                     {
                         await UpdatePendingAccount(sign.AccountId);

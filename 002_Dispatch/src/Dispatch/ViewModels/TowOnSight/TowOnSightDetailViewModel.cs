@@ -166,7 +166,7 @@ namespace Dispatch.ViewModels.TowOnSight
 
         public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
         {
-            if (message.Entity == Entity.TowOnSight && message.Action == ActionType.Update) await GetNotes();
+            if (message.Entity == Entity.TowOnSight && message.Action == ActionType.Updated) await GetNotes();
         }
 
         public void MakeLostFocus()
@@ -203,7 +203,7 @@ namespace Dispatch.ViewModels.TowOnSight
                     NotificationHandler.ShowNotification("Saved", "Tow-On_Sight successfully saved.", Notification.Wpf.NotificationType.Success, null, 5000);
                     await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
                     {
-                        Action = ActionType.Update, Entity = Entity.TowOnSight
+                        Action = ActionType.Updated, Entity = Entity.TowOnSight
                     });
                     await TryCloseAsync();
                 }
@@ -296,7 +296,7 @@ namespace Dispatch.ViewModels.TowOnSight
             }
 
             var slackClient = new SlackClient(defaultValues.SlackToken);
-            var (item1, item2) = await slackClient.PostMessageAsync(defaultValues.SlackTowOnSightChannel, message);
+            var (item1, item2, _) = await slackClient.PostMessageAsync(defaultValues.SlackTowOnSightChannel, message);
             if (item1 == false)
                 NotificationHandler.ShowNotification("Unable to Send to Slack", "Slack Client returned false.", Notification.Wpf.NotificationType.Warning);
         }

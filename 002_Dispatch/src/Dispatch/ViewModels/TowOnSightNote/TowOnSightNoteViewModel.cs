@@ -81,7 +81,7 @@ public class TowOnSightNoteViewModel : Screen
             }
 
             _screenTitle = value;
-            OnPropertyChanged(nameof(ScreenTitle));
+            NotifyOfPropertyChange(nameof(ScreenTitle));
         }
     }
 
@@ -96,7 +96,7 @@ public class TowOnSightNoteViewModel : Screen
             }
 
             _towOnSightNote = value;
-            OnPropertyChanged(nameof(TowOnSightNote));
+            NotifyOfPropertyChange(nameof(TowOnSightNote));
         }
     }
 
@@ -188,8 +188,8 @@ public class TowOnSightNoteViewModel : Screen
         await _eventAggregator.PublishOnBackgroundThreadAsync(
             new AppEvent
             {
-                Entity = Common.Classes.Entity.TowOnSightNote,
-                Action = Common.Classes.ActionType.REFRESH
+                Entity = Common.Classes.Entity.TowOnSight,
+                Action = Common.Classes.ActionType.Updated
             });
 
         await CloseWindow();

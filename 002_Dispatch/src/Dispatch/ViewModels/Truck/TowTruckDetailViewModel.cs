@@ -116,7 +116,7 @@ public class TowTruckDetailViewModel : Screen
 			if ( result )
 			{
 				await _eventAggregator.PublishOnBackgroundThreadAsync
-					( new AppEvent { Action = ActionType.Modified, Entity = Entity.Truck } );
+					( new AppEvent { Action = ActionType.Updated, Entity = Entity.TowTruck } );
 
 				await TryCloseAsync();
 				return;

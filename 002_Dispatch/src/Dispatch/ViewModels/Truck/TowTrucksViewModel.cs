@@ -56,7 +56,7 @@ public class TowTrucksViewModel : Screen, IHandle<AppEvent>
 
 	public async Task HandleAsync ( AppEvent message, CancellationToken cancellationToken )
 	{
-		if ( message.Entity == Entity.Truck && message.Action == ActionType.Modified )
+		if ( message.Entity == Entity.TowTruck && message.Action == ActionType.Updated )
 		{
 			await GetTowTrucks();
 		}

@@ -63,7 +63,7 @@ public class UserDetailViewModel : Screen {
                 return;
 
             _locations = value;
-            OnPropertyChanged(nameof(Locations));
+            NotifyOfPropertyChange(nameof(Locations));
         }
     }
 
@@ -74,7 +74,7 @@ public class UserDetailViewModel : Screen {
                 return;
 
             _screenTitle = value;
-            OnPropertyChanged(nameof(ScreenTitle));
+            NotifyOfPropertyChange(nameof(ScreenTitle));
         }
     }
 
@@ -85,7 +85,7 @@ public class UserDetailViewModel : Screen {
                 return;
 
             _user = value;
-            OnPropertyChanged(nameof(User));
+            NotifyOfPropertyChange(nameof(User));
         }
     }
 
@@ -117,7 +117,7 @@ public class UserDetailViewModel : Screen {
         await _windowManager.ShowDialogAsync(
             new ConfirmationDialogViewModel(
                 $"The password has been reset. The new password is: {newPassword}\r\n\n(The new password consists of the numbers 0-9 and the letters A-F only.)\r\n\nThe user should change their password once they log in with this temporary password.",
-                "OK"),
+                "OK", string.Empty),
             null,
             SetOwnerToThis());
     }
@@ -171,8 +171,8 @@ public class UserDetailViewModel : Screen {
 
     private async Task PublishAndClose() {
         await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent {
-            Action = ActionType.Save,
-            Entity = Entity.Users
+            Action = ActionType.Updated,
+            Entity = Entity.User
         });
 
         await TryCloseAsync();

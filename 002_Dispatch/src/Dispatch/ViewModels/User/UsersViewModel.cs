@@ -43,7 +43,7 @@ public class UsersViewModel : Screen, IHandle<AppEvent>
         {
             if (_showInactive == value) return;
             _showInactive = value;
-            OnPropertyChanged(nameof(ShowInactive));
+            NotifyOfPropertyChange(nameof(ShowInactive));
         }
     }
 
@@ -54,7 +54,7 @@ public class UsersViewModel : Screen, IHandle<AppEvent>
         {
             if (Equals(_users, value)) return;
             _users = value;
-            OnPropertyChanged(nameof(Users));
+            NotifyOfPropertyChange(nameof(Users));
         }
     }
 
@@ -71,7 +71,7 @@ public class UsersViewModel : Screen, IHandle<AppEvent>
             case Entity.User:
                 switch (message.Action)
                 {
-                    case ActionType.UpdateUser:
+                    case ActionType.Updated:
                         await GetUsers(ShowInactive);
                         break;
                 }

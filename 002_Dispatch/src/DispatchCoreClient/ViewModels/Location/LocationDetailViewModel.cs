@@ -137,7 +137,7 @@ public class LocationDetailViewModel : Screen
             // notify location table
             await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
             {
-                Action = ActionType.RefreshData, Entity = Entity.Locations
+                Action = ActionType.Updated, Entity = Entity.Location
             });
                 
             await TryCloseAsync();

@@ -156,7 +156,7 @@ public class TowOnSightViewModel : Screen, IHandle<AppEvent>
 
     public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
     {
-        if (message.Entity == Entity.Tows && message.Action == ActionType.Insert)
+        if (message.Entity == Entity.TowOnSight && message.Action == ActionType.Updated)
         {
             await GetTowOnSights();
         }

@@ -131,7 +131,7 @@ public class SignsViewModel : Screen, IHandle<AppEvent>
 
     public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
     {
-        if(message is { Entity: Entity.Sign, Action: ActionType.Refreshed })
+        if(message is { Entity: Entity.Sign, Action: ActionType.Updated })
         {
             await GetSigns();
         }

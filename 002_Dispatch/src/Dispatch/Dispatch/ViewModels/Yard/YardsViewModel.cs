@@ -66,7 +66,7 @@ namespace Dispatch.ViewModels.Yard
 
         public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
         {
-            if (message.Entity == Common.Classes.Entity.Location && message.Action == Common.Classes.ActionType.Update)
+            if (message.Entity == Common.Classes.Entity.TowYard && message.Action == Common.Classes.ActionType.Updated)
             {
                 await GetYards();
             }

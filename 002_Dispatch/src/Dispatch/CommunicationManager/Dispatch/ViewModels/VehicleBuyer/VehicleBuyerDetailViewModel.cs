@@ -56,7 +56,7 @@ namespace Dispatch.ViewModels.VehicleBuyer
 			{
 				if (string.Equals(_screenTitle, value, StringComparison.Ordinal)) return;
 				_screenTitle = value;
-				OnPropertyChanged();
+				NotifyOfPropertyChange();
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace Dispatch.ViewModels.VehicleBuyer
 			{
 				if (Equals(_vehicleBuyer, value)) return;
 				_vehicleBuyer = value;
-				OnPropertyChanged();
+				NotifyOfPropertyChange();
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace Dispatch.ViewModels.VehicleBuyer
 
 			if (success)
 			{
-				await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.Saved, Entity = Entity.VehicleBuyer });
+				await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.Updated, Entity = Entity.VehicleBuyer });
 				await TryCloseAsync();
 			}
 		}

@@ -42,7 +42,7 @@ namespace Dispatch.ViewModels.VehicleBuyer
 			{
 				if (Equals(_buyers, value)) return;
 				_buyers = value;
-				OnPropertyChanged();
+				NotifyOfPropertyChange();
 			}
 		}
 
@@ -53,7 +53,7 @@ namespace Dispatch.ViewModels.VehicleBuyer
 
 		public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
 		{
-			if (message.Entity == Entity.VehicleBuyer && message.Action == ActionType.Saved)
+			if (message.Entity == Entity.VehicleBuyer && message.Action == ActionType.Updated)
 			{
 				await GetBuyers();
 			}

@@ -1,0 +1,12 @@
+using MaterialDesignExtensions.Controls;
+
+namespace Dispatch.Views.VehicleBuyer
+{
+	public partial class VehicleBuyersView : MaterialWindow
+	{
+		public VehicleBuyersView()
+		{
+			InitializeComponent();
+		}
+	}
+}
