@@ -21,7 +21,7 @@ namespace Dispatch.Classes
             _token = token;
         }
 
-        public async Task<(bool success, string channel, string timeStamp)> PostMessageAsync(string channel, string text)
+        public async Task<(bool Success, string channel, string timeStamp)> PostMessageAsync(string channel, string text)
         {
             var reply = await Send("chat.postMessage", new Dictionary<string, string> { ["channel"] = channel, ["text"] = text });
             return (reply?.Value<bool>("ok") == true, reply?.Value<string>("channel"), reply?.Value<string>("ts"));
