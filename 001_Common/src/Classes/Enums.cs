@@ -55,7 +55,8 @@ public enum Entity
     VehicleOwnerViewModel,
     VehicleProcessing,
     VisitorList,
-    VisitorVehiclesViewModel
+    VisitorVehiclesViewModel,
+    SentForm
 }
 
 public enum ActionType
@@ -75,7 +76,9 @@ public enum ActionType
     RefreshItem,
     Select,
     Unfilter,
-    Updated
+    Updated,
+    RefreshHelp,
+    NewItem
 }
 
 public enum ScheduleEmployeeType { Dispatcher, Driver }

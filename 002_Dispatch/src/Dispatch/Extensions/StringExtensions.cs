@@ -42,5 +42,13 @@ namespace Dispatch.Extensions
 
             return digits.Length == 10 ? $"({digits[..3]}) {digits[3..6]}-{digits[6..]}" : phoneNumber;
         }
+
+        /// <summary>
+        /// A PascalCase name as words: InvoiceAndPictures as "Invoice And Pictures".
+        /// </summary>
+        public static string ToWords(this string value)
+        {
+            return value == null ? null : System.Text.RegularExpressions.Regex.Replace(value, "(?<=[a-z0-9])(?=[A-Z])", " ");
+        }
     }
 }

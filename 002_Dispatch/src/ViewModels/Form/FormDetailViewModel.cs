@@ -241,7 +241,7 @@ public class FormDetailViewModel : Screen {
     }
 
     private async Task PublishEventAndClose() {
-        await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = Common.Classes.ActionType.Update, Entity = Common.Classes.Entity.Form });
+        await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = Common.Classes.ActionType.Refresh, Entity = Common.Classes.Entity.Form });
         await TryCloseAsync();
     }
 

@@ -99,7 +99,7 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             dateOfYearVisible = value;
-            OnPropertyChanged(nameof(DateOfYearVisible));
+            NotifyOfPropertyChange(nameof(DateOfYearVisible));
         }
     }
 
@@ -117,7 +117,7 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             dayOfMonthText = value;
-            OnPropertyChanged(nameof(DayOfMonthText));
+            NotifyOfPropertyChange(nameof(DayOfMonthText));
         }
     }
 
@@ -135,7 +135,7 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             dayOfMonthVisible = value;
-            OnPropertyChanged(nameof(DayOfMonthVisible));
+            NotifyOfPropertyChange(nameof(DayOfMonthVisible));
         }
     }
 
@@ -153,7 +153,7 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             daysOfMonth = value;
-            OnPropertyChanged(nameof(DaysOfMonth));
+            NotifyOfPropertyChange(nameof(DaysOfMonth));
         }
     }
 
@@ -171,7 +171,7 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             daysVisible = value;
-            OnPropertyChanged(nameof(DaysVisible));
+            NotifyOfPropertyChange(nameof(DaysVisible));
         }
     }
 
@@ -204,7 +204,7 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             locations = value;
-            OnPropertyChanged(nameof(Locations));
+            NotifyOfPropertyChange(nameof(Locations));
         }
     }
 
@@ -222,7 +222,7 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             months = value;
-            OnPropertyChanged(nameof(Months));
+            NotifyOfPropertyChange(nameof(Months));
         }
     }
 
@@ -240,10 +240,10 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             recurringTask = value;
-            OnPropertyChanged(nameof(IsDaily));
-            OnPropertyChanged(nameof(IsMonthly));
-            OnPropertyChanged(nameof(IsYearly));
-            OnPropertyChanged(nameof(RecurringTask));
+            NotifyOfPropertyChange(nameof(IsDaily));
+            NotifyOfPropertyChange(nameof(IsMonthly));
+            NotifyOfPropertyChange(nameof(IsYearly));
+            NotifyOfPropertyChange(nameof(RecurringTask));
         }
     }
 
@@ -261,7 +261,7 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             screenTitle = value;
-            OnPropertyChanged(nameof(ScreenTitle));
+            NotifyOfPropertyChange(nameof(ScreenTitle));
         }
     }
 
@@ -279,7 +279,7 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             targetTypes = value;
-            OnPropertyChanged(nameof(TargetTypes));
+            NotifyOfPropertyChange(nameof(TargetTypes));
         }
     }
 
@@ -297,7 +297,7 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             time = value;
-            OnPropertyChanged(nameof(Time));
+            NotifyOfPropertyChange(nameof(Time));
         }
     }
 
@@ -315,7 +315,7 @@ public class RecurringTaskDetailViewModel : Screen
             }
 
             timeDialogIsOpen = value;
-            OnPropertyChanged(nameof(TimeDialogIsOpen));
+            NotifyOfPropertyChange(nameof(TimeDialogIsOpen));
         }
     }
 
@@ -354,7 +354,7 @@ public class RecurringTaskDetailViewModel : Screen
                 await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
                 {
                     Entity = Common.Classes.Entity.RecurringTask,
-                    Action = ActionType.Delete
+                    Action = ActionType.Refresh
                 });
 
                 await TryCloseAsync();
@@ -471,7 +471,7 @@ public class RecurringTaskDetailViewModel : Screen
             await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
             {
                 Entity = Common.Classes.Entity.RecurringTask,
-                Action = ActionType.Delete
+                Action = ActionType.Refresh
             });
 
             await TryCloseAsync();

@@ -32,7 +32,7 @@ public class EmailLogDetailViewModel : Screen
         {
             if (Equals(_emailLog, value)) return;
             _emailLog = value;
-            OnPropertyChanged();
+            NotifyOfPropertyChange();
         }
     }
 

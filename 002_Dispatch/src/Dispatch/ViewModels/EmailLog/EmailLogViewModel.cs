@@ -33,7 +33,7 @@ public class EmailLogViewModel : Screen
         {
             if (Equals(_dateRangeSearch, value)) return;
             _dateRangeSearch = value;
-            OnPropertyChanged();
+            NotifyOfPropertyChange();
         }
     }
 
@@ -47,7 +47,7 @@ public class EmailLogViewModel : Screen
         {
             if (Equals(_emailLogs, value)) return;
             _emailLogs = value;
-            OnPropertyChanged();
+            NotifyOfPropertyChange();
         }
     }
 

@@ -71,12 +71,12 @@ public class SentFormsViewModel : Screen
             }
             else
             {
-                NotificationHandler.ShowNotification("Unable to Delete Forms", "See log for details.", duration: -1);
+                NotificationHandler.ShowNotification("Unable to Delete Forms", "See log for details.", expirationTime: -1);
             }
         }
         catch (AppException e)
         {
-            NotificationHandler.ShowNotification("Unable to Delete Forms", e.Message, duration: -1);
+            NotificationHandler.ShowNotification("Unable to Delete Forms", e.Message, expirationTime: -1);
         }
     }
 

@@ -29,7 +29,7 @@ public class UserTestingViewModel : Screen
             }
 
             _isAdmin = value;
-            OnPropertyChanged(nameof(IsAdmin));
+            NotifyOfPropertyChange(nameof(IsAdmin));
         }
     }
 
@@ -44,7 +44,7 @@ public class UserTestingViewModel : Screen
             }
 
             _isAdminMethod = value;
-            OnPropertyChanged(nameof(IsAdminMethod));
+            NotifyOfPropertyChange(nameof(IsAdminMethod));
         }
     }
 
@@ -59,7 +59,7 @@ public class UserTestingViewModel : Screen
             }
 
             _isDispatcher = value;
-            OnPropertyChanged(nameof(IsDispatcher));
+            NotifyOfPropertyChange(nameof(IsDispatcher));
         }
     }
 
@@ -74,7 +74,7 @@ public class UserTestingViewModel : Screen
             }
 
             _isDispatcherMethod = value;
-            OnPropertyChanged(nameof(IsDispatcherMethod));
+            NotifyOfPropertyChange(nameof(IsDispatcherMethod));
         }
     }
 
@@ -89,7 +89,7 @@ public class UserTestingViewModel : Screen
             }
 
             _isManager = value;
-            OnPropertyChanged(nameof(IsManager));
+            NotifyOfPropertyChange(nameof(IsManager));
         }
     }
 
@@ -104,7 +104,7 @@ public class UserTestingViewModel : Screen
             }
 
             _isManagerMethod = value;
-            OnPropertyChanged(nameof(IsManagerMethod));
+            NotifyOfPropertyChange(nameof(IsManagerMethod));
         }
     }
 

@@ -41,7 +41,7 @@ public class VisitorTestingViewModel : Screen
             }
 
             _selectedDate = value;
-            OnPropertyChanged(nameof(SelectedDate));
+            NotifyOfPropertyChange(nameof(SelectedDate));
         }
     }
 
@@ -56,7 +56,7 @@ public class VisitorTestingViewModel : Screen
             }
 
             _selectedTime = value;
-            OnPropertyChanged(nameof(SelectedTime));
+            NotifyOfPropertyChange(nameof(SelectedTime));
         }
     }
 
@@ -71,7 +71,7 @@ public class VisitorTestingViewModel : Screen
             }
 
             _statusText = value;
-            OnPropertyChanged(nameof(StatusText));
+            NotifyOfPropertyChange(nameof(StatusText));
         }
     }
 
@@ -86,7 +86,7 @@ public class VisitorTestingViewModel : Screen
             }
 
             _vehicleRegistrationDateTime = value;
-            OnPropertyChanged(nameof(VehicleRegistrationDateTime));
+            NotifyOfPropertyChange(nameof(VehicleRegistrationDateTime));
         }
     }
 
