@@ -55,7 +55,8 @@ public enum Entity
     VehicleOwnerViewModel,
     VehicleProcessing,
     VisitorList,
-    VisitorVehiclesViewModel
+    VisitorVehiclesViewModel,
+    SentForm
 }
 
 public enum ActionType
@@ -85,7 +86,9 @@ public enum ActionType
     REFRESH,
     SAVE,
     SendEmail,
-    Update
+    Update,
+    RefreshHelp,
+    NewItem
 }
 
 public enum ScheduleEmployeeType { Dispatcher, Driver }
