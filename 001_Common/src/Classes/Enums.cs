@@ -75,7 +75,10 @@ public enum ActionType
     RefreshItem,
     Select,
     Unfilter,
-    Updated
+    Updated,
+    Create,
+    RefreshList,
+    Update
 }
 
 public enum ScheduleEmployeeType { Dispatcher, Driver }

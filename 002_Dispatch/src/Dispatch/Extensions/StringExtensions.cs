@@ -24,6 +24,23 @@ namespace Dispatch.Extensions
         }
 
         /// <summary>
+        /// A vehicle year typed with two digits as four (95 -> 1995, 05 -> 2005: a year after next year's is of the
+        /// last century); anything else as it was typed.
+        /// </summary>
+        public static string ToFourDigitYearString(this string year)
+        {
+            if (year == null || year.Trim().Length != 2 || !year.Trim().IsNumeric())
+            {
+                return year;
+            }
+
+            var twoDigits = int.Parse(year.Trim());
+            var century = twoDigits <= (DateTime.Today.Year + 1) % 100 ? 2000 : 1900;
+
+            return (century + twoDigits).ToString();
+        }
+
+        /// <summary>
         /// A ten-digit phone number as (555) 555-0100; anything else as it was typed.
         /// </summary>
         public static string ToPhoneNumberFormat(this string phoneNumber)

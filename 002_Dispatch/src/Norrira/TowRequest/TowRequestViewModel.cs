@@ -1,6 +1,7 @@
 using System.Dynamic;
 using System.Linq;
 using System.Net.Http;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
@@ -119,7 +120,7 @@ public class TowRequestViewModel : Screen, IHandle<AppEvent>
 
     public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
     {
-        if (message is not { Entity: Entity.TowRequest, Action: ActionType.Update }) return;
+        if (message is not { Entity: Entity.TowRequest }) return;
 
         await GetTowRequests();
     }
@@ -223,4 +224,9 @@ public class TowRequestViewModel : Screen, IHandle<AppEvent>
     {
         AppState.ShowHelp("TowRequest");
     }
+
+    /// <summary>
+    /// Caliburn's PropertyChangedBase raises a change by name through NotifyOfPropertyChange.
+    /// </summary>
+    private void OnPropertyChanged([CallerMemberName] string propertyName = null) => NotifyOfPropertyChange(propertyName);
 }

@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Caliburn.Micro;
 using FluentValidation.Results;
@@ -52,5 +53,10 @@ namespace Dispatch.ViewModels.Validation
         {
             await TryCloseAsync(true);
         }
+
+        /// <summary>
+        /// Caliburn's PropertyChangedBase raises a change by name through NotifyOfPropertyChange.
+        /// </summary>
+        private void OnPropertyChanged([CallerMemberName] string propertyName = null) => NotifyOfPropertyChange(propertyName);
     }
 }

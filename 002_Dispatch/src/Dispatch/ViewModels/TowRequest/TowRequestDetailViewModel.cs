@@ -17,6 +17,7 @@ using Notification.Wpf;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -472,7 +473,7 @@ public class TowRequestDetailViewModel : Screen, IHandle<AppEvent>
 
     public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
     {
-        if (message.Entity == Entity.TowRequestNote && message.Action == ActionType.RefreshList)
+        if (message.Entity == Entity.TowRequestNote)
         {
             await GetNotes();
         }
@@ -1228,4 +1229,9 @@ public class TowRequestDetailViewModel : Screen, IHandle<AppEvent>
             NotificationHandler.ShowNotification("Unable to update Slack message.", "Slack Client returned false.", NotificationType.Warning);
         }
     }
+
+    /// <summary>
+    /// Caliburn's PropertyChangedBase raises a change by name through NotifyOfPropertyChange.
+    /// </summary>
+    private void OnPropertyChanged([CallerMemberName] string propertyName = null) => NotifyOfPropertyChange(propertyName);
 }
