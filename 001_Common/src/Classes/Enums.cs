@@ -88,7 +88,9 @@ public enum ActionType
     SendEmail,
     Update,
     RefreshHelp,
-    NewItem
+    NewItem,
+    Create,
+    RefreshList,
 }
 
 public enum ScheduleEmployeeType { Dispatcher, Driver }

@@ -1,19 +1,19 @@
-using System;
-using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Net.Http.Json;
+using System.Text.Json;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace Dispatch.Classes
 {
     /// <summary>
-    /// Posts and updates messages through Slack's Web API (chat.postMessage, chat.update) with a location's token.
+    /// Posts and edits messages in the company's Slack channels through Slack's Web API (chat.postMessage,
+    /// chat.update), with the bot token kept in each location's default values.
     /// </summary>
     public class SlackClient
     {
-        private static readonly HttpClient Client = new() { BaseAddress = new Uri("https://slack.com/api/") };
+        private static readonly HttpClient HttpClient = new() { BaseAddress = new Uri("https://slack.com/api/") };
+
         private readonly string _token;
 
         public SlackClient(string token)
@@ -21,32 +21,86 @@ namespace Dispatch.Classes
             _token = token;
         }
 
-        public async Task<(bool Success, string channel, string timeStamp)> PostMessageAsync(string channel, string text)
+        /// <summary>
+        /// Posts a message; the result tells whether Slack took it, and the channel id and timestamp that name the
+        /// message for a later <see cref="UpdateMessageAsync" />.
+        /// </summary>
+        public async Task<SlackPostResult> PostMessageAsync(string channel, string text)
         {
-            var reply = await Send("chat.postMessage", new Dictionary<string, string> { ["channel"] = channel, ["text"] = text });
-            return (reply?.Value<bool>("ok") == true, reply?.Value<string>("channel"), reply?.Value<string>("ts"));
+            var reply = await SendAsync("chat.postMessage", new { channel, text });
+
+            return reply == null
+                ? new SlackPostResult(false, null, null)
+                : new SlackPostResult(true, reply.Value.GetProperty("channel").GetString(), reply.Value.GetProperty("ts").GetString());
         }
 
-        public async Task<bool> UpdateMessageAsync(string channel, string timeStamp, string text)
+        /// <summary>
+        /// Replaces the text of the message posted at <paramref name="timestamp" /> in <paramref name="channel" />.
+        /// </summary>
+        public async Task<bool> UpdateMessageAsync(string channel, string timestamp, string text)
         {
-            var reply = await Send("chat.update",
-                new Dictionary<string, string> { ["channel"] = channel, ["ts"] = timeStamp, ["text"] = text });
-            return reply?.Value<bool>("ok") == true;
+            return await SendAsync("chat.update", new { channel, ts = timestamp, text }) != null;
         }
 
-        private async Task<JObject> Send(string method, Dictionary<string, string> fields)
+        /// <summary>
+        /// Slack's reply, or null where the call failed (no answer, or "ok": false).
+        /// </summary>
+        private async Task<JsonElement?> SendAsync(string method, object body)
         {
             try
             {
-                using var request = new HttpRequestMessage(HttpMethod.Post, method) { Content = new FormUrlEncodedContent(fields) };
+                using var request = new HttpRequestMessage(HttpMethod.Post, method) { Content = JsonContent.Create(body) };
                 request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
-                using var response = await Client.SendAsync(request);
-                return JObject.Parse(await response.Content.ReadAsStringAsync());
+
+                using var response = await HttpClient.SendAsync(request);
+                if (!response.IsSuccessStatusCode)
+                {
+                    return null;
+                }
+
+                var reply = await response.Content.ReadFromJsonAsync<JsonElement>();
+
+                return reply.TryGetProperty("ok", out var ok) && ok.GetBoolean() ? reply : null;
             }
             catch (Exception e) when (e is HttpRequestException or TaskCanceledException or JsonException)
             {
                 return null;
             }
+        }
+    }
+
+    /// <summary>
+    /// What <see cref="SlackClient.PostMessageAsync" /> returns. Callers take it apart as (success, timestamp) or as
+    /// (success, channel, timestamp).
+    /// </summary>
+    public class SlackPostResult
+    {
+        private readonly string _channel;
+
+        public SlackPostResult(bool success, string channel, string timeStamp)
+        {
+            Success = success;
+            _channel = channel;
+            this.timeStamp = timeStamp;
+        }
+
+        public bool Item1 => Success;
+
+        public bool Success { get; }
+
+        public string timeStamp { get; }
+
+        public void Deconstruct(out bool success, out string timestamp)
+        {
+            success = Success;
+            timestamp = timeStamp;
+        }
+
+        public void Deconstruct(out bool success, out string channel, out string timestamp)
+        {
+            success = Success;
+            channel = _channel;
+            timestamp = timeStamp;
         }
     }
 }
