@@ -99,21 +99,21 @@ namespace Dispatch.ViewModels.Account
 
 	    public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
 	    {
-		    if (message.Entity == Entity.ACCOUNT)
+		    if (message.Entity == Entity.Account)
 		    {
-			    if (message.Action == ActionType.SAVE)
+			    if (message.Action == ActionType.Save)
 			    {
 				    await GetAccounts();
 			    }
-			    else if (message.Action == ActionType.SEARCH)
+			    else if (message.Action == ActionType.Search)
 			    {
 				    SearchTerm = message.Filter;
 				    await GetAccounts();
 			    }
 		    }
-		    else if (message.Entity == Entity.ACCOUNT_NOTE)
+		    else if (message.Entity == Entity.AccountNote)
 		    {
-			    if (message.Action == ActionType.SAVE)
+			    if (message.Action == ActionType.Save)
 			    {
 				    await GetAccounts();
 			    }

@@ -55,7 +55,8 @@ public enum Entity
     VehicleOwnerViewModel,
     VehicleProcessing,
     VisitorList,
-    VisitorVehiclesViewModel
+    VisitorVehiclesViewModel,
+    VisitorAddress
 }
 
 public enum ActionType
@@ -75,7 +76,11 @@ public enum ActionType
     RefreshItem,
     Select,
     Unfilter,
-    Updated
+    Updated,
+    Add,
+    Added,
+    Save,
+    Search
 }
 
 public enum ScheduleEmployeeType { Dispatcher, Driver }

@@ -4,10 +4,10 @@ using System.Threading.Tasks;
 using System.Windows;
 using AutoMapper;
 using Caliburn.Micro;
-using Dispatch.Helpers;
 using Dispatch.Models;
+#if ONHOLD_SCREENS
 using Dispatch.ViewModels.OnHold;
-using LeadController = Dispatch.Controllers.LeadController;
+#endif
 using Dispatch.Extensions;
 using System.Windows.Shell;
 using Microsoft.AspNetCore.SignalR.Client;
@@ -18,13 +18,13 @@ using Common.Extensions;
 using NLog;
 using QuestPDF.Fluent;
 using QuestPDF.Infrastructure;
-using TaskExtensions = Common.Http.TaskExtensions;
 using Refit;
 
 namespace Dispatch.ViewModels.Account
 {
     public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
     {
+#if ONHOLD_SCREENS
         private async Task ShowOnHold(OnHoldDto onHold) 
         {
             if (onHold != null)
@@ -37,6 +37,7 @@ namespace Dispatch.ViewModels.Account
                 }
             }
         }
+#endif
 
         private async Task ShowParkingRule(ParkingRuleModel parkingRule)
         {

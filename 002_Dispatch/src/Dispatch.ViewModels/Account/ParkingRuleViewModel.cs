@@ -140,7 +140,7 @@ public class ParkingRuleViewModel : Screen
 
     public async Task DeleteRule()
     {
-        var result = await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Delete this rule?"), null,
+        var result = await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Delete this rule?", "Delete", "Cancel"), null,
             SetOwnerToThis());
         if (!result == true) return;
         try
@@ -279,12 +279,12 @@ public class ParkingRuleViewModel : Screen
     {
         await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
         {
-            Action = Common.Classes.ActionType.Edit, Entity = Common.Classes.Entity.ParkingRule
+            Action = Common.Classes.ActionType.Save, Entity = Common.Classes.Entity.ParkRule
         });
         await _eventAggregator.PublishOnBackgroundThreadAsync(new Common.Classes.ClientEvent
         {
-            Entity = Common.Classes.Entity.ParkingRule,
-            Action = Common.Classes.ActionType.Edit,
+            Entity = Common.Classes.Entity.ParkRule,
+            Action = Common.Classes.ActionType.Save,
             EntityId = ParkingRule.AccountId
         });
     }

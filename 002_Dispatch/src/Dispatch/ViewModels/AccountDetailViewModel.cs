@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using AutoMapper;
 using Caliburn.Micro;
-using Dispatch.Helpers;
 using Dispatch.Models;
 using FluentValidation;
 using Microsoft.AspNetCore.SignalR.Client;

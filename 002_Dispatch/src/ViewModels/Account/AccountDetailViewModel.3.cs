@@ -6,10 +6,15 @@ using Common.DTOs.AccountUpdate;
 using Common.DTOs.ParkingRule;
 using Common.Extensions;
 using Dispatch.Models;
+using Dispatch.Models.Account;
+#if RESIDENT_SCREENS
+using Dispatch.ViewModels.VisitorCalls;
+#endif
+#if SIGN_SCREENS
 using Dispatch.ViewModels.Signs;
+#endif
 using Dispatch.ViewModels.ParkingRule;
 using Dispatch.ViewModels.AccountUpdate;
-using Dispatch.Helpers;
 using Microsoft.AspNetCore.SignalR.Client;
 using System.Net.Http;
 
@@ -17,10 +22,12 @@ namespace Dispatch.ViewModels.Account
 {
     public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
     {
+#if SIGN_SCREENS
         public async void OpenSignOfInspection()
         {
             await _windowManager.ShowDialogAsync(new SignDetailViewModel(_mapper.Map<AccountNameDto>(Account), _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
         }
+#endif
 
         public async void SetAllTimes()
         {
@@ -39,25 +46,19 @@ namespace Dispatch.ViewModels.Account
             }
         }
 
+#if RESIDENT_SCREENS
         public async void OpenVisitorAddress(VisitorAddressModel address)
         {
             var response =
-                await _windowManager.ShowDialogBoxAsync
-                    (new AddressDetailViewModel
-                    (
-                        _eventAggregator,
-                        _httpClientFactory,
-                        _windowManager,
-                        AddressDetailViewModel.DialogType.Visitor,
-                        Account.Address,
-                        null,
-                        address
-                    ));
+                await _windowManager.ShowDialogAsync
+                    (new VisitorAddressViewModel(address.Id, _windowManager, _eventAggregator, _httpClientFactory),
+                        null, SetOwnerToThis());
         }
 
         public async void AddVisitorAddress(VisitorAddressModel address)
         {
-            var response = await _windowManager.ShowDialogBoxAsync(new AddressDetailViewModel(_eventAggregator, _httpClientFactory, _windowManager, AddressDetailViewModel.DialogType.Visitor, Account.Address));
+            var response = await _windowManager.ShowDialogAsync(new VisitorAddressViewModel(_mapper.Map<AccountNameDto>(Account), _windowManager, _eventAggregator, _httpClientFactory), null, SetOwnerToThis());
         }
+#endif
     }
 }

@@ -18,6 +18,7 @@ using System.Net.Http;
 using System.Windows;
 using System.Windows.Media;
 using MaterialDesignThemes.Wpf;
+using Dispatch.ViewModels.AccountUpdate;
 
 namespace Dispatch.ViewModels.Account
 {
@@ -565,7 +566,7 @@ namespace Dispatch.ViewModels.Account
 
         public async Task AddAccountUpdate()
         {
-            var vm = new SaveAccountUpdateViewModel(_accountUpdateRepository, _windowManager, Account!.Id);
+            var vm = new AccountUpdateDetailViewModel(_windowManager, _eventAggregator, _httpClientFactory, Account!.AccountId);
             try
             {
                 var dlgResult = await _windowManager.ShowDialogAsync(vm);
@@ -573,7 +574,7 @@ namespace Dispatch.ViewModels.Account
                 if (dlgResult == true)
                 {
                     AccountUpdates = new BindableCollection<AccountUpdateListDto>(
-                        await _accountUpdateRepository.GetAccountUpdates(Account.Id));
+                        await _accountUpdateRepository.GetByAccount(Account.AccountId));
                 }
             }
             catch (AppException ex)
@@ -586,71 +587,19 @@ namespace Dispatch.ViewModels.Account
 
         public async Task AddAccountWarning()
         {
-            var data = new NewAccountWarningDto(Account!.Id);
-            var vm = new SaveAccountWarningViewModel(_accountWarningRepository, data);
-            try
-            {
-                var dlgResult = await _windowManager.ShowDialogAsync(vm);
+            var vm = new AccountWarningDetailViewModel(Account!, _windowManager, _eventAggregator, _httpClientFactory);
 
-                if (dlgResult == true)
-                {
-                    var result = await _accountWarningRepository.Create(data);
+            await _windowManager.ShowDialogAsync(vm, null, SetOwnerToThis());
 
-                    Warnings.Add(new AccountWarningDto(result.Id, Account!.Id, data.Note, data.EnteredById,
-                        data.EnteredByName));
-                }
-            }
-            catch (AppException ex)
-            {
-                NotificationHandler.ShowNotification("Unable to Save Account Warning", ex.Message,
-                    NotificationType.Error,
-                    "WarningNotificationArea");
-            }
+            await GetAccountWarnings(Account!.AccountId);
         }
 
         public async Task AddBannedVehicle()
         {
-            var data = new NewBannedVehicleDto
-            {
-                AccountId = Account!.Id, CreatedById = AppState.GetUser().Id, CreatedByName = AppState.User
-            };
-            var vm = new AddBannedVehicleViewModel(_banVehicleRepository, data, _mapper);
-            try
-            {
-                var dlgResult = await _windowManager.ShowDialogAsync(vm);
-
-                if (dlgResult == true)
-                {
-                    var result = await _banVehicleRepository.Create(data);
-
-                    BannedVehicles.Add(new BannedVehicleModel
-                    {
-                        CreatedById = data.CreatedById,
-                        CreatedByName = data.CreatedByName,
-                        DateCreated = data.DateCreated,
-                        DateUpdated = data.DateCreated,
-                        Note = string.IsNullOrWhiteSpace(data.Note) ? string.Empty : data.Note.Trim(),
-                        EditByName = data.CreatedByName,
-                        EditById = data.CreatedById,
-                        Id = result.Id,
-                        Year = data.Year,
-                        Model = data.Model,
-                        Color = data.Color,
-                        State = data.State,
-                        Make = data.Make,
-                        OwnerName = data.OwnerName,
-                        PlateNumber = data.PlateNumber
-                    });
-                }
-            }
-            catch (AppException ex)
-            {
-                NotificationHandler.ShowNotification("Unable to Save Banned Vehicle", ex.Message,
-                    NotificationType.Error,
-                    "VisitorDataNotificationArea");
-            }
+            await BanVehicle();
         }
 
+#if DOCUMENT_SCREENS
         public async Task AddDocument()
         {
             var ctrl = new OpenFileDialog { Multiselect = true };
@@ -676,5 +625,6 @@ namespace Dispatch.ViewModels.Account
                     }
             }
         }
+#endif
     }
 }

@@ -178,7 +178,7 @@ public class AccountWarningDetailViewModel : Screen
 
     public async Task Delete()
     {
-        if (await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Delete this warning?")) != true)
+        if (await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Delete this warning?", "Delete", "Cancel")) != true)
             return;
 
         try
@@ -281,8 +281,8 @@ public class AccountWarningDetailViewModel : Screen
     {
         await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
         {
-            Entity = Entity.Account,
-            Action = ActionType.Edit
+            Entity = Entity.AccountWarning,
+            Action = ActionType.Save
         });
 
         await TryCloseAsync();

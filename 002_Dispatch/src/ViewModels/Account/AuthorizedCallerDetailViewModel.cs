@@ -111,7 +111,7 @@ public class AuthorizedCallerDetailViewModel : Screen
 
     public async Task Delete()
     {
-        if (await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Delete this authorized caller?")) !=
+        if (await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Delete this authorized caller?", "Delete", "Cancel")) !=
             true)
             return;
 
@@ -226,7 +226,7 @@ public class AuthorizedCallerDetailViewModel : Screen
     private async Task NotifyOfUpdate()
     {
         await _eventAggregator.PublishOnBackgroundThreadAsync(
-            new AppEvent { Action = ActionType.Edit, Entity = Entity.AuthorizedCaller });
+            new AppEvent { Action = ActionType.Save, Entity = Entity.AuthorizedCaller });
     }
 
     private async Task Update()

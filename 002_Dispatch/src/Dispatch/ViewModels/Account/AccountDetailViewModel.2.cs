@@ -21,6 +21,7 @@ namespace Dispatch.ViewModels.Account;
 
 public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 {
+#if REPEAT // the Slack on-hold list is kept by AccountsOnHoldViewModel.UpdateSlackOnHoldList (job 23)
     private async Task UpdateOnHoldList()
     {
         try
@@ -49,6 +50,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
                 notificationType: NotificationType.Warning);
         }
     }
+#endif
 
     private async Task HandleUpdateClicked()
     {

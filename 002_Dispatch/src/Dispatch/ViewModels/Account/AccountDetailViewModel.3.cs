@@ -3,13 +3,16 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using Dispatch.Models;
 using Dispatch.Services;
+#if ONHOLD_SCREENS
 using Dispatch.ViewModels.OnHold;
-using Dispatch.Views.Account;
+#endif
 using Refit;
 using System.Text.Json;
 using Notification.Wpf;
 using Microsoft.AspNetCore.SignalR.Client;
+#if ELOCATE_SCREENS
 using Dispatch.ViewModels.ELocate;
+#endif
 using MaterialDesignThemes.Wpf;
 
 namespace Dispatch.ViewModels.Account
@@ -18,6 +21,7 @@ namespace Dispatch.ViewModels.Account
     {
         #region Fields & Constructor & Init
 
+#if ONHOLD_SCREENS
         public async Task OpenOnHoldView()
         {
             dynamic? result = await _windowManager.ShowDialogAsync(new OnHoldViewModel(Account, _windowManager, _mapper, _eventAggregator,_httpClientFactory),null, this.SetOwnerToThis());
@@ -26,7 +30,9 @@ namespace Dispatch.ViewModels.Account
                 await GetOnholds();
             }
         }
+#endif
 
+#if ELOCATE_SCREENS
         public async Task OpenELocateView()
         {
             dynamic? result = await _windowManager.ShowDialogAsync(new ELocateAddRangeViewModel(Account.AccountId, _httpClientFactory), null, this.SetOwnerToThis());
@@ -35,6 +41,7 @@ namespace Dispatch.ViewModels.Account
                 await GetELocates();
             }
         }
+#endif
         #endregion
     }
 }

@@ -1,9 +1,10 @@
 using AutoMapper;
 using Caliburn.Micro;
 using Dispatch.Classes;
-using Dispatch.Helpers;
 using Dispatch.Models;
+#if ELOCATE_SCREENS
 using Dispatch.ViewModels.ELocate;
+#endif
 using Notification.Wpf;
 
 namespace Dispatch.ViewModels.Account;
@@ -16,10 +17,10 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
     private string _locateListSearchParameter = "Today";
     private string? _searchValue = "";
     private string? _searchZone = "*";
-    private BindableCollection<Models.Account>? _accountList;
+    private BindableCollection<Common.DTOs.Account.AccountNameDto>? _accountList;
 
 
-    public BindableCollection<Models.Account>? AccountList
+    public BindableCollection<Common.DTOs.Account.AccountNameDto>? AccountList
     {
         get => _accountList;
         set
@@ -59,6 +60,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         }
     }
 
+#if ELOCATE_SCREENS
     public async Task OpenLocateDetails()
     {
         var eLocateDetailViewModel = new ELocateDetailViewModel(Account.AccountId,
@@ -66,6 +68,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
         await _windowManager.ShowDialogAsync(eLocateDetailViewModel, null, SetOwnerToThis());
     }
+#endif
 
     public async Task OpenAuthorizedCallerDetails()
     {

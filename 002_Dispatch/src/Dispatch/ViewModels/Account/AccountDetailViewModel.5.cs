@@ -48,7 +48,7 @@ namespace Dispatch.ViewModels.Account
                 {
                     if (await _accountRepository.Delete(Account!.AccountId) == true)
                     {
-                        NotificationHandler.ShowNotification("Account Deleted", "Account was successfully deleted", Notification.Wpf.NotificationType.Success, timeout: 5000);
+                        NotificationHandler.ShowNotification("Account Deleted", "Account was successfully deleted", Notification.Wpf.NotificationType.Success, expirationTime: 5000);
 
                         await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent()
                         {

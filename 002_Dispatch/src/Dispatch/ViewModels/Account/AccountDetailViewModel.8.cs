@@ -1,17 +1,17 @@
 using Caliburn.Micro;
-using Dispatch.ViewModels.Signs;
 using Dispatch.ViewModels.ParkingRule;
 using System.Threading.Tasks;
 using System.Windows;
 using AutoMapper;
 using Dispatch.Models;
 using Refit;
-using InputType = Common.Constants.InputType;
 using Dispatch.ViewModels.Account;
-using Dispatch.ViewModels.ELocate;
-using Dispatch.ViewModels.OnHold;
+#if DOCUMENT_SCREENS
 using Dispatch.ViewModels.Document;
+#endif
+#if IMAGEVIEWER_SCREEN
 using Dispatch.ViewModels.ImageViewer;
+#endif
 using Document = Dispatch.Models.Document;
 using Dispatch.ViewModels.AccountUpdate;
 
@@ -19,6 +19,7 @@ namespace Dispatch.ViewModels.Account;
 
 public partial class AccountDetailViewModel : Caliburn.Micro.Screen, IHandle<AppEvent>
 {
+#if DOCUMENT_SCREENS
     public async Task SearchClick()
     {
         if (Account == null)
@@ -28,7 +29,9 @@ public partial class AccountDetailViewModel : Caliburn.Micro.Screen, IHandle<App
 
         await _windowManager.ShowDialogAsync(new DocumentListViewModel(1, Account.AccountId, _windowManager, _eventAggregator, _httpClientFactory), null, SetOwnerToThis());
     }
+#endif
 
+#if IMAGEVIEWER_SCREEN
     /// <summary>
     /// Opens the image viewer to view the street sign pictures of the account.
     /// </summary>
@@ -36,4 +39,5 @@ public partial class AccountDetailViewModel : Caliburn.Micro.Screen, IHandle<App
     {
         await _windowManager.ShowDialogAsync(new ImageViewerViewModel(0, Account.AccountId, "SIGN PICTURES", Account.PropertyName, _eventAggregator, _windowManager), null, SetOwnerToThis());
     }
+#endif
 }

@@ -13,7 +13,14 @@ using Dispatch.Extensions;
 using Dispatch.Models;
 using Dispatch.Models.Account;
 using Dispatch.Reports.Account.Rules;
-using Dispatch.ViewModels.Tow;
+using Dispatch.ViewModels.AccountUpdate;
+using Dispatch.ViewModels.ChangeLog;
+#if PROPERTYMANAGEMENT_SCREENS
+using Dispatch.ViewModels.PropertyManagement;
+#endif
+#if SIGN_SCREENS
+using Dispatch.ViewModels.Signs;
+#endif
 using Dispatch.Services;
 using Dispatch.Static;
 using Dispatch.Validation;
@@ -60,11 +67,13 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         }
     }
 
+#if REPEAT // adding an on-hold: OpenOnHoldView (OnHoldViewModel, job 23); EditOnHold/OnHoldModel are not in source
     public async Task AddOnHold()
     {
         var hold = new OnHoldModel(Account.AccountId, false, PoliceDeptProvider);
         await _eventAggregator.PublishOnCurrentThreadAsync(new EditOnHold(hold));
     }
+#endif
 
     public async Task AddPictures()
     {
@@ -87,6 +96,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         }
     }
 
+#if REPEAT // a new parking rule: EditParkingRules (ParkingRuleViewModel); the range dialogs and ParkingRuleRangeModel are not in source
     public async Task AddRange()
     {
         var rangeModel = new ParkingRuleRangeModel
@@ -106,13 +116,16 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
                 AppConstants.MaxParkingRuleRange));
         }
     }
+#endif
 
+#if REPEAT // AddRestrictedResident in ViewModels/Account/AccountDetailViewModel.2.cs (RestrictedResidentViewModel); RestrictedResidentNameDialogViewModel is not in source
     public async Task AddRestrictedResident()
     {
         var nameModel = new RestrictedResidentNameModel(Account.AccountId);
         await _windowManager.ShowDialogAsync(new RestrictedResidentNameDialogViewModel(nameModel));
         await GetRestrictedResidents();
     }
+#endif
 
     public void BindStickers()
     {
@@ -135,9 +148,9 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
     public async Task ChangeLog()
     {
-        var log = new ChangeLogViewModel(Account.AccountId, Account.PropertyName);
+        var log = new ChangeLogViewModel("Account", Account.AccountId, _httpClientFactory);
         
-        await _windowManager.ShowDialogAsync(log, null, DialogHelper.CenterDialog());
+        await _windowManager.ShowDialogAsync(log, null, SetOwnerToThis());
     }
 
     public async Task ClearTowCounts()
@@ -183,73 +196,32 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
     public async Task CopyEreloAddresses()
     {
-        try
-        {
-            if (Account.PropertyId > 0)
-            {
-                var eReloAddresses = await _accountRepository.GetEreloAddresses(Account.PropertyId);
-                if (eReloAddresses.Count > 0)
-                {
-                    foreach (var eReloAddress in eReloAddresses)
-                    {
-                        if (VisitorAddresses.All(a => a.Address != eReloAddress.Address))
-                        {
-                            var address = new VisitorAddressModel(eReloAddress);
-                            VisitorAddresses.Add(address);
-                        }
-                    }
-                }
-            }
-        }
-        catch (AppException e)
-        {
-            ShowExceptionNotification("Unable to Load Addresses", e);
-        }
+        await CopyERelocatorAddresses();
     }
 
     public async Task CreateAuthorizedCaller()
     {
-        var authorizedCaller = new AuthorizedCallerModel(Account, PoliceDeptProvider);
-        await _eventAggregator.PublishOnBackgroundThreadAsync(new EditAuthorizedCaller(authorizedCaller));
+        await OpenAuthorizedCallerDetails();
     }
 
+#if ELOCATE_SCREENS
     public async Task CreateELocate()
     {
-        var eLocate = new ELocateModel(Account, PoliceDeptProvider);
-        await _eventAggregator.PublishOnBackgroundThreadAsync(new EditELocate(eLocate));
+        await OpenLocateDetails();
     }
+#endif
 
     public async Task CreateEmailAddress()
     {
-        var model = new EmailAddressModel(Account.AccountId);
-        await _eventAggregator.PublishOnBackgroundThreadAsync(new EditEmailAddress(model));
+        await EditEmailAddresses();
     }
 
     public async Task CreateParkingRule()
     {
-        var model = new ParkingRuleModel(Account.AccountId, Account.LocationId, PoliceDeptProvider);
-        
-        if(Account.OnHold)
-        {
-            await _windowManager.ShowDialogAsync(new ParkingRuleOnHoldDialogViewModel(model, AppConstants.MaxParkingRuleRange));
-        }
-        else
-        {
-            if (string.IsNullOrWhiteSpace(Account.TowAuthorization))
-            {
-                var likeRule = ParkingRules.FirstOrDefault(p => p.Type == RuleType.Towable);
-
-                if (likeRule != null)
-                {
-                    var mapper = MapperConfig.InitializeAutomapper();
-                    mapper.Map(likeRule, model);
-                } 
-            }
- 
-            await _eventAggregator.PublishOnBackgroundThreadAsync(new EditParkingRule(model));
-        }
+        await EditParkingRules();
     }
 
+#if REPEAT // Delete in AccountDetailViewModel.5.cs (HasTows check, AccountRepository.Delete(id))
     public async Task Delete()
     {
         var dialog = new ConfirmationDialogViewModel($"Are you sure that you want to delete this account {Account.PropertyName}?", "Delete", "Cancel");
@@ -280,6 +252,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
                 "AccountDetailNotificationArea");
         }
     }
+#endif
 
     public async Task DeleteAllAuthCallers()
     {
@@ -332,6 +305,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         }
     }
 
+#if REPEAT // CancelOnHold in AccountDetailViewModel.6.cs; EditOnHold/OnHoldModel are not in source
     public async Task DeleteOnHold(OnHoldDto onHold)
     {
         var hold = new OnHoldModel(Account.AccountId, false, PoliceDeptProvider);
@@ -340,6 +314,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
         await _eventAggregator.PublishOnCurrentThreadAsync(new EditOnHold(hold));
     }
+#endif
 
     public async Task DeleteRestrictedResident(RestrictedResidentDto resident)
     {
@@ -397,15 +372,19 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         }
     }
 
+#if PROPERTYMANAGEMENT_SCREENS
     public async Task EditPropertyManagement()
     {
         if (Account.PropertyManagement != null)
         {
-            var model = new PropertyManagementModel(Account.PropertyManagement, PoliceDeptProvider);
-            await _eventAggregator.PublishOnBackgroundThreadAsync(new EditPropertyManagement(model));
+            await _windowManager.ShowDialogAsync(new PropertyManagementDetailViewModel(
+                Account.PropertyManagement.ManagementId, _windowManager, _eventAggregator, _httpClientFactory), null,
+                SetOwnerToThis());
         }
     }
+#endif
 
+#if MISSING_API // VisitorCallRepository.CreateNumber and AccountDetailModel.VisitorNumber: no route or member anywhere
     public async Task FillEReloNumber()
     {
         try
@@ -427,6 +406,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
                 "AccountDetailNotificationArea");
         }
     }
+#endif
 
     public async Task GetExtendedStays()
     {
@@ -476,7 +456,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
                         await GetEmailAddresses();
 
                         break;
-                    case Entity.ParkingRule:
+                    case Entity.ParkRule:
                         await GetParkingRules();
 
                         break;
@@ -505,7 +485,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
                 }
 
                 break;
-            case ActionType.PropertyManagementUpdated:
+            case ActionType.Updated:
                 if (message.Entity == Entity.PropertyManagement)
                 {
                     Account.PropertyManagement = await _propertyManagementRepository.Get(message.Id.GetValueOrDefault());
@@ -518,24 +498,26 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
     public async Task NewAccountNote()
     {
-        await _eventAggregator.PublishOnCurrentThreadAsync(new EditAccountNote(new AccountNoteModel(Account.AccountId)));
+        await Add_Note();
     }
 
+#if REPEAT // Add_Property (PropertyManagementDetailViewModel); the EditPropertyManagement event is not in source
     public async Task NewPropertyManagement()
     {
         await _eventAggregator.PublishOnBackgroundThreadAsync(new EditPropertyManagement());
     }
+#endif
 
+#if SIGN_SCREENS
     public async Task NewSignOrder()
     {
-        var model = new SignOrderModel();
-        model.AccountLogAddSignOrder = Account;
-        await _eventAggregator.PublishOnBackgroundThreadAsync(new EditSignOrder(model));
+        await _windowManager.ShowDialogAsync(new SignDetailViewModel(_mapper.Map<AccountNameDto>(Account), _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
     }
+#endif
 
     public void OnHoldUntilFurtherNotice()
     {
-        Account.OnHoldStartDate = DateTime.Now.RoundUp(5);
+        Account.OnHoldStartDate = TimeHelper.RoundUp(DateTime.Now, 5);
         Account.OnHoldEndDate = null;
     }
 
@@ -546,14 +528,14 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
     public void OpenHoldEndDialog()
     {
-        (HoldEndDate, HoldEndTime) = Account.OnHoldEndDate.DateAndTimeFromDate();
+        (HoldEndDate, HoldEndTime) = TimeHelper.DateAndTimeFromDate(Account.OnHoldEndDate);
 
         HoldEndDialogIsOpen = true;
     }
 
     public void OpenHoldStartDialog()
     {
-        (HoldStartDate, HoldStartTime) = Account.OnHoldStartDate.DateAndTimeFromDate();
+        (HoldStartDate, HoldStartTime) = TimeHelper.DateAndTimeFromDate(Account.OnHoldStartDate);
 
         HoldStartDialogIsOpen = true;
     }
@@ -576,7 +558,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
         if (!result.success)
         {
-            NotificationHandler.ShowNotification("Unable to Create Report", result.message, NotificationType.Error);
+            NotificationHandler.ShowNotification("Unable to Create Report", result.error, NotificationType.Error);
         }
     }
 
@@ -712,10 +694,12 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         }
     }
 
+#if REPEAT // SetAllTimes in ViewModels/Account/AccountDetailViewModel.3.cs (SetAllTimesViewModel)
     public async Task SetAllTimes()
     {
         await Account.SetAllTimesToAssignedTimes(_windowManager);
     }
+#endif
 
     public void SetLocation()
     {
@@ -728,12 +712,13 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         if (accountUpdate == null)
             return;
 
-        var detail = new AccountUpdateDetailDialogViewModel(
-            new AccountUpdateDetailModel(accountUpdate,PoliceDeptProvider), false);
+        var detail = new AccountUpdateDetailViewModel(accountUpdate.AccountUpdateId, _windowManager, _eventAggregator,
+            _httpClientFactory);
 
-        await _windowManager.ShowDialogAsync(detail, null, DialogHelper.CenterDialog());
+        await _windowManager.ShowDialogAsync(detail, null, SetOwnerToThis());
     }
 
+#if REPEAT // HandleSelectedAddressAsync / OpenVisitorAddress (VisitorAddressViewModel); GroupConfirmViewModel and EditEReloAddress are not in source
     public async Task ShowAddressDetail(VisitorAddressModel address)
     {
         if (address == null)
@@ -750,7 +735,9 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
         await _eventAggregator.PublishOnCurrentThreadAsync(new EditEReloAddress(model));
     }
+#endif
 
+#if REPEAT // HandleSelectedAuthorizedCallerAsync (AuthorizedCallerDetailViewModel); AuthorizedCallerModel and EditAuthorizedCaller are not in source
     public async Task ShowAuthorizedCaller(AuthorizedCallerDTO authorizedCaller)
     {
         if (authorizedCaller == null)
@@ -759,7 +746,9 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         var model = new AuthorizedCallerModel(authorizedCaller, PoliceDeptProvider);
         await _eventAggregator.PublishOnBackgroundThreadAsync(new EditAuthorizedCaller(model));
     }
+#endif
 
+#if REPEAT // HandleSelectedBannedVehicleAsync (BannedVehicleViewModel); BannedVehicleDetailViewModel/-Model are not in source
     public async Task ShowBannedVehicleDetail(BannedVehicleModel bannedVehicle)
     {
         var model = new BannedVehicleDetailModel
@@ -774,7 +763,9 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
         await _windowManager.ShowWindowAsync(new BannedVehicleDetailViewModel(model));
     }
+#endif
 
+#if REPEAT // AddELocate (ELocateDetailViewModel); GroupConfirmViewModel and EditELocate are not in source
     public async void ShowELocateDetail(ELocateModel eLocate)
     {
         if (eLocate == null)
@@ -788,7 +779,9 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
         await _eventAggregator.PublishOnCurrentThreadAsync(new EditELocate(model));
     }
+#endif
 
+#if REPEAT // AddEmail (EmailAddressViewModel); GroupConfirmViewModel and EditEmailAddress are not in source
     public async Task ShowEmailDetail(EmailAddressModel email)
     {
         if (email == null)
@@ -805,4 +798,5 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
         await _eventAggregator.PublishOnCurrentThreadAsync(new EditEmailAddress(model));
     }
+#endif
 }

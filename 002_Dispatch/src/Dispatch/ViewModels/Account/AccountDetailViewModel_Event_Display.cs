@@ -1,5 +1,6 @@
 //Ignore Spelling: Slack
 
+using Caliburn.Micro;
 using Common.Classes;
 using Common.DTOs.Account;
 using Common.DTOs.AccountUpdate;
@@ -11,7 +12,9 @@ using Dispatch.Exceptions;
 using Dispatch.Models;
 using Dispatch.Models.Account;
 using Dispatch.Static;
+#if DOCUMENT_SCREENS
 using Dispatch.ViewModels.Document;
+#endif
 using Dispatch.Models.Document;
 using Notification.Wpf;
 using System;
@@ -33,10 +36,14 @@ public partial class AccountDetailViewModel
 
     public async Task ShowNoteDetail(AccountNoteModel note)
     {
-        var dlg = new NoteDetailViewModel(note);
+        var dlg = new AccountNoteViewModel(note.Id, _windowManager, _eventAggregator, _httpClientFactory);
 
         await _windowManager.ShowDialogAsync(dlg, null, SetOwnerToThis());
     }
+
+#if ONHOLD_SCREENS
+    /// <summary>Passed to the on-hold detail (nothing sets it in the source).</summary>
+    public bool ReadOnly { get; set; }
 
     public async Task ShowOnHoldDetail(OnHoldDto onHold)
     {
@@ -49,17 +56,19 @@ public partial class AccountDetailViewModel
             await PostOnHoldRemovalToSlack(onHold);
         }
     }
+#endif
 
     public async Task ShowRuleDetail(ParkingRuleModel parkingRule)
     {
-        var dlg = new RuleDetailViewModel(parkingRule, ReadOnly);
+        var dlg = new ParkingRuleViewModel(parkingRule.ParkRuleId, _windowManager, _eventAggregator, _httpClientFactory);
 
         await _windowManager.ShowDialogAsync(dlg, null, SetOwnerToThis());
     }
 
     public async Task ShowWarningDetail(AccountWarningDto warning)
     {
-        var dlg = new WarningDetailViewModel(warning);
+        var dlg = new AccountWarningDetailViewModel(warning.AccountWarningId, _windowManager, _eventAggregator,
+            _httpClientFactory);
 
         await _windowManager.ShowDialogAsync(dlg, null, SetOwnerToThis());
 
@@ -132,26 +141,19 @@ public partial class AccountDetailViewModel
         Account.EsPassMultipleColors = false;
     }
 
+#if DOCUMENT_SCREENS
     public async Task ViewDocuments()
     {
-        var accountId = Account.AccountId;
-
-        var directoryPath =
-            $"{Account.AdminDirectory}Accounts\\Documents\\{accountId}";
-
-        var uriSource = new Uri(directoryPath, UriKind.Absolute);
-
-        WpfFileExplorer.WpfFileExplorer explorer = new();
-        explorer.ShowExisting(uriSource);
-
-        _documentDialogOpen = false;
+        await SearchClick();
     }
+#endif
 
+#if IMAGEVIEWER_SCREEN
     public async Task ViewPictures()
     {
-        PictureViewerViewModel viewer = new(Account.AccountId);
-        await _windowManager.ShowWindowAsync(viewer);
+        await ImagesClick();
     }
+#endif
 
     #endregion
 
@@ -199,6 +201,15 @@ public partial class AccountDetailViewModel
         }
 
         await HubSendRefresh();
+    }
+
+    /// <summary>
+    /// After a warning changed: the buttons and box that depend on the warnings.
+    /// </summary>
+    private void ConfigureButtons()
+    {
+        NotifyOfPropertyChange(() => CanAddAccountWarning);
+        NotifyOfPropertyChange(() => WarningBoxVisible);
     }
 
     private async Task<bool> ConfirmSetInactive()
@@ -300,6 +311,7 @@ public partial class AccountDetailViewModel
         }
     }
 
+#if DOCUMENT_SCREENS
     private async Task<string> GetDecriptionFromUser(string fileName)
     {
         var dialog = new DocumentDescriptionViewModel(Path.GetFileName(fileName));
@@ -308,6 +320,7 @@ public partial class AccountDetailViewModel
 
         return result is true ? dialog.Description : null;
     }
+#endif
 
     private async Task GetELocates()
     {
@@ -561,6 +574,7 @@ public partial class AccountDetailViewModel
         await client.PostMessageAsync(channel, message);
     }
 
+#if DOCUMENT_SCREENS
     private async Task ProcessFiles(string[] files)
     {
         var storagePath = GetStoragePath(Account.AccountId);
@@ -641,6 +655,7 @@ public partial class AccountDetailViewModel
             }
         }
     }
+#endif
 
     private async Task<bool> SetAccountInactive()
     {

@@ -180,7 +180,7 @@ namespace Dispatch.ViewModels.Account
         {
             var appEvent = new AppEvent
             {
-                Action = ActionType.Update,
+                Action = ActionType.Save,
                 Entity = Entity.EmailAddress
             };
 

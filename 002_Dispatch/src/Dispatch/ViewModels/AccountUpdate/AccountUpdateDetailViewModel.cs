@@ -98,7 +98,7 @@ namespace Dispatch.ViewModels.AccountUpdate
                     NotificationHandler.ShowNotification(
                         "Unable to Delete Account Update",
                         "See log for details.",
-                        notificationArea: "AccountUpdateDetailNotificationArea");
+                        areaName: "AccountUpdateDetailNotificationArea");
                 }
             }
             catch (AppException ex)
@@ -106,7 +106,7 @@ namespace Dispatch.ViewModels.AccountUpdate
                 NotificationHandler.ShowNotification(
                     "Unable to Delete Account Update",
                     ex.Message,
-                    notificationArea: "AccountUpdateDetailNotificationArea");
+                    areaName: "AccountUpdateDetailNotificationArea");
             }
         }
 
@@ -147,7 +147,7 @@ namespace Dispatch.ViewModels.AccountUpdate
                 NotificationHandler.ShowNotification(
                     "Unable to Save Account Update",
                     ex.Message,
-                    notificationArea: "AccountUpdateDetailNotificationArea");
+                    areaName: "AccountUpdateDetailNotificationArea");
                 return false;
             }
         }
@@ -163,7 +163,7 @@ namespace Dispatch.ViewModels.AccountUpdate
                 NotificationHandler.ShowNotification(
                     "Unable to Load Account Update",
                     ex.Message,
-                    notificationArea: "AccountUpdateDetailNotificationArea");
+                    areaName: "AccountUpdateDetailNotificationArea");
             }
         }
 
@@ -181,7 +181,7 @@ namespace Dispatch.ViewModels.AccountUpdate
         {
             await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
             {
-                Action = ActionType.Saved,
+                Action = ActionType.Save,
                 Entity = Entity.AccountUpdate
             });
             await CloseWindow();
@@ -208,7 +208,7 @@ namespace Dispatch.ViewModels.AccountUpdate
                 NotificationHandler.ShowNotification(
                     "Unable to Update Account Update",
                     ex.Message,
-                    notificationArea: "AccountUpdateDetailNotificationArea");
+                    areaName: "AccountUpdateDetailNotificationArea");
                 return false;
             }
         }

@@ -134,8 +134,8 @@ public class SetAllTimesViewModel : Screen
             {
                 await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
                 {
-                    Action = Common.Classes.ActionType.Modify,
-                    Entity = Common.Classes.Entity.TimeLimits
+                    Action = Common.Classes.ActionType.Save,
+                    Entity = Common.Classes.Entity.ParkRule
                 });
 
                 await TryCloseAsync();

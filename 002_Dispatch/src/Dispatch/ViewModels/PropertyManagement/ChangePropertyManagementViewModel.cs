@@ -126,7 +126,7 @@ namespace Dispatch.ViewModels.PropertyManagement
 
         public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
         {
-            if (message.Entity == Entity.PropertyManagement && message.Action == ActionType.Created) await TryCloseAsync();
+            if (message.Entity == Entity.PropertyManagement && message.Action == ActionType.Added) await TryCloseAsync();
         }
 
         public void OnScreenClosing()
@@ -144,8 +144,10 @@ namespace Dispatch.ViewModels.PropertyManagement
 
         private async Task CreateNewMgmtCompany(string propManagementText)
         {
+#if PROPERTYMANAGEMENT_SCREENS
             if (await _windowManager.ShowDialogAsync(new PropertyManagementDetailViewModel(propManagementText, _locationId, _windowManager,
                     _eventAggregator, _httpClientFactory), null, SetOwnerToThis()) == true) await TryCloseAsync();
+#endif
         }
 
         private async Task SaveExistingMgmtCompany(int managementId)

@@ -159,7 +159,7 @@ public class NewAccountViewModel : Screen, IHandle<AppEvent>
 
     public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
     {
-        if (message.Entity == Entity.PropertyManagement && message.Action == ActionType.Create)
+        if (message.Entity == Entity.PropertyManagement && message.Action == ActionType.Added)
         {
             var newPropMgmt = await _propertyManagementRepository.Get(message.Id.GetValueOrDefault());
             if (newPropMgmt is not null)
@@ -174,9 +174,11 @@ public class NewAccountViewModel : Screen, IHandle<AppEvent>
     public async void NewPropertyManagement()
     {
         _newPropertyManagement = true;
+#if PROPERTYMANAGEMENT_SCREENS
         await _windowManager.ShowDialogAsync(new PropertyManagementDetailViewModel(PropertyManagementText,
             Account.LocationId,
             _windowManager, _eventAggregator, _httpClientFactory), null, SetOwnerToThis());
+#endif
 
         _newPropertyManagement = false;
     }
@@ -198,7 +200,7 @@ public class NewAccountViewModel : Screen, IHandle<AppEvent>
                 NotificationHandler.ShowNotification("Account Created", "The account was successfully created.",
                 NotificationType.Success, null, 5000);
                 await CreatePendingAccount(response);
-                await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.NoAction, Entity = Entity.None, Filter = Account.PropertyName! });
+                await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.Search, Entity = Entity.Account, Filter = Account.PropertyName! });
                 await TryCloseAsync();
             }
             else

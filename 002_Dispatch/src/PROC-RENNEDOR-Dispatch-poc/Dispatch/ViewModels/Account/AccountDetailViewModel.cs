@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Dispatch.Converters;
 using Dispatch.Models;
 using Microsoft.Extensions.DependencyInjection;
 using System;
@@ -13,7 +12,9 @@ using Dispatch.ViewModels.ELocate;
 using MimeKit;
 using Newtonsoft.Json;
 using Refit;
+#if PROPERTYMANAGEMENT_SCREENS
 using Dispatch.ViewModels.PropertyManagement;
+#endif
 using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.ViewModels.Account;
@@ -37,6 +38,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
                 _httpClientFactory), null, SetOwnerToThis());
     }
 
+#if PROPERTYMANAGEMENT_SCREENS
     public async Task Add_Property()
     {
         await _windowManager.ShowDialogAsync(
@@ -44,4 +46,5 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
             SetOwnerToThis());
        
     }
+#endif
 }
