@@ -133,7 +133,7 @@ namespace Dispatch.ViewModels.Account
                 NotifyOfPropertyChange(() => Account);
                 NotifyOfPropertyChange(() => CanEditPropertyManagement);
                 NotifyOfPropertyChange(() => RemoveHoldBtnVisisble);
-                NotifyOfPropertyChange(() => PasswordBackground);
+                NotifyOfPropertyChange(nameof(PasswordBackground));
                 NotifyOfPropertyChange(() => MaxConsectiveDaysVisible);
                 NotifyOfPropertyChange(() => NeedsWeeklyStartDay);
             }

@@ -171,7 +171,7 @@ public class AccountWarningDetailViewModel : Screen
         AccountWarning!.EndDateTime = null;
     }
 
-    public async Task CLoseWindow()
+    public async Task CloseWindow()
     {
         await TryCloseAsync();
     }
