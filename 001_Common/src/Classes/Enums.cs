@@ -56,7 +56,8 @@ public enum Entity
     VehicleProcessing,
     VisitorList,
     VisitorVehiclesViewModel,
-    SentForm
+    SentForm,
+    VisitorAddress
 }
 
 public enum ActionType
@@ -91,6 +92,9 @@ public enum ActionType
     NewItem,
     Create,
     RefreshList,
+    Added,
+    Save,
+    Search
 }
 
 public enum ScheduleEmployeeType { Dispatcher, Driver }
