@@ -24,6 +24,14 @@ namespace Dispatch.Extensions
         }
 
         /// <summary>
+        /// The text without its spaces, tabs and line breaks (a plate as typed with a space).
+        /// </summary>
+        public static string RemoveWhitespace(this string value)
+        {
+            return value == null ? null : new string(value.Where(c => !char.IsWhiteSpace(c)).ToArray());
+        }
+
+        /// <summary>
         /// A ten-digit phone number as (555) 555-0100; anything else as it was typed.
         /// </summary>
         public static string ToPhoneNumberFormat(this string phoneNumber)

@@ -85,7 +85,7 @@ namespace Dispatch.ViewModels.DoNotTow
                 {
                     NotificationHandler.ShowNotification(
                         title: "Success",
-                        content: $"{i} do-not-tows extended.",
+                        message: $"{i} do-not-tows extended.",
                         type: NotificationType.Success);
 
                     await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
@@ -98,7 +98,7 @@ namespace Dispatch.ViewModels.DoNotTow
                 {
                     NotificationHandler.ShowNotification(
                         title: "No Change",
-                        content: $"No do-not-tows were extended.",
+                        message: $"No do-not-tows were extended.",
                         type: NotificationType.Warning);
                 }
 

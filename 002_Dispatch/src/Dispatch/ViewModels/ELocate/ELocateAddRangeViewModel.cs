@@ -1,5 +1,6 @@
 using Caliburn.Micro;
 using Common.DTOs.ELocate;
+using Dispatch.Classes;
 using Dispatch.Services;
 using Notification.Wpf;
 using System.Net.Http;
@@ -26,7 +27,7 @@ public class ELocateAddRangeViewModel : Screen
         {
             if (Equals(_eLocateRange, value)) return;
             _eLocateRange = value;
-            OnPropertyChanged();
+            NotifyOfPropertyChange();
         }
     }
 

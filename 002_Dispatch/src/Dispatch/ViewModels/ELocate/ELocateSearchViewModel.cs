@@ -87,7 +87,7 @@ public class ELocateSearchViewModel : Screen, IHandle<AppEvent>
 
     public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
     {
-        if (message.Entity == Entity.ELocateAddress && message.Action == ActionType.Update)
+        if (message.Entity == Entity.ELocate && message.Action == ActionType.Updated)
         {
             await GetELocates();
         }

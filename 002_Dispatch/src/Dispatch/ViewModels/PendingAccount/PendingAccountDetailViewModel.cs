@@ -47,7 +47,7 @@ public class PendingAccountDetailViewModel : Screen
             if (Equals(_pendingAccount, value))
                 return;
             _pendingAccount = value;
-            OnPropertyChanged(nameof(PendingAccount));
+            NotifyOfPropertyChange(nameof(PendingAccount));
         }
     }
 
@@ -59,7 +59,7 @@ public class PendingAccountDetailViewModel : Screen
             if (string.Equals(_screenTitle, value, StringComparison.Ordinal))
                 return;
             _screenTitle = value;
-            OnPropertyChanged(nameof(ScreenTitle));
+            NotifyOfPropertyChange(nameof(ScreenTitle));
         }
     }
 

@@ -50,7 +50,7 @@ public class PendingAccountsViewModel : Screen, IHandle<AppEvent>
             if (Equals(_pendingAccounts, value))
                 return;
             _pendingAccounts = value;
-            OnPropertyChanged(nameof(PendingAccounts));
+            NotifyOfPropertyChange(nameof(PendingAccounts));
         }
     }
 
