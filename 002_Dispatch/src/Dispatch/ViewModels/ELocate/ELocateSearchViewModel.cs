@@ -28,6 +28,7 @@ public class ELocateSearchViewModel : Screen, IHandle<AppEvent>
     {
         _windowManager = windowManager;
         _eventAggregator = eventAggregator;
+        _eventAggregator.SubscribeOnBackgroundThread(this);
         _mapper = mapper;
         _httpClientFactory = httpClientFactory;
         _eLocateRepository = new ELocateRepository(httpClientFactory);

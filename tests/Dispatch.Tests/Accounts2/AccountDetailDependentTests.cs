@@ -1,0 +1,163 @@
+// These screens open the account detail (AccountDetailViewModel) or the authorized-caller detail
+// (AuthorizedCallerDetailViewModel), which other jobs bring into the build. Until both are in, the view models below
+// stay out of the build (ELocateSearch, ELocateDetail, AccountsOnHold, MissingAddresses, PropertyManagement,
+// PropertyManagementDetail, PropertyMgmtMerge) and so do their tests: once they are in, this #if goes.
+#if ACCOUNT_DETAIL_BUILT
+using System.Text.Json;
+using Caliburn.Micro;
+using Common.Classes;
+using Common.DTOs.Account;
+using Common.DTOs.MissingAddress;
+using Dispatch.Models;
+using Dispatch.ViewModels;
+using Dispatch.ViewModels.Account;
+using Dispatch.ViewModels.ELocate;
+using Dispatch.ViewModels.MissingAddress;
+using Dispatch.ViewModels.PropertyManagement;
+
+namespace Dispatch.Tests.Accounts2;
+
+public class AccountDetailDependentTests
+{
+    private static JsonElement Body(FakeApi.Request request)
+    {
+        return JsonDocument.Parse(request.Body).RootElement;
+    }
+
+    private static JsonElement Field(JsonElement json, string name)
+    {
+        return json.EnumerateObject().First(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)).Value;
+    }
+
+    // Job 22: eLocates found by address; an edited one saved, the search shows it again
+    [Fact]
+    public async Task ELocateSearch_FindsAddresses_AndSearchesAgainWhenOneIsSaved()
+    {
+        var api = new FakeApi()
+            .On("GET", "/Elocates/Search/ELM", new[] { new ELocateSearchModel { ELocatorId = 5, AccountId = 12, Address = "101 ELM ST", ELocatorNumber = "E-440" } })
+            .On("GET", "/ELocates/5", new ELocateModel { ELocatorId = 5, AccountId = 12, Address = "101 ELM ST", ELocatorNumber = "E-440" })
+            .On("PUT", "/Elocates", true);
+        var factory = Screens.Start(api);
+        var windows = new RecordingWindowManager();
+        var events = new EventAggregator();
+        var search = new ELocateSearchViewModel(windows, events, Screens.Mapper, factory) { SearchTerm = "ELM" };
+
+        await search.GetELocates();
+        var detail = new ELocateDetailViewModel(5, windows, events, Screens.Mapper, factory);
+        await FakeApi.Until(() => detail.ELocate != null);
+        await detail.ActivateAsync();
+        detail.ELocate.ELocatorNumber = "E-441";
+        await detail.Save();
+
+        Assert.Equal("101 ELM ST", Assert.Single(search.ELocates).Address);
+        Assert.Equal("Editing eRelocator Address 5", detail.ScreenTitle);
+        Assert.Equal("E-441", Field(Body(Assert.Single(api.Requests, r => r.Method == "PUT")), "ELocatorNumber").GetString());
+        Assert.False(detail.IsActive);
+        await FakeApi.Until(() => api.Requests.Count(r => r.Path == "/Elocates/Search/ELM") == 2);
+    }
+
+    // Job 22: an address that tows point at is not deleted; once confirmed, it is marked inactive
+    [Fact]
+    public async Task ELocateDelete_WithTows_MarksTheAddressInactiveInstead()
+    {
+        var api = new FakeApi()
+            .On("GET", "/ELocates/5", new ELocateModel { ELocatorId = 5, AccountId = 12, Address = "101 ELM ST" })
+            .On("GET", "/Elocates/5/HasTows", true)
+            .On("PUT", "/Elocates", true);
+        var windows = new RecordingWindowManager { Answer = _ => Task.FromResult<bool?>(true) };
+        var vm = new ELocateDetailViewModel(5, windows, new EventAggregator(), Screens.Mapper, Screens.Start(api));
+        await FakeApi.Until(() => vm.ELocate != null);
+        await vm.ActivateAsync();
+
+        await vm.Delete();
+
+        Assert.Single(windows.Shown.OfType<ConfirmationDialogViewModel>());
+        Assert.DoesNotContain(api.Requests, r => r.Method == "DELETE");
+        Assert.True(Field(Body(Assert.Single(api.Requests, r => r.Method == "PUT")), "Inactive").GetBoolean());
+        Assert.False(vm.IsActive);
+    }
+
+    // Job 23: the accounts on hold of the selected locations
+    [Fact]
+    public async Task AccountsOnHold_ListsThoseOfTheSelectedLocations()
+    {
+        var api = new FakeApi().On("GET", "/Accounts/OnHold/",
+            new[] { new AccountOnHoldDto { AccountId = 12, LocationId = 2, PropertyName = "ELM COURT", OnHoldReason = "PAVING" } });
+
+        var vm = new AccountsOnHoldViewModel(new RecordingWindowManager(), new EventAggregator(), Screens.Mapper, Screens.Start(api));
+        await FakeApi.Until(() => vm.AccountsOnHold != null);
+
+        Assert.Equal("?locations=2&locations=3", Assert.Single(api.Requests).Query);
+        Assert.Equal("ELM COURT", Assert.Single(vm.AccountsOnHold).PropertyName);
+    }
+
+    // Job 28: missing addresses by account name; a submitted one is stamped and the list reloads
+    [Fact]
+    public async Task MissingAddresses_SubmittedOneIsStamped_AndTheListReloads()
+    {
+        var api = new FakeApi()
+            .On("GET", "/MissingAddresses", new[]
+            {
+                new MissingAddressDto { MissingAddressId = 2, AccountId = 9, AccountName = "PINE PLAZA", Address = "9 PINE RD #4" },
+                new MissingAddressDto { MissingAddressId = 1, AccountId = 8, AccountName = "OAK VILLAS", Address = "8 OAK AVE #2" }
+            })
+            .On("PUT", "/MissingAddresses", true);
+        var vm = new MissingAddressesViewModel(Screens.Start(api), new EventAggregator(), new RecordingWindowManager(), Screens.Mapper);
+        await FakeApi.Until(() => vm.MissingAddresses != null);
+        var before = DateTime.Now;
+
+        await vm.Submit(vm.MissingAddresses[0]);
+
+        Assert.Equal(new[] { "OAK VILLAS", "PINE PLAZA" }, vm.MissingAddresses.Select(m => m.AccountName));
+        var put = Body(Assert.Single(api.Requests, r => r.Method == "PUT"));
+        Assert.Equal(1, Field(put, "MissingAddressId").GetInt32());
+        Assert.True(Field(put, "SubmittedDate").GetDateTime() >= before.AddSeconds(-1));
+        Assert.Equal(2, api.Requests.Count(r => r.Method == "GET"));
+    }
+
+    // Job 29: property management in audit mode shows all of the selected locations', inactive ones too
+    [Fact]
+    public async Task PropertyManagement_Audit_ShowsAllIncludingInactive()
+    {
+        var api = new FakeApi().On("GET", "/PropertyManagement/Names/GetByLocation",
+            new[] { new PropertyManagementNameModel { ManagementId = 7, PropertyCompany = "ACME MGMT", LocationId = 2 } });
+
+        var vm = new PropertyManagementViewModel(new RecordingWindowManager(), new EventAggregator(), Screens.Start(api), true);
+        await FakeApi.Until(() => vm.PropertyManagement != null);
+
+        Assert.Equal("?locations=2&locations=3&includeInactive=True", Assert.Single(api.Requests).Query);
+        Assert.Equal("ACME MGMT", Assert.Single(vm.PropertyManagement).PropertyCompany);
+        Assert.False(vm.NewMgmtButtonVisible);
+    }
+
+    // Job 29: merging keeps the one company selected; with two selected nothing is merged
+    [Fact]
+    public async Task PropertyMgmtMerge_KeepsTheSelectedCompany_AndNeedsExactlyOne()
+    {
+        var api = new FakeApi().On("PUT", "/PropertyManagement/Merge", true);
+        var companies = new List<PropertyManagementNameModel>
+        {
+            new() { ManagementId = 5, PropertyCompany = "ACME" },
+            new() { ManagementId = 7, PropertyCompany = "ACME MGMT" },
+            new() { ManagementId = 9, PropertyCompany = "ACME MANAGEMENT" }
+        };
+        var events = new EventAggregator();
+        var heard = new EventRecorder(events);
+        var vm = new PropertyMgmtMergeViewModel(companies, new RecordingWindowManager(), events, Screens.Start(api));
+        await vm.ActivateAsync();
+
+        vm.PropertyManagement[1].IsSelected = true;
+        vm.PropertyManagement[2].IsSelected = true;
+        await vm.Merge();
+        Assert.Empty(api.Requests);
+
+        vm.PropertyManagement[2].IsSelected = false;
+        await vm.Merge();
+
+        var ids = Body(Assert.Single(api.Requests)).EnumerateArray().Select(e => e.GetInt32());
+        Assert.Equal(new[] { 7, 5, 9 }, ids);
+        Assert.Single(heard.Heard.OfType<AppEvent>(), e => e.Action == ActionType.Refresh);
+        Assert.False(vm.IsActive);
+    }
+}
+#endif
