@@ -16,7 +16,7 @@ public enum Entity
     Checklist,
     DefaultValue,
     DeletedRecord,
-    Dnt,
+    DoNotTow,
     Document,
     ELocate,
     EmailAddress,
@@ -56,6 +56,10 @@ public enum Entity
     VehicleProcessing,
     VisitorList,
     VisitorVehiclesViewModel,
+
+    // Used by the client's own screens (appended: the values above are the server's)
+    Dispatch,
+    ManagementCompanyFilter,
     SentForm,
     VisitorAddress
 }
@@ -79,8 +83,17 @@ public enum ActionType
     Unfilter,
     Updated,
 
-    // Called by the tow and document screens of the client
+    // Used by the client's own screens (appended: the values above are the server's)
     Add,
+    Added,
+    Change,
+    FromProperty,
+    LoadAccountsClear,
+    LoadNew,
+    Modified,
+    Save,
+    Search,
+    ShowAll,
     Edit,
     INSERT,
     LOAD,
@@ -91,10 +104,7 @@ public enum ActionType
     RefreshHelp,
     NewItem,
     Create,
-    RefreshList,
-    Added,
-    Save,
-    Search
+    RefreshList
 }
 
 public enum ScheduleEmployeeType { Dispatcher, Driver }

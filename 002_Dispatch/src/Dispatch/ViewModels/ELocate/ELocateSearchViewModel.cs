@@ -28,6 +28,7 @@ public class ELocateSearchViewModel : Screen, IHandle<AppEvent>
     {
         _windowManager = windowManager;
         _eventAggregator = eventAggregator;
+        _eventAggregator.SubscribeOnBackgroundThread(this);
         _mapper = mapper;
         _httpClientFactory = httpClientFactory;
         _eLocateRepository = new ELocateRepository(httpClientFactory);
@@ -87,7 +88,7 @@ public class ELocateSearchViewModel : Screen, IHandle<AppEvent>
 
     public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
     {
-        if (message.Entity == Entity.ELocateAddress && message.Action == ActionType.Update)
+        if (message.Entity == Entity.ELocate && message.Action == ActionType.Updated)
         {
             await GetELocates();
         }
