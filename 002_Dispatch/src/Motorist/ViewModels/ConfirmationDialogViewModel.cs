@@ -13,7 +13,7 @@ namespace Dispatch.ViewModels
 		private string contentText;
 		private bool optionalcheckbox;
 
-		public ConfirmationDialogViewModel( string contentText, string confirmText, string cancelText, string checkBoxText = "")
+		public ConfirmationDialogViewModel( string contentText, string confirmText = "Yes", string cancelText = "Cancel", string checkBoxText = "")
 		{
 			this.ContentText = contentText;
 			this.ConfirmText = confirmText;
