@@ -25,7 +25,9 @@ public enum Entity
     Help,
     Images,
     Individual,
+    Invoice,
     Location,
+    Message,
     OnHold,
     OnProperty,
     ParkRule,
@@ -35,6 +37,7 @@ public enum Entity
     ProcessingDialog,
     PropertyManagement,
     RecurringTask,
+    Request,
     Resident,
     ResidentDetail,
     Sign,
@@ -61,6 +64,7 @@ public enum Entity
 public enum ActionType
 {
     AddImages,
+    Archive,
     Clear,
     Close,
     Copy,
@@ -69,11 +73,15 @@ public enum ActionType
     Email,
     Filter,
     Kill,
+    Load,
     Message,
     New,
+    NewAnnouncement,
     Refresh,
     RefreshItem,
+    SaveAndClose,
     Select,
+    SendEmail,
     Unfilter,
     Updated
 }

@@ -64,6 +64,18 @@ namespace Refit.Implementation
                 var arguments = new object[] { locations };
                 return (Task<ApiResponse<List<ChecklistModel>>>)requestBuilder.BuildRestResultFuncForMethod("GetActive", new Type[] { typeof(List<int>) })(Client, arguments);
             }
+
+            Task<ApiResponse<bool>> global::Dispatch.DataAccess.IChecklistData.SetCompletedStatus(int id)
+            {
+                var arguments = new object[] { id };
+                return (Task<ApiResponse<bool>>)requestBuilder.BuildRestResultFuncForMethod("SetCompletedStatus", new Type[] { typeof(int) })(Client, arguments);
+            }
+
+            Task<ApiResponse<bool>> global::Dispatch.DataAccess.IChecklistData.UpdateLastNotification(int id)
+            {
+                var arguments = new object[] { id };
+                return (Task<ApiResponse<bool>>)requestBuilder.BuildRestResultFuncForMethod("UpdateLastNotification", new Type[] { typeof(int) })(Client, arguments);
+            }
         }
     }
 }

@@ -16,4 +16,10 @@ public interface IChecklistData
 
     [Get("/Checklist/Active")]
     Task<ApiResponse<List<ChecklistModel>>> GetActive([Query(CollectionFormat.Multi)] List<int> locations);
+
+    [Put("/Checklist/{id}/Completed")]
+    Task<ApiResponse<bool>> SetCompletedStatus(int id);
+
+    [Put("/Checklist/{id}/LastNotification")]
+    Task<ApiResponse<bool>> UpdateLastNotification(int id);
 }

@@ -17,12 +17,12 @@ namespace Dispatch.Extensions
             return date.GetValueOrDefault().Date + (time?.TimeOfDay ?? TimeSpan.Zero);
         }
 
-        public static DateTime LastDayOfMonth(DateTime date)
+        public static DateTime LastDayOfMonth(this DateTime date)
         {
             return new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month));
         }
 
-        public static DateTime RoundUp(DateTime dateTime, int minutes)
+        public static DateTime RoundUp(this DateTime dateTime, int minutes)
         {
             var interval = TimeSpan.FromMinutes(minutes).Ticks;
 

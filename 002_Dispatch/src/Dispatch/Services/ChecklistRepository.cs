@@ -69,4 +69,30 @@ public class ChecklistRepository
             throw new AppException("Connection Failure. Connection to server timed out.");
         }
     }
+
+    public async Task<bool> SetCompletedStatus(int id)
+    {
+        try
+        {
+            var response = await _checklistData.SetCompletedStatus(id);
+            return response.ProcessResponse();
+        }
+        catch (TaskCanceledException)
+        {
+            throw new AppException("Connection Failure. Connection to server timed out.");
+        }
+    }
+
+    public async Task<bool> UpdateLastNotification(int id)
+    {
+        try
+        {
+            var response = await _checklistData.UpdateLastNotification(id);
+            return response.ProcessResponse();
+        }
+        catch (TaskCanceledException)
+        {
+            throw new AppException("Connection Failure. Connection to server timed out.");
+        }
+    }
 }

@@ -29,7 +29,7 @@ public class UserChangePasswordViewModel : Screen {
                 return;
 
             _user = value;
-            OnPropertyChanged(nameof(User));
+            NotifyOfPropertyChange(nameof(User));
         }
     }
 

@@ -30,7 +30,7 @@ internal class UserThemeViewModel : Screen
         {
             if (string.Equals(_selectedColor, value, StringComparison.Ordinal)) return;
             _selectedColor = value;
-            OnPropertyChanged(nameof(SelectedColor));
+            NotifyOfPropertyChange(nameof(SelectedColor));
         }
     }
 
@@ -41,7 +41,7 @@ internal class UserThemeViewModel : Screen
         {
             if (Equals(_themeColors, value)) return;
             _themeColors = value;
-            OnPropertyChanged(nameof(ThemeColors));
+            NotifyOfPropertyChange(nameof(ThemeColors));
         }
     }
 

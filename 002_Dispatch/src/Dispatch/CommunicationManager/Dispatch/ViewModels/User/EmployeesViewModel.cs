@@ -31,7 +31,7 @@ namespace Dispatch.ViewModels.User
 			{
 				if (Equals(_employees, value)) return;
 				_employees = value;
-				OnPropertyChanged();
+				NotifyOfPropertyChange();
 			}
 		}
 

@@ -1,0 +1,36 @@
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Controls;
+using System.Windows.Xps.Packaging;
+
+namespace Dispatch.Extensions
+{
+    /// <summary>
+    /// What the reports' callers do with the file a report wrote: open a PDF, or print an XPS file.
+    /// </summary>
+    public static class PrintingExtensions
+    {
+        /// <summary>
+        /// Opens the PDF at this path in the program Windows shows PDF files with.
+        /// </summary>
+        public static void OpenPdf(this string filePath)
+        {
+            Process.Start(new ProcessStartInfo(filePath) { UseShellExecute = true });
+        }
+
+        /// <summary>
+        /// Prints the XPS file at this path on the printer the user picks; the print job is named by the description.
+        /// </summary>
+        public static void PrintXPSFile(this string filePath, string description)
+        {
+            using var xpsDocument = new XpsDocument(filePath, FileAccess.Read);
+
+            var printDialog = new PrintDialog();
+
+            if (printDialog.ShowDialog() == true)
+            {
+                printDialog.PrintDocument(xpsDocument.GetFixedDocumentSequence().DocumentPaginator, description);
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using MaterialDesignExtensions.Controls;
+
+namespace Dispatch.Views.User;
+
+public partial class UserChangePasswordView : MaterialWindow
+{
+    public UserChangePasswordView()
+    {
+        InitializeComponent();
+    }
+}
