@@ -104,6 +104,8 @@ public class DispatchLogViewModel : Screen
 
     public async void Print()
     {
+        if (SelectedLocation != null) SetLocation();
+
         _tows = await GetTows(DispatchLogQuery);
         if (_tows == null || _tows.Count == 0)
         {
@@ -113,7 +115,7 @@ public class DispatchLogViewModel : Screen
         DispatchLogReport dispatchLog =
               new(_tows, DateOnly.FromDateTime(DispatchLogQuery.Date), DispatchLogQuery.Commercial);
         string filePath = Path.Combine(Path.GetTempPath(), "DispatchLog.pdf");
-        if (dispatchLog.Generate(filePath).ok)
+        if (dispatchLog.Generate(filePath).success)
         {
             filePath.OpenPdf();
         }

@@ -74,7 +74,7 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
 
                 _busyOverlayVisible = value;
 
-                OnPropertyChanged(nameof(BusyOverlayVisible));
+                NotifyOfPropertyChange(nameof(BusyOverlayVisible));
             }
         }
 
@@ -90,7 +90,7 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
 
                 _locations = value;
 
-                OnPropertyChanged(nameof(Locations));
+                NotifyOfPropertyChange(nameof(Locations));
             }
         }
 
@@ -106,7 +106,7 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
 
                 _reportTitle = value;
 
-                OnPropertyChanged(nameof(ReportTitle));
+                NotifyOfPropertyChange(nameof(ReportTitle));
             }
         }
 
@@ -122,7 +122,7 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
 
                 _screenTitle = value;
 
-                OnPropertyChanged(nameof(ScreenTitle));
+                NotifyOfPropertyChange(nameof(ScreenTitle));
             }
         }
 
@@ -138,7 +138,7 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
 
                 _selectedDate = value;
 
-                OnPropertyChanged(nameof(SelectedDate));
+                NotifyOfPropertyChange(nameof(SelectedDate));
             }
         }
 
@@ -154,7 +154,7 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
 
                 _selectedLocation = value;
 
-                OnPropertyChanged(nameof(SelectedLocation));
+                NotifyOfPropertyChange(nameof(SelectedLocation));
             }
         }
 
@@ -170,7 +170,7 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
 
                 _selectedShift = value;
 
-                OnPropertyChanged(nameof(SelectedShift));
+                NotifyOfPropertyChange(nameof(SelectedShift));
             }
         }
 
@@ -186,7 +186,7 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
 
                 _shifts = value;
 
-                OnPropertyChanged(nameof(Shifts));
+                NotifyOfPropertyChange(nameof(Shifts));
             }
         }
 
@@ -204,7 +204,7 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
 
                 _summaryText = value;
 
-                OnPropertyChanged(nameof(SummaryText));
+                NotifyOfPropertyChange(nameof(SummaryText));
             }
         }
 
@@ -220,7 +220,7 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
 
                 _tows = value;
 
-                OnPropertyChanged(nameof(Tows));
+                NotifyOfPropertyChange(nameof(Tows));
             }
         }
 

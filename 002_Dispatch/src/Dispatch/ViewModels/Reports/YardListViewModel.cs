@@ -53,7 +53,7 @@ public class YardListViewModel : Screen
             }
 
             locations = value;
-            OnPropertyChanged(nameof(Locations));
+            NotifyOfPropertyChange(nameof(Locations));
         }
     }
 
@@ -71,7 +71,7 @@ public class YardListViewModel : Screen
             }
 
             selectedLocation = value;
-            OnPropertyChanged(nameof(SelectedLocation));
+            NotifyOfPropertyChange(nameof(SelectedLocation));
         }
     }
 
@@ -123,7 +123,7 @@ public class YardListViewModel : Screen
 
         var buildPdf = report.Generate(path);
 
-        if (buildPdf.IsGenerated)
+        if (buildPdf.success)
         {
             // Print
             path.PrintXPSFile("Yard List");
