@@ -35,7 +35,7 @@ namespace Dispatch.Reports.Tow
         {
             try
             {
-                this.GeneratePdfAndShow();
+                this.GenerateXps(savePath);
                 return (true, null);
             }
             catch (Exception ex)
