@@ -58,6 +58,9 @@ public enum Entity
     VisitorVehiclesViewModel,
 
     // Used by the client's own screens (appended: the values above are the server's)
+    Invoice,
+    Message,
+    Request,
     Dispatch,
     ManagementCompanyFilter,
     SentForm,
@@ -84,6 +87,11 @@ public enum ActionType
     Updated,
 
     // Used by the client's own screens (appended: the values above are the server's)
+    Archive,
+    Load,
+    NewAnnouncement,
+    SaveAndClose,
+    SendEmail,
     Add,
     Added,
     Change,
@@ -99,7 +107,6 @@ public enum ActionType
     LOAD,
     REFRESH,
     SAVE,
-    SendEmail,
     Update,
     RefreshHelp,
     NewItem,
