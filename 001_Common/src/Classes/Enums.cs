@@ -55,7 +55,15 @@ public enum Entity
     VehicleOwnerViewModel,
     VehicleProcessing,
     VisitorList,
-    VisitorVehiclesViewModel
+    VisitorVehiclesViewModel,
+    Age,
+    FollowUpCallsList,
+    Notification,
+    PhoneNumber,
+    VisitorAddress,
+    VisitorCall,
+    VisitorPhone,
+    VisitorVehicle
 }
 
 public enum ActionType
@@ -75,7 +83,17 @@ public enum ActionType
     RefreshItem,
     Select,
     Unfilter,
-    Updated
+    Updated,
+    Add,
+    CallAdded,
+    CallEdited,
+    Create,
+    DataModified,
+    Edit,
+    Reset,
+    SendEmail,
+    Update,
+    VehiclesSaved
 }
 
 public enum ScheduleEmployeeType { Dispatcher, Driver }

@@ -28,7 +28,7 @@ namespace Dispatch.ViewModels.Validation
             {
                 if (_canOverride == value) return;
                 _canOverride = value;
-                OnPropertyChanged();
+                NotifyOfPropertyChange();
             }
         }
 
@@ -39,7 +39,7 @@ namespace Dispatch.ViewModels.Validation
             {
                 if (Equals(_errors, value)) return;
                 _errors = value;
-                OnPropertyChanged();
+                NotifyOfPropertyChange();
             }
         }
 

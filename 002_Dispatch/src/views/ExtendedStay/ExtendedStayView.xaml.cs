@@ -52,7 +52,7 @@ public partial class ExtendedStayView : MaterialWindow
     /// </summary>
     private void FocusTextbox()
     {
-        if (((ExtendedStayViewModel)DataContext).SelectedAccount.EsUsePassOnly)
+        if (((ExtendedStayViewModel)DataContext).SelectedAccount?.EsUsePassOnly == true)
             PassNumber.Focus();
         else
             VehiclePlate.Focus();

@@ -82,11 +82,11 @@ public class ExtendedStayDetailViewModel : Screen
                 return;
             }
 
-            NotificationHandler.ShowNotification("Error", "Unable to delete extend stay", NotificationType.Error, duration: -1);
+            NotificationHandler.ShowNotification("Error", "Unable to delete extend stay", NotificationType.Error, expirationTime: -1);
         }
         catch (Exception e)
         {
-            NotificationHandler.ShowNotification("Unable to delete extend stay", e.Message, NotificationType.Error, duration: -1);
+            NotificationHandler.ShowNotification("Unable to delete extend stay", e.Message, NotificationType.Error, expirationTime: -1);
         }
     }
 
@@ -106,11 +106,11 @@ public class ExtendedStayDetailViewModel : Screen
                 return;
             }
 
-            NotificationHandler.ShowNotification("Unable to save extend stay", "See log for details.", NotificationType.Error, duration: -1);
+            NotificationHandler.ShowNotification("Unable to save extend stay", "See log for details.", NotificationType.Error, expirationTime: -1);
         }
         catch (Exception e)
         {
-            NotificationHandler.ShowNotification("Unable to save extend stay", e.Message, NotificationType.Error, duration: -1);
+            NotificationHandler.ShowNotification("Unable to save extend stay", e.Message, NotificationType.Error, expirationTime: -1);
         }
     }
 
@@ -122,7 +122,7 @@ public class ExtendedStayDetailViewModel : Screen
         }
         catch (Exception e)
         {
-            NotificationHandler.ShowNotification("Unable to retrieve extend stay", e.Message, NotificationType.Error, duration: -1);
+            NotificationHandler.ShowNotification("Unable to retrieve extend stay", e.Message, NotificationType.Error, expirationTime: -1);
         }
     }
 

@@ -333,7 +333,7 @@ namespace Dispatch.ViewModels.ExtendedStay
             {
                 if (SelectedAccount.EsPeriodLength == 1)
                 {
-                    DateTime lastSunday = AtLimitDate.GetLastOccurrenceOfDay((DayOfWeek)SelectedAccount.EsWeeklyStartDate);
+                    DateTime lastSunday = DateTimeExtensions.GetLastOccurrenceOfDay((DayOfWeek)SelectedAccount.EsWeeklyStartDate, AtLimitDate);
                     DateTime lastNight = lastSunday.AddDays(-1);
                     AtLimitDate = lastNight;
                 }
@@ -411,7 +411,7 @@ namespace Dispatch.ViewModels.ExtendedStay
 
         public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
         {
-            if (message.Entity == Entity.ExtendedStay && message.Action == ActionType.Renew)
+            if (message.Entity == Entity.ExtendedStay && message.Action == ActionType.Updated)
             {
                 await GetExtendedStays();
                 await GetVehiclesInPeriod();

@@ -66,7 +66,7 @@ public class PassDetailViewModel : Caliburn.Micro.Screen
             if (Equals(_accountProvider, value))
                 return;
             _accountProvider = value;
-            OnPropertyChanged(nameof(AccountProvider));
+            NotifyOfPropertyChange(nameof(AccountProvider));
         }
     }
 
@@ -78,7 +78,7 @@ public class PassDetailViewModel : Caliburn.Micro.Screen
             if (Equals(_pass, value))
                 return;
             _pass = value;
-            OnPropertyChanged(nameof(Pass));
+            NotifyOfPropertyChange(nameof(Pass));
         }
     }
 
@@ -90,7 +90,7 @@ public class PassDetailViewModel : Caliburn.Micro.Screen
             if (Equals(_passTemplates, value))
                 return;
             _passTemplates = value;
-            OnPropertyChanged(nameof(PassTemplates));
+            NotifyOfPropertyChange(nameof(PassTemplates));
         }
     }
 
@@ -102,7 +102,7 @@ public class PassDetailViewModel : Caliburn.Micro.Screen
             if (Equals(_selectedAccount, value))
                 return;
             _selectedAccount = value;
-            OnPropertyChanged(nameof(SelectedAccount));
+            NotifyOfPropertyChange(nameof(SelectedAccount));
         }
     }
 

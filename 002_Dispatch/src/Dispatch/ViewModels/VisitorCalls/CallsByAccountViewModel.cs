@@ -253,7 +253,7 @@ namespace Dispatch.ViewModels.VisitorCalls
         public void EndDateTimeDialogSave()
         {
             EndDateTimeDialogIsOpen = false;
-            EndDateTime = EndDate.DateTimeFromDateAndTime(EndTime);
+            EndDateTime = TimeHelper.DateTimeFromDateAndTime(EndDate, EndTime);
         }
 
         public async Task GetCalls()
@@ -316,7 +316,7 @@ namespace Dispatch.ViewModels.VisitorCalls
         public void StartDateTimeDialogSave()
         {
             StartDateTimeDialogIsOpen = false;
-            StartDateTime = StartDate.DateTimeFromDateAndTime(StartTime);
+            StartDateTime = TimeHelper.DateTimeFromDateAndTime(StartDate, StartTime);
         }
 
         private async Task CreateEmail(string path)

@@ -43,7 +43,7 @@ namespace Dispatch.ViewModels.VisitorCalls
             {
                 if (Equals(_residents, value)) return;
                 _residents = value;
-                OnPropertyChanged(nameof(Residents));
+                NotifyOfPropertyChange(nameof(Residents));
             }
         }
         public string SearchTerm
@@ -53,7 +53,7 @@ namespace Dispatch.ViewModels.VisitorCalls
             {
                 if (string.Equals(_searchTerm, value, StringComparison.Ordinal)) return;
                 _searchTerm = value;
-                OnPropertyChanged(nameof(SearchTerm));
+                NotifyOfPropertyChange(nameof(SearchTerm));
             }
         }
 

@@ -47,7 +47,7 @@ namespace Dispatch.ViewModels.VisitorCalls
             {
                 if (Equals(_addressProvider, value)) return;
                 _addressProvider = value;
-                OnPropertyChanged(nameof(AddressProvider));
+                NotifyOfPropertyChange(nameof(AddressProvider));
             }
         }
 
@@ -58,7 +58,7 @@ namespace Dispatch.ViewModels.VisitorCalls
             {
                 if (Equals(_residents, value)) return;
                 _residents = value;
-                OnPropertyChanged(nameof(Residents));
+                NotifyOfPropertyChange(nameof(Residents));
             }
         }
 
@@ -69,7 +69,7 @@ namespace Dispatch.ViewModels.VisitorCalls
             {
                 if (Equals(_restrictedResident, value)) return;
                 _restrictedResident = value;
-                OnPropertyChanged(nameof(RestrictedResident));
+                NotifyOfPropertyChange(nameof(RestrictedResident));
             }
         }
 
@@ -80,7 +80,7 @@ namespace Dispatch.ViewModels.VisitorCalls
             {
                 if (Equals(_selectedAddress, value)) return;
                 _selectedAddress = value;
-                OnPropertyChanged(nameof(SelectedAddress));
+                NotifyOfPropertyChange(nameof(SelectedAddress));
             }
         }
 
@@ -91,7 +91,7 @@ namespace Dispatch.ViewModels.VisitorCalls
             {
                 if (string.Equals(_unitNumber, value, StringComparison.Ordinal)) return;
                 _unitNumber = value;
-                OnPropertyChanged(nameof(UnitNumber));
+                NotifyOfPropertyChange(nameof(UnitNumber));
             }
         }
         public async Task CloseWindow()

@@ -67,7 +67,7 @@ public class VisitorCallsViewModel : Screen, IHandle<AppEvent>
 
     public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
     {
-        if (message.Entity == Common.Classes.Entity.Visit && message.Action == ActionType.Update)
+        if (message.Entity == Common.Classes.Entity.VisitorCall && message.Action == ActionType.Update)
         {
             await GetVisitorCalls(AppState.SelectedLocations);
         }

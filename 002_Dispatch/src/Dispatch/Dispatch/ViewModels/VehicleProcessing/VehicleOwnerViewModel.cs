@@ -9,6 +9,7 @@ using Dispatch.Models.Document;
 using Dispatch.Reports;
 using Dispatch.Reports.VehicleProcessing;
 using Dispatch.Services;
+using QuestPDF.Fluent;
 using System;
 using System.Dynamic;
 using System.IO;
@@ -135,7 +136,7 @@ namespace Dispatch.ViewModels.VehicleProcessing
                 if (await SetProcessingStatus(VehicleOwner, Common.Classes.VehicleProcessingStatus.First)) {
                     await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel(
                         "Vehicle will be held in 'First Sent' for 14 days. Final notice can be sent at that time.",
-                        "OK"));
+                        "OK", string.Empty));
 
                     await NotifyOfUpdate();
                     await TryCloseAsync();
@@ -150,14 +151,13 @@ namespace Dispatch.ViewModels.VehicleProcessing
             string filePath = Path.Combine(Path.GetTempPath(), "JunkNotice.pdf");
             string filePathSave = Path.Combine(Path.GetTempPath(), "JunkNoticeSave.pdf");
 
-            firstNotice.GenerateReport();
+            firstNotice.GeneratePdf(filePathSave);
 
             await SaveReport(filePathSave, isFinal);
 
             (bool success, string errorMessage) = firstNotice.GenerateReport();
 
             if (success) {
-                filePath.OpenPdf();
                 if (await SetProcessingStatus(VehicleOwner, isFinal ? Common.Classes.VehicleProcessingStatus.Closed : Common.Classes.VehicleProcessingStatus.First)) {
                     await NotifyOfUpdate();
                     await TryCloseAsync();

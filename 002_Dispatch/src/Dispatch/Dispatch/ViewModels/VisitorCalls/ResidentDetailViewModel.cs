@@ -19,6 +19,7 @@ using System.Net.Mail;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
+using Notification.Wpf;
 
 namespace Dispatch.ViewModels.VisitorCalls
 {
@@ -157,7 +158,7 @@ namespace Dispatch.ViewModels.VisitorCalls
         }
         public async Task CloseWindow()
         {
-            _ = await TryCloseAsync();
+            await TryCloseAsync();
         }
 
         public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
@@ -167,11 +168,11 @@ namespace Dispatch.ViewModels.VisitorCalls
                 case Entity.VisitorCall:
                     if (message.Action == ActionType.Close)
                     {
-                        _ = await TryCloseAsync();
+                        await TryCloseAsync();
                     }
 
                     break;
-                case Entity.Address:
+                case Entity.VisitorAddress:
                     if (message.Action == ActionType.Create)
                     {
                         VisitorAddressModel address = await GetAddress(message.Id.GetValueOrDefault());
@@ -267,7 +268,7 @@ namespace Dispatch.ViewModels.VisitorCalls
 
         private async Task ConfirmAddPhoneToAddress(ResidentModel resident)
         {
-            ConfirmationDialogViewModel viewModel = new ConfirmationDialogViewModel("This address is already in database. Do you want to add this phone number to existing address?");
+            ConfirmationDialogViewModel viewModel = new ConfirmationDialogViewModel("This address is already in database. Do you want to add this phone number to existing address?", "Yes", "No");
             if (await _windowManager.ShowDialogAsync(viewModel) ?? false)
             {
                 await AddPhonetoAddress(resident.Id, _phoneNumber);

@@ -202,13 +202,13 @@ namespace Dispatch.ViewModels.VisitorCalls
                 var vehicleAlreadyRegistered = await _visitorVehicleRepository.RegisteredToResident(_phone.ResidentId, Vehicle.Plate);
                 if (vehicleAlreadyRegistered)
                 {
-                    await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("A vehicle with this plate is already registered to this address.", "OK"), null, SetOwnerToThis());
+                    await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("A vehicle with this plate is already registered to this address.", "OK", string.Empty), null, SetOwnerToThis());
                     return;
                 }
 
                 if (await VehicleIsBanned(Vehicle))
                 {
-                    await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel($"Plate '{Vehicle.Plate}' is not allowed to register as a visitor for this account.", "OK"));
+                    await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel($"Plate '{Vehicle.Plate}' is not allowed to register as a visitor for this account.", "OK", string.Empty));
                     return;
                 }
             }

@@ -92,7 +92,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _callAmountText = value;
-            OnPropertyChanged(nameof(CallAmountText));
+            NotifyOfPropertyChange(nameof(CallAmountText));
         }
     }
 
@@ -107,7 +107,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _callTimeText = value;
-            OnPropertyChanged(nameof(CallTimeText));
+            NotifyOfPropertyChange(nameof(CallTimeText));
         }
     }
 
@@ -122,7 +122,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _extraDaysHeight = value;
-            OnPropertyChanged(nameof(ExtraDaysHeight));
+            NotifyOfPropertyChange(nameof(ExtraDaysHeight));
         }
     }
 
@@ -137,7 +137,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _extraDaysText = value;
-            OnPropertyChanged(nameof(ExtraDaysText));
+            NotifyOfPropertyChange(nameof(ExtraDaysText));
         }
     }
 
@@ -152,7 +152,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _isPastAllowedTime = value;
-            OnPropertyChanged(nameof(IsPastAllowedTime));
+            NotifyOfPropertyChange(nameof(IsPastAllowedTime));
         }
     }
 
@@ -167,7 +167,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _maxNights = value;
-            OnPropertyChanged(nameof(MaxNights));
+            NotifyOfPropertyChange(nameof(MaxNights));
         }
     }
 
@@ -182,7 +182,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _maxVehiclesPerDayText = value;
-            OnPropertyChanged(nameof(MaxVehiclesPerDayText));
+            NotifyOfPropertyChange(nameof(MaxVehiclesPerDayText));
         }
     }
 
@@ -197,7 +197,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _maxVehiclesTextColor = value;
-            OnPropertyChanged(nameof(MaxVehiclesTextColor));
+            NotifyOfPropertyChange(nameof(MaxVehiclesTextColor));
         }
     }
 
@@ -212,7 +212,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _maxVehiclesTextVisible = value;
-            OnPropertyChanged(nameof(MaxVehiclesTextVisible));
+            NotifyOfPropertyChange(nameof(MaxVehiclesTextVisible));
         }
     }
 
@@ -227,7 +227,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _newVehicleButtonEnabled = value;
-            OnPropertyChanged(nameof(NewVehicleButtonEnabled));
+            NotifyOfPropertyChange(nameof(NewVehicleButtonEnabled));
         }
     }
 
@@ -244,7 +244,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _registeredVehicles = value;
-            OnPropertyChanged(nameof(RegisteredVehicles));
+            NotifyOfPropertyChange(nameof(RegisteredVehicles));
         }
     }
 
@@ -259,8 +259,8 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _selectedVehicle = value;
-            OnPropertyChanged(nameof(RegisterButtonEnabled));
-            OnPropertyChanged(nameof(SelectedVehicle));
+            NotifyOfPropertyChange(nameof(RegisterButtonEnabled));
+            NotifyOfPropertyChange(nameof(SelectedVehicle));
         }
     }
 
@@ -275,7 +275,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _unitCallsCountText = value;
-            OnPropertyChanged(nameof(UnitCallsCountText));
+            NotifyOfPropertyChange(nameof(UnitCallsCountText));
         }
     }
 
@@ -290,7 +290,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _unitCallsCountTextVisible = value;
-            OnPropertyChanged(nameof(UnitCallsCountTextVisible));
+            NotifyOfPropertyChange(nameof(UnitCallsCountTextVisible));
         }
     }
 
@@ -305,7 +305,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _unitCallsTextColor = value;
-            OnPropertyChanged(nameof(UnitCallsTextColor));
+            NotifyOfPropertyChange(nameof(UnitCallsTextColor));
         }
     }
 
@@ -320,7 +320,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
             }
 
             _visitorPhone = value;
-            OnPropertyChanged(nameof(VisitorPhone));
+            NotifyOfPropertyChange(nameof(VisitorPhone));
         }
     }
     #endregion
@@ -395,7 +395,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
 
     public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
     {
-        if (message.Entity is Entity.Visitor_Call or Entity.ResidentOld)
+        if (message.Entity is Entity.VisitorCall or Entity.Resident)
         {
             if (message.Action == ActionType.Updated)
             {
@@ -612,7 +612,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
         }
 
         dynamic confirm = new ConfirmationDialogViewModel(
-            $"Property at maximum of {calls} calls per day. No more" + " calls may be taken for this property today.", "OK");
+            $"Property at maximum of {calls} calls per day. No more" + " calls may be taken for this property today.", "OK", string.Empty);
 
         await _windowManager.ShowDialogAsync(confirm, null, SetOwnerToThis());
 
@@ -877,7 +877,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
     private async Task NotifyRestricted()
     {
         await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel
-            ("This address is restricted by management" + " and may not call in visitors.", "OK"));
+            ("This address is restricted by management" + " and may not call in visitors.", "OK", string.Empty));
         await CloseWindow();
     }
 

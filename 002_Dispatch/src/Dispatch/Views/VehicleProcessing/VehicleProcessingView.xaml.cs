@@ -1,0 +1,12 @@
+using MaterialDesignExtensions.Controls;
+
+namespace Dispatch.Views.VehicleProcessing
+{
+    public partial class VehicleProcessingView : MaterialWindow
+    {
+        public VehicleProcessingView()
+        {
+            InitializeComponent();
+        }
+    }
+}
