@@ -36,6 +36,7 @@ public class PassViewModel : Screen, IHandle<string>
         _accountRepository = new AccountRepository(mapper, httpClientFactory);
         _windowManager = windowManager;
         _eventAggregator = eventAggregator;
+        _eventAggregator.SubscribeOnBackgroundThread(this);
         _httpClientFactory = httpClientFactory;
 
         Settings.License = LicenseType.Community;

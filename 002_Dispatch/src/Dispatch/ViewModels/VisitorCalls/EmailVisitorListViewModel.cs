@@ -235,6 +235,7 @@ namespace Dispatch.ViewModels.VisitorCalls
                 if (locationEmails is null)
                 {
                     NotificationHandler.ShowNotification("Missing Email Addresses", "There are no email addresses for this account.", Notification.Wpf.NotificationType.Warning, "CreateVisitorPdfNotificationArea");
+                    return;
                 }
 
                 var message = new EmailMessage
