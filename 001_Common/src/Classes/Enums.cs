@@ -64,7 +64,14 @@ public enum Entity
     Dispatch,
     ManagementCompanyFilter,
     SentForm,
-    VisitorAddress
+    VisitorAddress,
+    Age,
+    FollowUpCallsList,
+    Notification,
+    PhoneNumber,
+    VisitorCall,
+    VisitorPhone,
+    VisitorVehicle
 }
 
 public enum ActionType
@@ -111,7 +118,12 @@ public enum ActionType
     RefreshHelp,
     NewItem,
     Create,
-    RefreshList
+    RefreshList,
+    CallAdded,
+    CallEdited,
+    DataModified,
+    Reset,
+    VehiclesSaved
 }
 
 public enum ScheduleEmployeeType { Dispatcher, Driver }
