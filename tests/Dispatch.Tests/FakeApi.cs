@@ -60,6 +60,7 @@ public class FakeApi : HttpMessageHandler
         var services = new ServiceCollection();
         services.AddHttpClient("api", c => c.BaseAddress = new Uri(Dispatch.DataAccess.ENV.ConnectionString))
             .ConfigurePrimaryHttpMessageHandler(() => this);
+        services.AddSingleton<AutoMapper.IMapper>(new AutoMapper.MapperConfiguration(c => c.AddProfile<Dispatch.Mapping.Maps>()).CreateMapper());
         var provider = services.BuildServiceProvider();
         IoC.GetInstance = (type, key) => provider.GetRequiredService(type);
         return provider;

@@ -105,7 +105,7 @@ public class TowScreensTests
 
         await FakeApi.Until(() => vm.DoNotTows != null);
         Assert.Equal(4, vm.DoNotTows.Single().DntId);
-        Assert.Contains("ELM COURT", vm.ScreenTitle);
+        Assert.Equal("ABC123", vm.SearchTerm);
     }
 
     [Fact]

@@ -6,19 +6,22 @@ using FluentValidation;
 namespace Dispatch.Validation
 {
 	/// <summary>
-	/// Validates a model and, when it fails, shows the errors (ValidationErrorsViewModel). True when the model is
-	/// valid or the user overrode the errors (canOverride).
+	/// Checks a form's model before it is saved; where the rules fail, lists their messages in a dialog.
 	/// </summary>
 	public static class ValidationHelper
 	{
-		public static async Task<bool> Validate<T>(IWindowManager windowManager, IValidator<T> validator, T instance,
-			bool canOverride = false)
+		/// <returns>True where the model passes, or where the errors may be overridden and the user overrides them.</returns>
+		public static async Task<bool> Validate<T>(IWindowManager windowManager, IValidator<T> validator, T model, bool canOverride = false)
 		{
-			var result = await validator.ValidateAsync(instance);
-			if (result.IsValid) return true;
+			var result = await validator.ValidateAsync(model);
+			if (result.IsValid)
+			{
+				return true;
+			}
 
 			var overridden = await windowManager.ShowDialogAsync(new ValidationErrorsViewModel(result, canOverride));
-			return overridden == true;
+
+			return canOverride && overridden == true;
 		}
 	}
 }
