@@ -2,7 +2,6 @@
 // (AuthorizedCallerDetailViewModel), which other jobs bring into the build. Until both are in, the view models below
 // stay out of the build (ELocateSearch, ELocateDetail, AccountsOnHold, MissingAddresses, PropertyManagement,
 // PropertyManagementDetail, PropertyMgmtMerge) and so do their tests: once they are in, this #if goes.
-#if ACCOUNT_DETAIL_BUILT
 using System.Text.Json;
 using Caliburn.Micro;
 using Common.Classes;
@@ -160,4 +159,3 @@ public class AccountDetailDependentTests
         Assert.False(vm.IsActive);
     }
 }
-#endif

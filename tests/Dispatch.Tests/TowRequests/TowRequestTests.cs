@@ -1,7 +1,6 @@
 // Out of the build until TowDetailViewModel (another helper's job) is: the list and the detail need it (the detail's
 // ViewTow). Then drop this #if and its #endif, with the Compile/Page Remove lines of TowRequestViewModel,
 // TowRequestDetailViewModel, TowRequestView and TowRequestDetailView in 002_Dispatch/Dispatch.csproj.
-#if TOW_DETAIL_VIEW_MODEL_IN_BUILD
 using System.Text.Json;
 using Common.Classes;
 using Common.DTOs.Account;
@@ -171,4 +170,3 @@ public class TowRequestTests
         Assert.NotNull(detail.TowRequest);
     }
 }
-#endif

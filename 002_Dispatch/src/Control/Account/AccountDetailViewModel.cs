@@ -5,9 +5,7 @@ using System.Windows;
 using AutoMapper;
 using Caliburn.Micro;
 using Dispatch.Models;
-#if ONHOLD_SCREENS
 using Dispatch.ViewModels.OnHold;
-#endif
 using Dispatch.Extensions;
 using System.Windows.Shell;
 using Microsoft.AspNetCore.SignalR.Client;
@@ -24,7 +22,6 @@ namespace Dispatch.ViewModels.Account
 {
     public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
     {
-#if ONHOLD_SCREENS
         private async Task ShowOnHold(OnHoldDto onHold) 
         {
             if (onHold != null)
@@ -37,7 +34,6 @@ namespace Dispatch.ViewModels.Account
                 }
             }
         }
-#endif
 
         private async Task ShowParkingRule(ParkingRuleModel parkingRule)
         {

@@ -6,9 +6,7 @@ using Caliburn.Micro;
 using Dispatch.Models;
 using Dispatch.Models.Account;
 using Dispatch.ViewModels.ChangeLog;
-#if RESIDENT_SCREENS
 using Dispatch.ViewModels.VisitorCalls;
-#endif
 using NLog;
 using MaterialDesignThemes.Wpf;
 
@@ -16,13 +14,11 @@ namespace Dispatch.ViewModels.Account
 {
     public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
     {
-#if RESIDENT_SCREENS
         public async Task AddRestrictedResident()
         {
             if (await _windowManager.ShowDialogAsync(new RestrictedResidentViewModel(Account.AccountId, _eventAggregator, _httpClientFactory), null, SetOwnerToThis()) == true)
                 await GetRestrictedResidents();
         }
-#endif
 
         public async Task ShowLogChanges()
         {

@@ -7,12 +7,8 @@ using Common.DTOs.ParkingRule;
 using Common.Extensions;
 using Dispatch.Models;
 using Dispatch.Models.Account;
-#if RESIDENT_SCREENS
 using Dispatch.ViewModels.VisitorCalls;
-#endif
-#if SIGN_SCREENS
 using Dispatch.ViewModels.Signs;
-#endif
 using Dispatch.ViewModels.ParkingRule;
 using Dispatch.ViewModels.AccountUpdate;
 using Microsoft.AspNetCore.SignalR.Client;
@@ -22,12 +18,10 @@ namespace Dispatch.ViewModels.Account
 {
     public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
     {
-#if SIGN_SCREENS
         public async void OpenSignOfInspection()
         {
             await _windowManager.ShowDialogAsync(new SignDetailViewModel(_mapper.Map<AccountNameDto>(Account), _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
         }
-#endif
 
         public async void SetAllTimes()
         {
@@ -46,7 +40,6 @@ namespace Dispatch.ViewModels.Account
             }
         }
 
-#if RESIDENT_SCREENS
         public async void OpenVisitorAddress(VisitorAddressModel address)
         {
             var response =
@@ -59,6 +52,5 @@ namespace Dispatch.ViewModels.Account
         {
             var response = await _windowManager.ShowDialogAsync(new VisitorAddressViewModel(_mapper.Map<AccountNameDto>(Account), _windowManager, _eventAggregator, _httpClientFactory), null, SetOwnerToThis());
         }
-#endif
     }
 }

@@ -599,7 +599,6 @@ namespace Dispatch.ViewModels.Account
             await BanVehicle();
         }
 
-#if DOCUMENT_SCREENS
         public async Task AddDocument()
         {
             var ctrl = new OpenFileDialog { Multiselect = true };
@@ -625,6 +624,5 @@ namespace Dispatch.ViewModels.Account
                     }
             }
         }
-#endif
     }
 }

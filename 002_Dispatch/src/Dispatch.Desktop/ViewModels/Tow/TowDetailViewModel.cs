@@ -24,14 +24,12 @@ namespace Dispatch.ViewModels.Tow
         }
 
         // TowRequestDetailViewModel belongs to the tow-request screens (job 13): built once that class is in the build
-#if WITH_TOW_REQUEST_DETAIL
         private async Task OpenTowRequestDetail(object sender)
         {
             if (Tow?.TowRequestId == null)
                 return;
             await _windowManager.ShowDialogAsync(new TowRequestDetailViewModel(Tow.TowRequestId.Value, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
         }
-#endif
 
 
 

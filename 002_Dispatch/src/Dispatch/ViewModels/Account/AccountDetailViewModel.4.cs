@@ -2,9 +2,7 @@ using AutoMapper;
 using Caliburn.Micro;
 using Dispatch.Classes;
 using Dispatch.Models;
-#if ELOCATE_SCREENS
 using Dispatch.ViewModels.ELocate;
-#endif
 using Notification.Wpf;
 
 namespace Dispatch.ViewModels.Account;
@@ -60,7 +58,6 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         }
     }
 
-#if ELOCATE_SCREENS
     public async Task OpenLocateDetails()
     {
         var eLocateDetailViewModel = new ELocateDetailViewModel(Account.AccountId,
@@ -68,7 +65,6 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
         await _windowManager.ShowDialogAsync(eLocateDetailViewModel, null, SetOwnerToThis());
     }
-#endif
 
     public async Task OpenAuthorizedCallerDetails()
     {

@@ -4,15 +4,12 @@ using Dispatch.Extensions;
 using Dispatch.Models;
 using Dispatch.Models.Account;
 using Dispatch.ViewModels.BannedVehicle;
-#if RESIDENT_SCREENS
 using Dispatch.ViewModels.VisitorCalls;
-#endif
 
 namespace Dispatch.ViewModels.Account;
 
 public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 {
-#if RESIDENT_SCREENS
     private async Task HandleSelectedAddressAsync(VisitorAddressModel? address)
     {
         if (address == null)
@@ -22,7 +19,6 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
 
         await _windowManager.ShowDialogAsync(new VisitorAddressViewModel(address.Id, _windowManager, _eventAggregator, _httpClientFactory), null, this.SetOwnerToThis());
     }
-#endif
 
     private async Task HandleSelectedAuthorizedCallerAsync(AuthorizedCallerDTO? authorizedCaller)
     {

@@ -15,12 +15,8 @@ using Dispatch.Models.Account;
 using Dispatch.Reports.Account.Rules;
 using Dispatch.ViewModels.AccountUpdate;
 using Dispatch.ViewModels.ChangeLog;
-#if PROPERTYMANAGEMENT_SCREENS
 using Dispatch.ViewModels.PropertyManagement;
-#endif
-#if SIGN_SCREENS
 using Dispatch.ViewModels.Signs;
-#endif
 using Dispatch.Services;
 using Dispatch.Static;
 using Dispatch.Validation;
@@ -204,12 +200,10 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         await OpenAuthorizedCallerDetails();
     }
 
-#if ELOCATE_SCREENS
     public async Task CreateELocate()
     {
         await OpenLocateDetails();
     }
-#endif
 
     public async Task CreateEmailAddress()
     {
@@ -372,7 +366,6 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         }
     }
 
-#if PROPERTYMANAGEMENT_SCREENS
     public async Task EditPropertyManagement()
     {
         if (Account.PropertyManagement != null)
@@ -382,7 +375,6 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
                 SetOwnerToThis());
         }
     }
-#endif
 
 #if MISSING_API // VisitorCallRepository.CreateNumber and AccountDetailModel.VisitorNumber: no route or member anywhere
     public async Task FillEReloNumber()
@@ -508,12 +500,10 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
     }
 #endif
 
-#if SIGN_SCREENS
     public async Task NewSignOrder()
     {
         await _windowManager.ShowDialogAsync(new SignDetailViewModel(_mapper.Map<AccountNameDto>(Account), _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
     }
-#endif
 
     public void OnHoldUntilFurtherNotice()
     {

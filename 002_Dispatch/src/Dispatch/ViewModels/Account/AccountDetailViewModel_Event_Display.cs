@@ -1,5 +1,6 @@
 //Ignore Spelling: Slack
 
+using Dispatch.ViewModels.OnHold;
 using Caliburn.Micro;
 using Common.Classes;
 using Common.DTOs.Account;
@@ -12,9 +13,7 @@ using Dispatch.Exceptions;
 using Dispatch.Models;
 using Dispatch.Models.Account;
 using Dispatch.Static;
-#if DOCUMENT_SCREENS
 using Dispatch.ViewModels.Document;
-#endif
 using Dispatch.Models.Document;
 using Notification.Wpf;
 using System;
@@ -41,13 +40,12 @@ public partial class AccountDetailViewModel
         await _windowManager.ShowDialogAsync(dlg, null, SetOwnerToThis());
     }
 
-#if ONHOLD_SCREENS
     /// <summary>Passed to the on-hold detail (nothing sets it in the source).</summary>
     public bool ReadOnly { get; set; }
 
     public async Task ShowOnHoldDetail(OnHoldDto onHold)
     {
-        var dlg = new OnHoldDetailViewModel(onHold, ReadOnly);
+        var dlg = new OnHoldViewModel(onHold, Account, _windowManager, _mapper, _eventAggregator, _httpClientFactory);
 
         var result = await _windowManager.ShowDialogAsync(dlg, null, SetOwnerToThis());
 
@@ -56,7 +54,6 @@ public partial class AccountDetailViewModel
             await PostOnHoldRemovalToSlack(onHold);
         }
     }
-#endif
 
     public async Task ShowRuleDetail(ParkingRuleModel parkingRule)
     {
@@ -141,19 +138,15 @@ public partial class AccountDetailViewModel
         Account.EsPassMultipleColors = false;
     }
 
-#if DOCUMENT_SCREENS
     public async Task ViewDocuments()
     {
         await SearchClick();
     }
-#endif
 
-#if IMAGEVIEWER_SCREEN
     public async Task ViewPictures()
     {
         await ImagesClick();
     }
-#endif
 
     #endregion
 
@@ -311,7 +304,6 @@ public partial class AccountDetailViewModel
         }
     }
 
-#if DOCUMENT_SCREENS
     private async Task<string> GetDecriptionFromUser(string fileName)
     {
         var dialog = new DocumentDescriptionViewModel(Path.GetFileName(fileName));
@@ -320,7 +312,6 @@ public partial class AccountDetailViewModel
 
         return result is true ? dialog.Description : null;
     }
-#endif
 
     private async Task GetELocates()
     {
@@ -574,7 +565,6 @@ public partial class AccountDetailViewModel
         await client.PostMessageAsync(channel, message);
     }
 
-#if DOCUMENT_SCREENS
     private async Task ProcessFiles(string[] files)
     {
         var storagePath = GetStoragePath(Account.AccountId);
@@ -655,7 +645,6 @@ public partial class AccountDetailViewModel
             }
         }
     }
-#endif
 
     private async Task<bool> SetAccountInactive()
     {

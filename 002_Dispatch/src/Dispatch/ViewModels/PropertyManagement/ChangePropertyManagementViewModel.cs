@@ -144,10 +144,8 @@ namespace Dispatch.ViewModels.PropertyManagement
 
         private async Task CreateNewMgmtCompany(string propManagementText)
         {
-#if PROPERTYMANAGEMENT_SCREENS
             if (await _windowManager.ShowDialogAsync(new PropertyManagementDetailViewModel(propManagementText, _locationId, _windowManager,
                     _eventAggregator, _httpClientFactory), null, SetOwnerToThis()) == true) await TryCloseAsync();
-#endif
         }
 
         private async Task SaveExistingMgmtCompany(int managementId)

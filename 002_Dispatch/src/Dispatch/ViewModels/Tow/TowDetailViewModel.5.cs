@@ -38,12 +38,10 @@ public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
     }
 
     // AccountDetailViewModel belongs to the account screen (job 16): built once that class is in the build
-#if WITH_ACCOUNT_DETAIL
     public async Task ViewAccount()
     {
         if (Tow.Account != null)
             await _windowManager.ShowWindowAsync(
                 new AccountDetailViewModel(Tow.Account.AccountId, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, this.SetOwnerToThis());
     }
-#endif
 }

@@ -174,11 +174,9 @@ public class NewAccountViewModel : Screen, IHandle<AppEvent>
     public async void NewPropertyManagement()
     {
         _newPropertyManagement = true;
-#if PROPERTYMANAGEMENT_SCREENS
         await _windowManager.ShowDialogAsync(new PropertyManagementDetailViewModel(PropertyManagementText,
             Account.LocationId,
             _windowManager, _eventAggregator, _httpClientFactory), null, SetOwnerToThis());
-#endif
 
         _newPropertyManagement = false;
     }

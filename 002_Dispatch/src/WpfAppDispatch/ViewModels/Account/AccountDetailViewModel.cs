@@ -1,10 +1,9 @@
+using Dispatch.ViewModels.OnHold;
 using AutoMapper;
 using Caliburn.Micro;
 using Dispatch.Models;
 using Dispatch.Models.Account;
-#if ELOCATE_SCREENS
 using Dispatch.ViewModels.ELocate;
-#endif
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Http;
 using System;
@@ -16,14 +15,12 @@ namespace Dispatch.ViewModels.Account
 {
     public partial class AccountDetailViewModel : Caliburn.Micro.Screen, IHandle<AppEvent>
     {
-#if ELOCATE_SCREENS
         private async void AddELocate(ELocateModel eLocate)
         {
             if (eLocate == null) return;
             await _windowManager.ShowDialogAsync(new ELocateDetailViewModel(eLocate.ELocatorId, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
             await GetELocates();
         }
-#endif
 
         private async Task AddEmail(EmailAddressModel email)
         {
@@ -39,12 +36,10 @@ namespace Dispatch.ViewModels.Account
             await GetAccountNotes();
         }
 
-#if ONHOLD_SCREENS
         private async Task AddOnHold(Common.DTOs.OnHold.OnHoldDto onHold)
         {
-            await _windowManager.ShowDialogAsync(new AccountOnHoldViewModel(onHold, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
+            await _windowManager.ShowDialogAsync(new OnHoldViewModel(onHold, Account, _windowManager, _mapper, _eventAggregator, _httpClientFactory), null, SetOwnerToThis());
             await GetOnholds();
         }
-#endif
     }
 }

@@ -73,14 +73,12 @@ public class AccountDocumentLogViewModel : Screen
     }
 
     // AccountDetailViewModel belongs to the account screen (job 16): built once that class is in the build
-#if WITH_ACCOUNT_DETAIL
     public async Task ViewAccount(AccountDocumentLogDto accountDocumentLog)
     {
         await _windowManager.ShowDialogAsync(
             new AccountDetailViewModel(accountDocumentLog.AccountId, _windowManager,
                 _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
     }
-#endif
 
     private async Task GetDocumentLog()
     {

@@ -12,9 +12,7 @@ using Dispatch.ViewModels.ELocate;
 using MimeKit;
 using Newtonsoft.Json;
 using Refit;
-#if PROPERTYMANAGEMENT_SCREENS
 using Dispatch.ViewModels.PropertyManagement;
-#endif
 using MaterialDesignExtensions.Controls;
 
 namespace Dispatch.ViewModels.Account;
@@ -38,7 +36,6 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
                 _httpClientFactory), null, SetOwnerToThis());
     }
 
-#if PROPERTYMANAGEMENT_SCREENS
     public async Task Add_Property()
     {
         await _windowManager.ShowDialogAsync(
@@ -46,5 +43,4 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
             SetOwnerToThis());
        
     }
-#endif
 }
