@@ -71,7 +71,14 @@ public enum Entity
     PhoneNumber,
     VisitorCall,
     VisitorPhone,
-    VisitorVehicle
+    VisitorVehicle,
+    SystemProperty,
+    TowForm,
+    ImpoundLot,
+    PropMgmtMoveOutReport,
+    PropertyDetail,
+    Visitor,
+    EquipmentTow
 }
 
 public enum ActionType
@@ -123,7 +130,9 @@ public enum ActionType
     CallEdited,
     DataModified,
     Reset,
-    VehiclesSaved
+    VehiclesSaved,
+    Complete,
+    RetrieveSearchTerm
 }
 
 public enum ScheduleEmployeeType { Dispatcher, Driver }

@@ -1,4 +1,3 @@
-using Dispatch.Helpers;
 using System.Windows;
 using System.Windows.Controls;
 using static System.Net.Mime.MediaTypeNames;

@@ -130,7 +130,7 @@ public class SessionScreensTests
         await vm.Send();
 
         var announcement = Assert.Single(recorder.Published);
-        Assert.Equal(ActionType.NewAnnouncement, announcement.Action);
+        Assert.Equal(ActionType.Message, announcement.Action);
         Assert.Equal("Lot closes at 6", announcement.Message);
         Assert.Equal(new[] { 2, 3 }, announcement.Locations);
     }

@@ -1,6 +1,5 @@
 using Caliburn.Micro;
 using Common.Classes;
-using Dispatch.Helpers;
 using Dispatch.Models;
 using Dispatch.ViewModels.Admin;
 using Dispatch.ViewModels.Help;

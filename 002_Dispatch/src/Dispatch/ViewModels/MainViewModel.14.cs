@@ -7,7 +7,6 @@ using Common.Classes;
 using Microsoft.AspNetCore.SignalR.Client;
 using System.Text.Json;
 using Notification.Wpf;
-using Dispatch.Helpers;
 using Microsoft.Extensions.DependencyInjection;
 using System.Net.Http.Headers;
 using Microsoft.Extensions.Http;

@@ -12,8 +12,6 @@ using Dispatch.ViewModels.Tow;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using static Common.Constants.ReportConstant;
-using CommandResult = Common.DotNetCommunication.CommandResult;
 using System.Windows.Threading;
 using Notification.Wpf;
 using MaterialDesignThemes.Wpf;

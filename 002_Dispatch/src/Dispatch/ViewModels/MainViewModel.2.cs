@@ -7,6 +7,40 @@ using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Models;
 using Dispatch.ViewModels.Testing;
+using Dispatch.ViewModels.Account;
+using Dispatch.ViewModels.AccountClear;
+using Dispatch.ViewModels.AccountUpdateNotification;
+using Dispatch.ViewModels.Admin;
+using Dispatch.ViewModels.Calendar;
+using Dispatch.ViewModels.Cities;
+using Dispatch.ViewModels.Document;
+using Dispatch.ViewModels.DoNotTowSearch;
+using Dispatch.ViewModels.ELocate;
+using Dispatch.ViewModels.EmailLog;
+using Dispatch.ViewModels.ExtendedStay;
+using Dispatch.ViewModels.Form;
+using Dispatch.ViewModels.Help;
+using Dispatch.ViewModels.Location;
+using Dispatch.ViewModels.Manager;
+using Dispatch.ViewModels.MissingAddress;
+using Dispatch.ViewModels.OnProperty;
+using Dispatch.ViewModels.Passes;
+using Dispatch.ViewModels.PendingAccount;
+using Dispatch.ViewModels.Police;
+using Dispatch.ViewModels.PropertyManagement;
+using Dispatch.ViewModels.RecurringTask;
+using Dispatch.ViewModels.Reports;
+using Dispatch.ViewModels.Signs;
+using Dispatch.ViewModels.Tow;
+using Dispatch.ViewModels.TowOnSight;
+using Dispatch.ViewModels.TowRequest;
+using Dispatch.ViewModels.Truck;
+using Dispatch.ViewModels.User;
+using Dispatch.ViewModels.VehicleBuyer;
+using Dispatch.ViewModels.VehicleProcessing;
+using Dispatch.ViewModels.VisitorCalls;
+using Dispatch.ViewModels.Yard;
+using Dispatch.ViewModels.YardList;
 using Microsoft.AspNetCore.SignalR.Client;
 using Newtonsoft.Json;
 using Notification.Wpf;
@@ -23,9 +57,11 @@ using System.Windows.Input;
 namespace Dispatch.ViewModels;
 public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEvent>
 {
+    private NLog.ILogger Log => _logger;
+
     public async Task SendForm()
     {
-        var result = await _windowManager.ShowDialogAsync(new FormSendViewModel());
+        var result = await _windowManager.ShowDialogAsync(new SendFormViewModel(_eventAggregator, _httpClientFactory));
 
         if (result == true)
         {
@@ -35,7 +71,7 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
 
     public async Task SendMessage()
     {
-        var result = await _windowManager.ShowDialogAsync(new MessageSendViewModel());
+        var result = await _windowManager.ShowDialogAsync(new SendMessageViewModel(_eventAggregator));
 
         if (result == true)
         {
@@ -47,11 +83,11 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
     {
         Log.Info("User selected set default locations menu item");
 
-        var pathEntryId = await CreatePathEntry(1, App.MachineName);
+        var pathEntryId = await CreatePathEntry(1, Environment.MachineName);
 
         if (pathEntryId > 0)
         {
-            var vm = new DefaultLocationsModalViewModel();
+            var vm = new UserLocationsViewModel(_eventAggregator, _httpClientFactory);
             var result = (bool?)await _windowManager.ShowDialogAsync(vm);
         }
     }
@@ -64,15 +100,15 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
 
     public async Task ShowAccountClear()
     {
-        await _windowManager.ShowDialogAsync(new AccountClearViewModel());
+        await _windowManager.ShowDialogAsync(new AccountClearViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowAccounts()
     {
-        AccountSearchModalViewModel vm = new();
+        AccountsViewModel vm = new(_windowManager, _eventAggregator, _mapper, _logger, _httpClientFactory);
 
         var result = await _windowManager.ShowDialogAsync(vm);
-
+#if NOT_IN_SOURCE // AccountSearchModalViewModel's SelectedAccount: the accounts screen opens the account it lists itself
         if (result == true)
         {
             AppEvent appEvent = new()
@@ -84,39 +120,40 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
 
             await _eventAggregator.PublishOnBackgroundThreadAsync(appEvent);
         }
+#endif
     }
 
     public async Task ShowAccountsClear()
     {
-        AccountsClearViewModel vm = new();
+        AccountsClearViewModel vm = new(_eventAggregator, _httpClientFactory);
 
         await _windowManager.ShowDialogAsync(vm);
     }
 
     public async Task ShowAccountsReport()
     {
-        AccountsReportViewModel vm = new();
+        AccountsReportViewModel vm = new(_mapper, _httpClientFactory);
 
         var result = await _windowManager.ShowDialogAsync(vm);
     }
 
     public async Task ShowAccountsWithVisitors()
     {
-        await _windowManager.ShowDialogAsync(new AccountsWithVisitorsViewModel(_eventAggregator));
+        await _windowManager.ShowDialogAsync(new AccountsWithVisitorsViewModel(_mapper, _httpClientFactory));
     }
 
     public async Task ShowAccountTotals()
     {
         Log.Info("User selected account total report");
 
-        AccountsReportViewModel vm = new(1);
+        AccountsReportViewModel vm = new(_mapper, _httpClientFactory);
 
         var result = await _windowManager.ShowDialogAsync(vm);
     }
 
     public async Task ShowAccountUpdates()
     {
-        AccountUpdateReportModalViewModel vm = new();
+        AccountUpdateNotificationViewModel vm = new(_eventAggregator, _windowManager, _mapper, _httpClientFactory);
 
         var result = await _windowManager.ShowDialogAsync(vm);
     }
@@ -125,9 +162,10 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
     {
         Log.Info("User selected authorized callers");
 
-        await _windowManager.ShowDialogAsync(new AuthorizedCallersSearchViewModel());
+        await _windowManager.ShowDialogAsync(new AuthorizedCallersSearchViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
+#if REPEAT // ShowBatchTowPdf in MainViewModel.8.cs opens BatchTowPdfViewModel; PdfConverter is not in source
     public async Task ShowBatchTowPdf()
     {
         var ofd = new Microsoft.Win32.OpenFileDialog
@@ -166,34 +204,35 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
             Process.Start("explorer.exe", argument);
         }
     }
+#endif
 
     public async Task ShowCalendar()
     {
-        await _windowManager.ShowDialogAsync(new SchedulerViewModel(_eventAggregator));
+        await _windowManager.ShowDialogAsync(new CalendarViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowCallsByAccount()
     {
-        await _windowManager.ShowDialogAsync(new CallsByAccountViewModel());
+        await _windowManager.ShowDialogAsync(new CallsByAccountViewModel(_windowManager, _mapper, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowCities()
     {
         Log.Info("User selected cities");
 
-        await _windowManager.ShowDialogAsync(new CitiesSearchViewModel());
+        await _windowManager.ShowDialogAsync(new CitiesViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowDeletedRecords()
     {
         Log.Info("User selected deleted records");
 
-        await _windowManager.ShowDialogAsync(new DeletedRecordsViewModel());
+        await _windowManager.ShowDialogAsync(new DeletedRecordsViewModel(_httpClientFactory));
     }
 
     public async Task ShowDocumentLog()
     {
-        DocumentLogModalViewModel vm = new();
+        AccountDocumentLogViewModel vm = new(_windowManager, _eventAggregator, _httpClientFactory, _mapper);
 
         var result = await _windowManager.ShowDialogAsync(vm);
 
@@ -209,172 +248,172 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
     {
         Log.Info("User selected do not tow drivers");
 
-        await _windowManager.ShowDialogAsync(new DoNotTowSearchViewModel());
+        await _windowManager.ShowDialogAsync(new DoNotTowSearchViewModel(_httpClientFactory));
     }
 
     public async Task ShowDoNotTowSearches()
     {
         Log.Info("User selected view do not tow records");
 
-        await _windowManager.ShowDialogAsync(new DoNotTowArchiveViewModel());
+        await _windowManager.ShowDialogAsync(new DoNotTowSearchViewModel(_httpClientFactory));
     }
 
     public async void ShowDriverTotals()
     {
         Log.Info("User selected driver total report");
 
-        DriverReportViewModel vm = new();
+        DriverTotalsViewModel vm = new(_httpClientFactory);
 
         var result = await _windowManager.ShowDialogAsync(vm);
     }
 
     public async Task ShowELocateSearch()
     {
-        await _windowManager.ShowDialogAsync(new ELocateViewModel());
+        await _windowManager.ShowDialogAsync(new ELocateSearchViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowEmailLog()
     {
-        await _windowManager.ShowDialogAsync(new EmailLogViewModel());
+        await _windowManager.ShowDialogAsync(new EmailLogViewModel(_windowManager, _httpClientFactory));
     }
 
     public async Task ShowEmailSearch()
     {
-        await _windowManager.ShowDialogAsync(new EmailSearchViewModel());
+        await _windowManager.ShowDialogAsync(new EmailAddressSearchViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowEmployeeList()
     {
         Log.Info("User selected employee list");
 
-        await _windowManager.ShowDialogAsync(new EmployeesViewModel());
+        await _windowManager.ShowDialogAsync(new EmployeesViewModel(_httpClientFactory));
     }
 
     public async Task ShowExtendedStay()
     {
         Log.Info("User selected extended stay list");
 
-        await _windowManager.ShowDialogAsync(new ExtendedStayViewModel());
+        await _windowManager.ShowDialogAsync(new ExtendedStayViewModel(_eventAggregator, _windowManager, _mapper, _httpClientFactory));
     }
 
     public async Task ShowForms()
     {
         Log.Info("User selected forms");
 
-        await _windowManager.ShowDialogAsync(new FormsViewModel());
+        await _windowManager.ShowDialogAsync(new FormsViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowGlobalSettings()
     {
         Log.Info("Global settings selected");
 
-        await _windowManager.ShowDialogAsync(new GlobalSettingsViewModel(_eventAggregator));
+        await _windowManager.ShowDialogAsync(new GlobalSettingsViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async void ShowHelpConfig()
     {
-        await _windowManager.ShowDialogAsync(new HelpConfigViewModel());
+        await _windowManager.ShowDialogAsync(new HelpViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowLocalSettings()
     {
-        await _windowManager.ShowDialogAsync(new LocalSettingsViewModel(_eventAggregator));
+        await _windowManager.ShowDialogAsync(new LocalSettingsViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowLocations()
     {
         Log.Info("User selected locations search");
 
-        LocationsViewModel vm = new();
+        LocationsViewModel vm = new(_windowManager, _eventAggregator, _httpClientFactory);
         await _windowManager.ShowDialogAsync(vm);
     }
 
     public async Task ShowMissingAddresses()
     {
-        await _windowManager.ShowDialogAsync(new MissingAddressViewModel());
+        await _windowManager.ShowDialogAsync(new MissingAddressesViewModel(_httpClientFactory, _eventAggregator, _windowManager, _mapper));
     }
 
     public async Task ShowOnHolds()
     {
         Log.Info("User selected on holds");
 
-        await _windowManager.ShowDialogAsync(new OnHoldViewModel());
+        await _windowManager.ShowDialogAsync(new AccountsOnHoldViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowOnProps()
     {
         Log.Info("User selected on props");
 
-        await _windowManager.ShowDialogAsync(new OnPropsViewModel());
+        await _windowManager.ShowDialogAsync(new OnPropertiesViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowPassPrinting()
     {
-        await _windowManager.ShowDialogAsync(new PassPrintingViewModel());
+        await _windowManager.ShowDialogAsync(new PassViewModel(_windowManager, _eventAggregator, _httpClientFactory, _mapper));
     }
 
     public async Task ShowPendingAccounts()
     {
         Log.Info("User selected pending accounts");
 
-        await _windowManager.ShowDialogAsync(new PropertyManagementViewModel(true));
+        await _windowManager.ShowDialogAsync(new PendingAccountsViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowPoliceDepts()
     {
         Log.Info("Police department selected");
 
-        await _windowManager.ShowDialogAsync(new PoliceDeptsViewModel());
+        await _windowManager.ShowDialogAsync(new PoliceDeptsViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowPropertyManagement()
     {
         Log.Info("User selected property management");
 
-        await _windowManager.ShowDialogAsync(new PropertyManagementViewModel());
+        await _windowManager.ShowDialogAsync(new PropertyManagementViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowRecurringTasks()
     {
         Log.Info("User selected recurring tasks");
 
-        await _windowManager.ShowDialogAsync(new RecurringTaskViewModel());
+        await _windowManager.ShowDialogAsync(new RecurringTasksViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowResidentSearch()
     {
         Log.Info("User selected residents");
 
-        await _windowManager.ShowDialogAsync(new ResidentSearchViewModel());
+        await _windowManager.ShowDialogAsync(new ResidentSearchViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowSentForms()
     {
         Log.Info("User selected sent forms");
 
-        await _windowManager.ShowDialogAsync(new SentFormsViewModel());
+        await _windowManager.ShowDialogAsync(new SentFormsViewModel(_windowManager, _httpClientFactory));
     }
 
     public async Task ShowShiftReport(int type)
     {
-        await _windowManager.ShowDialogAsync(new ShiftReportViewModel(_eventAggregator, type));
+        await _windowManager.ShowDialogAsync(new ShiftReportViewModel((ShiftReportType)type, _windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowSignOrders()
     {
-        await _windowManager.ShowDialogAsync(new SignOrderViewModel());
+        await _windowManager.ShowDialogAsync(new SignsViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowSysLogs()
     {
         Log.Info("User selected sys log");
 
-        await _windowManager.ShowDialogAsync(new LogViewModel(LogType.System));
+        await _windowManager.ShowDialogAsync(new SystemLogsViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowTowDetail(TowListDto tow)
     {
-        var vm = new TowViewModel(_eventAggregator, tow);
+        var vm = new TowDetailViewModel(tow.TowId, _windowManager, _eventAggregator, _mapper, _httpClientFactory);
 
         var result = (bool?)await _windowManager.ShowDialogAsync(vm);
 
@@ -386,12 +425,12 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
 
     public async Task ShowTowOnSights()
     {
-        await _windowManager.ShowDialogAsync(new TowOnSightViewModel(_eventAggregator));
+        await _windowManager.ShowDialogAsync(new TowOnSightViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowTowReport()
     {
-        TowReportViewModel vm = new();
+        TowReportViewModel vm = new(_windowManager, _eventAggregator, _mapper, _httpClientFactory);
 
         var result = await _windowManager.ShowDialogAsync(vm);
     }
@@ -400,19 +439,19 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
     {
         Log.Info("User selected tow requests");
 
-        await _windowManager.ShowDialogAsync(new TowRequestViewModel());
+        await _windowManager.ShowDialogAsync(new TowRequestViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowTowsByDriver()
     {
-        await _windowManager.ShowDialogAsync(new TowsByDriverViewModel());
+        await _windowManager.ShowDialogAsync(new TowsByDriverViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowTowTotals()
     {
         Log.Info("User selected driver total report");
 
-        TowReportViewModel vm = new(0);
+        TowTotalsViewModel vm = new(_httpClientFactory);
 
         var result = await _windowManager.ShowDialogAsync(vm);
     }
@@ -421,21 +460,21 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
     {
         Log.Info("User selected tow trucks");
 
-        await _windowManager.ShowDialogAsync(new TowTrucksViewModel());
+        await _windowManager.ShowDialogAsync(new TowTrucksViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowTruckAssign()
     {
         Log.Info("User selected tow/truck/driver assignment");
 
-        await _windowManager.ShowDialogAsync(new TowTruckAssignModalViewModel());
+        await _windowManager.ShowDialogAsync(new TruckAssignViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowUsers()
     {
         Log.Info("User selected property manager users");
 
-        await _windowManager.ShowDialogAsync(new UsersViewModel());
+        await _windowManager.ShowDialogAsync(new UsersViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowUserTesting()
@@ -447,21 +486,21 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
     {
         Log.Info("User selected vehicle buyers");
 
-        await _windowManager.ShowDialogAsync(new VehicleBuyerViewModel());
+        await _windowManager.ShowDialogAsync(new VehicleBuyersViewModel(_windowManager, _eventAggregator, _httpClientFactory));
     }
 
     public async Task ShowVehicleProcessing()
     {
         Log.Info("User selected vehicle processing search");
 
-        await _windowManager.ShowDialogAsync(new TowSearchViewModel());
+        await _windowManager.ShowDialogAsync(new VehicleProcessingViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowVisitorCallsToday()
     {
         Log.Info("User selected today's visitors");
 
-        await _windowManager.ShowDialogAsync(new VisitorCallsTodayViewModel());
+        await _windowManager.ShowDialogAsync(new VisitorCallsViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowVisitorTesting()
@@ -471,19 +510,19 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
 
     public async Task ShowYardList()
     {
-        await _windowManager.ShowDialogAsync(new YardListViewModel(_eventAggregator));
+        await _windowManager.ShowDialogAsync(new YardListViewModel(_httpClientFactory));
     }
 
     public async Task ShowYardLists()
     {
-        await _windowManager.ShowDialogAsync(new YardListsViewModel(_eventAggregator));
+        await _windowManager.ShowDialogAsync(new YardListsViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async Task ShowYards()
     {
         Log.Info("User selected yards search");
 
-        await _windowManager.ShowDialogAsync(new YardsViewModel());
+        await _windowManager.ShowDialogAsync(new YardsViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
     public async void VisitorPhoneKeyPressed(Key key)
@@ -492,7 +531,7 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
 
         if (key == Key.Enter && VisitorPhoneNumber.Length == 12)
         {
-            await SearchVisitorPhone(VisitorPhoneNumber);
+            await GetByPhone(VisitorPhoneNumber);
         }
     }
 

@@ -37,7 +37,7 @@ namespace Dispatch.ViewModels
                 var newTow = towRequest.CreateTow();
                 int id;
 
-                if (towRequest.LocationId == (int)LocationEnum.OKC_West || towRequest.RequestStatus == (int)TowRequestStatus.AppartmentComplex)
+                if (towRequest.LocationId == 3 || towRequest.RequestStatus == (int)TowRequestStatus.Booted)
                 {
                     newTow.Booted = true;
                     id = await _towRepository.CreateCommercial(newTow);
@@ -199,7 +199,7 @@ namespace Dispatch.ViewModels
         {
             try
             {
-                var result = await _vehicleProcessingRepository.Create(tow.LocationId, tow.TowId);
+                var result = await _vehicleProcessingRepository.Create(tow.LocationId, tow.TowId, VehicleProcessingStatus.Siezed);
 
                 if (!result)
                     NotificationHandler.ShowNotification("Unable to Create Processing Entry", "See log for details.", NotificationType.Warning);
@@ -257,7 +257,7 @@ namespace Dispatch.ViewModels
                 }
             }
             // Admin message for the selected locations
-            else if (clientEvent.Action == ActionType.Messaging)
+            else if (clientEvent.Action == ActionType.Message)
             {
                 if (clientEvent.Locations.IsContainedIn(AppState.SelectedLocations))
                 {
@@ -267,7 +267,7 @@ namespace Dispatch.ViewModels
                 }
             }
             // Quit App for client(s)
-            else if (clientEvent.Action == ActionType.QuitApp)
+            else if (clientEvent.Action == ActionType.Kill)
             {
                 if (clientEvent.Message == "ALL")
                 {
@@ -399,7 +399,7 @@ namespace Dispatch.ViewModels
         {
             if (clientEvent.ShowNotification)
             {
-                if (clientEvent.SecondaryAction is (SecondaryActionType.Prompt or SecondaryActionType.Confirmation))
+                if (clientEvent.SecondaryAction is (SecondaryActionType.CreateTow or SecondaryActionType.CreateBoot))
                 {
                     var content = new NotificationContent
                     {

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using AutoMapper;
 using Caliburn.Micro;
 using Common.Classes;
-using Dispatch.Helpers;
 using Dispatch.Models;
 using Dispatch.ViewModels.Cities;
 using Dispatch.ViewModels.Manager;

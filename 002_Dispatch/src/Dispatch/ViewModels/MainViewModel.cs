@@ -24,6 +24,8 @@ using Dispatch.ViewModels.OnProperty;
 using Dispatch.ViewModels.Phone;
 using Dispatch.ViewModels.PropertyManagement;
 using Dispatch.ViewModels.TowRequest;
+using Dispatch.ViewModels.Signs;
+using Dispatch.ViewModels.Tow;
 using Dispatch.ViewModels.User;
 using Dispatch.ViewModels.VehicleProcessing;
 using Dispatch.ViewModels.VisitorCalls;
@@ -252,25 +254,31 @@ namespace Dispatch.ViewModels
 
         public async Task AuditPropMgmt()
         {
-            var viewModel = new AuditPropertyMgmtViewModel(_windowManager, _mapper, _httpClientFactory);
+            var viewModel = new PropertyManagementViewModel(_windowManager, _eventAggregator, _httpClientFactory, true);
             var auditPropMgmt = await _windowManager.ShowDialogAsync(viewModel);
             if (auditPropMgmt == false) return;
-
+#if NOT_IN_SOURCE // AccountRepository.AuditPropMgmt: no data interface names a route for it
             await _accountRepository.AuditPropMgmt();
+#endif
         }
 
+#if REPEAT // ChangePassword in ViewModels/MainViewModel.cs opens UserChangePasswordViewModel
         public async Task ChangePassword()
         {
             var changePasswordViewModel = new AccountChangePasswordViewModel(_mapper, _httpClientFactory);
             await _windowManager.ShowDialogAsync(changePasswordViewModel);
         }
+#endif
 
         public Task ChangeTheme()
         {
+#if NOT_IN_SOURCE // ThemeManipulator and AppState.LocalSettings: the theme is the user's, chosen on the theme screen
             AppState.LocalSettings!.ThemeLight = !AppState.LocalSettings.ThemeLight;
             new ThemeManipulator().ChangeTheme(Application.Current.MainWindow, AppState.LocalSettings.ThemeLight);
             AppState.SaveLocalSettings();
             return Task.CompletedTask;
+#endif
+            return OpenUserTheme();
         }
 
         public void CheckForUpdate()
@@ -292,8 +300,10 @@ namespace Dispatch.ViewModels
 
         public async Task CreateNewTow()
         {
+#if NOT_IN_SOURCE // the Shell window and its overlay storyboard
             if (Application.Current.MainWindow is Shell mainWindow) mainWindow.BeginStoryBoard("OverlayVisible");
-            var viewModel = new TowFormViewModel(_eventAggregator, _mapper, _httpClientFactory);
+#endif
+            var viewModel = new TowDetailViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory);
             await _windowManager.ShowDialogAsync(viewModel);
         }
 
@@ -322,7 +332,7 @@ namespace Dispatch.ViewModels
 
         public async Task DeleteAllExpiredDnts()
         {
-            await _windowManager.ShowDialogAsync(new DoNotTowClearViewModel(_httpClientFactory, _eventAggregator));
+            await _windowManager.ShowDialogAsync(new DeleteExpiredViewModel(_httpClientFactory));
         }
 
         public async Task EmailVisitorList()
@@ -377,11 +387,11 @@ namespace Dispatch.ViewModels
                         case ActionType.Add:
                             await GetTows();
                             break;
-                        case ActionType.AddImage:
+                        case ActionType.AddImages:
                             await AddImagesToEntity(Entity.Tow, message.Id.GetValueOrDefault(), message.Location,
                                 message.Images!);
                             break;
-                        case ActionType.ClearSearch:
+                        case ActionType.Clear:
                             TowSearchTerm = string.Empty;
                             _filter = 0;
                             await GetTows();
@@ -395,12 +405,12 @@ namespace Dispatch.ViewModels
                 case Entity.VisitorCall:
                     if (message.Action == ActionType.Delete || message.Action == ActionType.Update)
                         await Application.Current.Dispatcher.Invoke(async () =>
-                            await SearchVisitorPhone(message.Item));
+                            await GetByPhone(message.Item));
                     break;
                 case Entity.Account:
                     switch (message.Action)
                     {
-                        case ActionType.AddImage:
+                        case ActionType.AddImages:
                             await AddImagesToAccount(message.Id.GetValueOrDefault(), message.Location,
                                 message.Images!);
                             break;
@@ -423,12 +433,12 @@ namespace Dispatch.ViewModels
                 case Entity.Checklist:
                     if (message.Action == ActionType.Add) await GetActiveChecklistItems();
                     break;
-                case Entity.EmailVisitorList:
+                case Entity.VisitorList:
                     if (message.Action == ActionType.SendEmail)
                         await SendEmail(1, message.EmailMessage, message.Item);
                     else if (message.Action == ActionType.Update)
                         await Application.Current.Dispatcher.Invoke(async () =>
-                            await ShowEmailVisitorList(message.Id));
+                            await OpenVisitorEmailsListAsync(message.Id));
                     break;
                 case Entity.PropMgmtMoveOutReport:
                     if (message.Action == ActionType.SendEmail)
@@ -437,7 +447,7 @@ namespace Dispatch.ViewModels
                 case Entity.OnProperty:
                     if (message.Action == ActionType.Update)
                         await Application.Current.Dispatcher.Invoke(async () =>
-                            await ShowOnProperty(message.Id));
+                            await ShowOnPropertyDetailView(message.Id));
                     break;
                 case Entity.PropertyDetail:
                     if (message.Action == ActionType.SendEmail) await SendEmail(1, message.EmailMessage, message.Item);
@@ -476,7 +486,7 @@ namespace Dispatch.ViewModels
                             Locations = clientEvent.Locations
                         });
                     break;
-                case var _ when clientEvent.Action == ActionType.DriverRequest:
+                case var _ when clientEvent.Action is ActionType.Kill or ActionType.Message:
                     await SendClientEvent(new ClientEvent
                     {
                         Action = clientEvent.Action, Message = clientEvent.Message, Locations = clientEvent.Locations
@@ -534,10 +544,10 @@ namespace Dispatch.ViewModels
                     break;
                 default:
                 {
-                    if (clientEvent.Action == ActionType.AddAgency)
+                    if (clientEvent.Action == ActionType.Message)
                         await SendClientEvent(new ClientEvent
                         {
-                            Action = ActionType.AddAgency,
+                            Action = ActionType.Message,
                             Message = clientEvent.Message,
                             Locations = clientEvent.Locations
                         });
@@ -546,6 +556,7 @@ namespace Dispatch.ViewModels
             }
         }
 
+#if REPEAT // IccAnnualReport in MainViewModel.5.cs opens IccAnnualViewModel; ReportGenerationHelper is not in source
         public async Task IccAnnualReport()
         {
             var folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog { Description = "Select a folder" };
@@ -556,6 +567,7 @@ namespace Dispatch.ViewModels
                 AppState.SelectedLocations.FirstOrDefault(), AppState.DefaultValues!);
             Process.Start(new ProcessStartInfo("explorer.exe", folderBrowserDialog.SelectedPath));
         }
+#endif
 
         public void KeyPressed(KeyEventArgs e)
         {
@@ -608,6 +620,7 @@ namespace Dispatch.ViewModels
             }
         }
 
+#if REPEAT // MigrateOnHolds in MainViewModel.5.cs opens MigrateOnHoldsViewModel; PathRepository.MigrateOnHolds is not in source
         public async Task MigrateOnHolds()
         {
             var msgBoxViewModel = new ConfirmationDialogViewModel("Migrate all on holds to requested?");
@@ -626,14 +639,16 @@ namespace Dispatch.ViewModels
                     break;
             }
         }
+#endif
 
         public async Task NewDoNotTow()
         {
-            var vmDnt = new DoNotTowAddViewModel(_mapper, _httpClientFactory);
+            var vmDnt = new DoNotTowDetailViewModel(_windowManager, _eventAggregator, _httpClientFactory);
             await _windowManager.ShowDialogAsync(vmDnt);
             await _eventAggregator.PublishOnCurrentThreadAsync(new AppEvent { Entity = Entity.DoNotTow });
         }
 
+#if REPEAT // NewOnProperty in MainViewModel.6.cs opens OnPropertyDetailViewModel
         public async Task NewOnProperty()
         {
             var viewModel = new OnPropertyFormViewModel(_mapper, _httpClientFactory);
@@ -641,21 +656,25 @@ namespace Dispatch.ViewModels
 
             await _eventAggregator.PublishOnCurrentThreadAsync(new AppEvent { Entity = Entity.OnProperty1 });
         }
+#endif
 
         public async Task NewSignOrder()
         {
+#if NOT_IN_SOURCE // the Shell window and its overlay storyboard
             if (Application.Current.MainWindow is Shell mainWindow) mainWindow.BeginStoryBoard("OverlayVisible");
-            var viewModel = new SignOrderFormViewModel(_mapper, _eventAggregator, _httpClientFactory);
+#endif
+            var viewModel = new SignDetailViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory);
             await _windowManager.ShowDialogAsync(viewModel);
         }
 
         public async Task NewTowRequest()
         {
-            var vmTowRequest = new TowRequestViewModel(_mapper, _httpClientFactory);
+            var vmTowRequest = new TowRequestViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory);
             await _windowManager.ShowDialogAsync(vmTowRequest);
             await _eventAggregator.PublishOnCurrentThreadAsync(new AppEvent());
         }
 
+#if NOT_IN_SOURCE // VehicleProcessingRepository.GetFromDispatchLog, the VehicleProcessingDto fields and CommonConverters; DispatchLog opens the dispatch log screen
         public async Task PrintDispatchLog()
         {
             var folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog { Description = "Select a folder" };
@@ -725,16 +744,17 @@ namespace Dispatch.ViewModels
                 NotificationHandler.ShowMaterialNotification("Error", ex.Message, NotificationType.Error);
             }
         }
+#endif
 
         public async Task PruneImages()
         {
             var folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog { Description = "Select a folder" };
             if (folderBrowserDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
 
-            var fileNamesResult = await ApiHelper.GetHttpClient(_httpClientFactory)
-                .GetAsync(AppState.ApiUri( $"Vehicle/ImageFilenames"));
+            var fileNamesResult = await _httpClientFactory.CreateClient("api")
+                .GetAsync($"Vehicle/ImageFilenames");
             if (!fileNamesResult.IsSuccessStatusCode)
-                throw new NotificationException(ErrorHelper.FormatValidationProblemDetails(fileNamesResult));
+                throw new AppException(await fileNamesResult.Content.ReadAsStringAsync());
 
             var serviceFilenames =
                 JsonConvert.DeserializeObject<List<VehicleImageDto>>(await fileNamesResult.Content.ReadAsStringAsync())
@@ -759,7 +779,7 @@ namespace Dispatch.ViewModels
 
                 if (deleteFiles.Count % 200 != 0) continue;
                 var jsonString = JsonConvert.SerializeObject(deleteFiles);
-                var response = await ApiHelper.GetHttpClient(_httpClientFactory)
+                var response = await _httpClientFactory.CreateClient("api")
                     .PostAsync("Vehicle/PruneImages", new StringContent(jsonString));
                 NotificationHandler.ShowMaterialNotification("Files Deleted",
                     await response.Content.ReadAsStringAsync(), NotificationType.Success);
@@ -769,7 +789,7 @@ namespace Dispatch.ViewModels
             if (deleteFiles.Count > 0)
             {
                 var jsonString = JsonConvert.SerializeObject(deleteFiles);
-                var response = await ApiHelper.GetHttpClient(_httpClientFactory)
+                var response = await _httpClientFactory.CreateClient("api")
                     .PostAsync("Vehicle/PruneImages", new StringContent(jsonString));
                 NotificationHandler.ShowMaterialNotification("Files Deleted",
                     await response.Content.ReadAsStringAsync(), NotificationType.Success);

@@ -5,14 +5,12 @@ using System.Windows;
 using AutoMapper;
 using Caliburn.Micro;
 using Common.Classes;
-using Dispatch.Helpers;
 using Dispatch.Models;
 using Dispatch.Services;
 using Dispatch.ViewModels.Account;
 using Dispatch.ViewModels.AccountClear;
 using Dispatch.ViewModels.Location;
 using Dispatch.ViewModels.Reports;
-using Help = Dispatch.Views.Help.Help;
 
 namespace Dispatch.ViewModels
 {

@@ -2,7 +2,6 @@ using AutoMapper;
 using AutoUpdaterDotNET;
 using Caliburn.Micro;
 using Dispatch.Exceptions;
-using Dispatch.Helpers;
 using Dispatch.Models;
 using Dispatch.Properties;
 using Dispatch.ViewModels.Account;

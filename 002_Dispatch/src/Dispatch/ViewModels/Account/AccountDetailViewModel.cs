@@ -83,7 +83,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
                 await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
                 {
                     Entity = Entity.Account,
-                    Action = ActionType.Add,
+                    Action = ActionType.AddImages,
                     Id = Account.AccountId,
                     Location = Account.LocationId,
                     Images = images

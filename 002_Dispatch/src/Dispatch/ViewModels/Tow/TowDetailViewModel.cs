@@ -466,7 +466,7 @@ public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
                 await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
                 {
                     Entity = Entity.Tow,
-                    Action = ActionType.Update,
+                    Action = ActionType.AddImages,
                     Id = Tow.TowId,
                     Location = Tow.LocationId,
                     Images = filesToProcess

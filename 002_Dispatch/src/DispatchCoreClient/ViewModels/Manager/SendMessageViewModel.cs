@@ -116,7 +116,7 @@ public  class SendMessageViewModel : Screen
 
         await _eventAggregator.PublishOnBackgroundThreadAsync(new ClientEvent
         {
-            Action = ActionType.NewAnnouncement, Message = Message, Locations = _locations 
+            Action = ActionType.Message, Message = Message, Locations = _locations 
         });
         await TryCloseAsync();
     }
