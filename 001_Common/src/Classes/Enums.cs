@@ -103,7 +103,6 @@ public enum ActionType
     // Used by the client's own screens (appended: the values above are the server's)
     Archive,
     Load,
-    NewAnnouncement,
     SaveAndClose,
     SendEmail,
     Add,
@@ -117,10 +116,6 @@ public enum ActionType
     Search,
     ShowAll,
     Edit,
-    INSERT,
-    LOAD,
-    REFRESH,
-    SAVE,
     Update,
     RefreshHelp,
     NewItem,

@@ -92,7 +92,7 @@ public class TowScreensTests
 
         Assert.Contains("KEYS WITH DRIVER", _api.Requests[^1].Body);
         var refresh = Assert.Single(events.Received);
-        Assert.Equal((Entity.TowNote, ActionType.REFRESH), (refresh.Entity, refresh.Action));
+        Assert.Equal((Entity.TowNote, ActionType.Refresh), (refresh.Entity, refresh.Action));
     }
 
     [Fact]

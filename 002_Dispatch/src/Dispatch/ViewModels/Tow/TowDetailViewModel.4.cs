@@ -89,7 +89,7 @@ namespace Dispatch.ViewModels.Tow
                     {
                         await _eventAggregator.PublishOnBackgroundThreadAsync(new ClientEvent
                         {
-                            Action = ActionType.LOAD,
+                            Action = ActionType.Load,
                             Entity = Entity.Tow,
                             EntityId = Tow.TowId,
                             Locations = new List<int> { Tow.LocationId }
@@ -112,7 +112,7 @@ namespace Dispatch.ViewModels.Tow
                         {
                             await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
                             {
-                                Action = ActionType.INSERT,
+                                Action = ActionType.Add,
                                 Entity = Entity.Tow
                             }).ConfigureAwait(true);
                         }
@@ -120,13 +120,13 @@ namespace Dispatch.ViewModels.Tow
                         {
                             await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
                             {
-                                Action = ActionType.SAVE,
+                                Action = ActionType.Add,
                                 Entity = Entity.Tow
                             }).ConfigureAwait(true);
                         }
                         await _eventAggregator.PublishOnBackgroundThreadAsync(new ClientEvent
                         {
-                            Action = ActionType.SAVE,
+                            Action = ActionType.Save,
                             Entity = Entity.Tow,
                             Locations = new List<int> { Tow.LocationId }
                         }).ConfigureAwait(true);

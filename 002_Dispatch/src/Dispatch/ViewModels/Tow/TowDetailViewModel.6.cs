@@ -76,7 +76,7 @@ public partial class TowDetailViewModel
 
 	public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
 	{
-		if (message.Entity == Entity.TowNote && message.Action == ActionType.REFRESH && Tow is not null)
+		if (message.Entity == Entity.TowNote && message.Action == ActionType.Refresh && Tow is not null)
 		{
 			await GetTowNotes(Tow.TowId);
 		}

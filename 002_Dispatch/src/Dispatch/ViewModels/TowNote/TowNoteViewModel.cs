@@ -180,7 +180,7 @@ public class TowNoteViewModel : Screen
         await _eventAggregator.PublishOnBackgroundThreadAsync(
             new AppEvent
             {
-                Action = ActionType.REFRESH,
+                Action = ActionType.Refresh,
                 Entity = Entity.TowNote
             });
 
