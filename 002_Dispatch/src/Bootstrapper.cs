@@ -24,23 +24,10 @@ namespace Dispatch
             Initialize();
         }
 
-        public static void ConfigureServices(IServiceCollection services)
-        {
-            services.AddSingleton<IWindowManager, WindowManager>();
-            services.AddSingleton<IEventAggregator, EventAggregator>();
-            services.AddSingleton<IMapper>(new MapperConfiguration(c => c.AddProfile<Maps>()).CreateMapper());
-            services.AddSingleton<ILogger>(LogManager.GetLogger("Dispatch"));
-            services.AddTransient<BearerTokenHandler>();
-            services.AddHttpClient("api", c => c.BaseAddress = new Uri(ENV.ConnectionString))
-                .AddHttpMessageHandler<BearerTokenHandler>();
-            services.AddHttpClient("clickApi", c => c.BaseAddress = new Uri(Properties.Settings.Default.ClickApiAddress));
-            services.AddTransient<UserLoginViewModel>();
-        }
-
         protected override void Configure()
         {
             var services = new ServiceCollection();
-            ConfigureServices(services);
+            AppServices.Configure(services);
             _container = services.BuildServiceProvider();
         }
 
@@ -52,6 +39,26 @@ namespace Dispatch
         protected override async void OnStartup(object sender, StartupEventArgs e)
         {
             await DisplayRootViewForAsync<UserLoginViewModel>();
+        }
+    }
+
+    /// <summary>
+    /// What the container hands out: one window manager, event aggregator, mapper and logger, and the named HTTP
+    /// clients the repositories ask for ("api" sends the logged-in user's token).
+    /// </summary>
+    public static class AppServices
+    {
+        public static void Configure(IServiceCollection services)
+        {
+            services.AddSingleton<IWindowManager, WindowManager>();
+            services.AddSingleton<IEventAggregator, EventAggregator>();
+            services.AddSingleton<IMapper>(new MapperConfiguration(c => c.AddProfile<Maps>()).CreateMapper());
+            services.AddSingleton<ILogger>(LogManager.GetLogger("Dispatch"));
+            services.AddTransient<BearerTokenHandler>();
+            services.AddHttpClient("api", c => c.BaseAddress = new Uri(ENV.ConnectionString))
+                .AddHttpMessageHandler<BearerTokenHandler>();
+            services.AddHttpClient("clickApi", c => c.BaseAddress = new Uri(Properties.Settings.Default.ClickApiAddress));
+            services.AddTransient<UserLoginViewModel>();
         }
 
         /// <summary>

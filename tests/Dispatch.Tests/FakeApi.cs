@@ -2,6 +2,7 @@ using System.Net;
 using System.Text;
 using System.Text.Json;
 using Caliburn.Micro;
+using Dispatch;
 using Microsoft.Extensions.DependencyInjection;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -15,6 +16,7 @@ namespace Dispatch.Tests;
 public class FakeApi : HttpMessageHandler
 {
     private readonly List<(string Method, string Path, HttpStatusCode Status, string Json)> _answers = new();
+    private readonly List<(string Method, string Path)> _held = new();
 
     public List<Request> Requests { get; } = new();
 
@@ -24,6 +26,13 @@ public class FakeApi : HttpMessageHandler
     public FakeApi On(string method, string path, object body, HttpStatusCode status = HttpStatusCode.OK)
     {
         _answers.Insert(0, (method, path, status, body as string ?? JsonSerializer.Serialize(body, new JsonSerializerOptions(JsonSerializerDefaults.Web))));
+        return this;
+    }
+
+    /// <summary>Leaves this request unanswered for good (a server that never replies).</summary>
+    public FakeApi Hold(string method, string path)
+    {
+        _held.Add((method, path));
         return this;
     }
 
@@ -42,6 +51,11 @@ public class FakeApi : HttpMessageHandler
             throw Throw;
         }
 
+        if (_held.Contains((recorded.Method, recorded.Path)))
+        {
+            await new TaskCompletionSource<bool>().Task;
+        }
+
         var answer = _answers.FirstOrDefault(a => a.Method == recorded.Method && string.Equals(a.Path, recorded.Path, StringComparison.OrdinalIgnoreCase));
         return answer.Json == null
             ? new HttpResponseMessage(HttpStatusCode.NotFound) { RequestMessage = request }
@@ -51,16 +65,15 @@ public class FakeApi : HttpMessageHandler
     public record Request(string Method, string Path, string Query, string Body, string Authorization);
 
     /// <summary>
-    /// The "api" client with this fake behind it.
+    /// The services as the bootstrapper joins them, with this fake behind the "api" client.
     /// </summary>
     public IHttpClientFactory Start() => StartServices().GetRequiredService<IHttpClientFactory>();
 
     public IServiceProvider StartServices()
     {
         var services = new ServiceCollection();
-        services.AddHttpClient("api", c => c.BaseAddress = new Uri(Dispatch.DataAccess.ENV.ConnectionString))
-            .ConfigurePrimaryHttpMessageHandler(() => this);
-        services.AddSingleton<AutoMapper.IMapper>(new AutoMapper.MapperConfiguration(c => c.AddProfile<Dispatch.Mapping.Maps>()).CreateMapper());
+        AppServices.Configure(services);
+        services.AddHttpClient("api").ConfigurePrimaryHttpMessageHandler(() => this);
         var provider = services.BuildServiceProvider();
         IoC.GetInstance = (type, key) => provider.GetRequiredService(type);
         return provider;
