@@ -13,7 +13,7 @@ public partial class MainViewModel : Screen,
     IHandle<AppEvent>,
     IHandle<ClientEvent>
 {
-    private async Task ShowChecklistCompletion(ChecklistModel checklistItem)
+    public async Task ShowChecklistCompletion(ChecklistModel checklistItem)
     {
         if (checklistItem == null)
         {
