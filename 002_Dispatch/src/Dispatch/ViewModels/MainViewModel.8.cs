@@ -2,6 +2,7 @@ using AutoMapper;
 using Dispatch.Models;
 using Dispatch.ViewModels.Account;
 using Dispatch.ViewModels.Calendar;
+using Dispatch.ViewModels.Manager;
 using Dispatch.ViewModels.Reports;
 using System;
 using System.Net.Http;
@@ -22,6 +23,17 @@ namespace Dispatch.ViewModels
         public async Task ShowBatchTowPdf()
         {
             await _windowManager.ShowDialogAsync(new BatchTowPdfViewModel(_httpClientFactory), null, SetOwnerToThis());
+        }
+
+        // ModifyImages and DispatchLog, from the piece Dispatch_2025_WELROTIA/ViewModels/MainViewModel.cs that stays out
+        public async Task ModifyImages()
+        {
+            await _windowManager.ShowDialogAsync(new PruneImagesViewModel(_httpClientFactory), null, SetOwnerToThis());
+        }
+
+        public async Task DispatchLog()
+        {
+            await _windowManager.ShowDialogAsync(new Reports.DispatchLogViewModel(_httpClientFactory), null, SetOwnerToThis());
         }
 
         public async Task ShowCalendarAsync()

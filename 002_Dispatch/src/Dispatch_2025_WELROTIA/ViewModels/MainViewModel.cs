@@ -2,7 +2,12 @@ using Caliburn.Micro;
 using System;
 using System.Threading.Tasks;
 using System.Windows;
+using AsyncAwaitBestPractices.MVVM;
 using Dispatch.ViewModels.Manager;
+using AsyncAwaitBestPractices;
+using Dispatch.LayoutProviders;
+using Dispatch.ViewModels.Scheduling;
+using Dispatch.Resources;
 using Application = System.Windows.Application;
 using System.Text.Json;
 using MessageBox = System.Windows.MessageBox;
@@ -10,6 +15,13 @@ using Notification.Wpf;
 using Common.Classes;
 using System.IO.Pipes;
 using Dispatch.Models;
+using Dispatch.Utilities;
+using Microsoft.Extensions.Configuration;
+using Common.Database.Models;
+using Common.Interfaces;
+using Common.Search;
+using Microsoft.AspNetCore.Authentication;
+using Microsoft.AspNetCore.Authentication.JwtBearer;
 using Microsoft.AspNetCore.Http.Connections;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Extensions.DependencyInjection;
@@ -25,40 +37,33 @@ namespace Dispatch.ViewModels
     {
 
 
-#if NOT_IN_SOURCE // job 54: PhoneTypesViewModel, ManageUploadDocumentTypesViewModel, SpecialtyTypesViewModel and the PhoneClient exist nowhere
         public async Task ManagePhoneTypes()
         {
             var viewModel = new PhoneTypesViewModel(_httpClientFactory);
             await _windowManager.ShowDialogAsync(viewModel, null, SetOwnerToThis());
         }
-#endif
 
         public async Task ModifyImages()
         {
             await _windowManager.ShowDialogAsync(new PruneImagesViewModel(_httpClientFactory), null, SetOwnerToThis());
         }
 
-#if NOT_IN_SOURCE // job 54: PhoneTypesViewModel, ManageUploadDocumentTypesViewModel, SpecialtyTypesViewModel and the PhoneClient exist nowhere
         public async Task ManageUploadDocuments()
         {
             var viewModel = new ManageUploadDocumentTypesViewModel(_httpClientFactory);
             await _windowManager.ShowDialogAsync(viewModel, null, SetOwnerToThis());
         }
-#endif
 
         public async Task DispatchLog()
         {
             await _windowManager.ShowDialogAsync(new Reports.DispatchLogViewModel(_httpClientFactory), null, SetOwnerToThis());
         }
-#if NOT_IN_SOURCE // job 54: PhoneTypesViewModel, ManageUploadDocumentTypesViewModel, SpecialtyTypesViewModel and the PhoneClient exist nowhere
         public async Task ManageSpecialty()
         {
             var viewModel = new SpecialtyTypesViewModel(_httpClientFactory);
             await _windowManager.ShowDialogAsync(viewModel,null, SetOwnerToThis());
         }
-#endif
 
-#if NOT_IN_SOURCE // job 54: PhoneTypesViewModel, ManageUploadDocumentTypesViewModel, SpecialtyTypesViewModel and the PhoneClient exist nowhere
         public async Task ManageTest()
         {
             var pm = new PhoneModel()
@@ -68,6 +73,5 @@ namespace Dispatch.ViewModels
             };
             var x = await _httpClientFactory.PhoneClient.ApiPhoneGetAsync(pm);
         }
-#endif
     }
 }
