@@ -376,7 +376,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         }
     }
 
-#if MISSING_API // VisitorCallRepository.CreateNumber and AccountDetailModel.VisitorNumber: no route or member anywhere
+#if NOT_IN_SOURCE // VisitorCallRepository.CreateNumber and AccountDetailModel.VisitorNumber: no route or member anywhere
     public async Task FillEReloNumber()
     {
         try
