@@ -107,6 +107,25 @@ public class StartTests
     }
 
     [Fact]
+    public async Task LocationPicker_SetsTheSelectedLocations_AndTheReleasedFilterAsksForReleasedTows()
+    {
+        _api.On("GET", "/Tows/Released", new[] { new TowListDto { TowId = 7 } });
+        var vm = MainWindow(new WindowManager());
+        vm.Locations = new BindableCollection<LocationNameModel>(
+            [new() { LocationId = 1, IsSelected = true }, new() { LocationId = 2 }, new() { LocationId = 3, IsSelected = true }]);
+
+        vm.SelectedLocationsChanged();
+        await FakeApi.Until(() => _api.Requests.Any(r => r.Path == "/Tows"));
+        Assert.Equal([1, 3], AppState.SelectedLocations);
+        Assert.Equal("Locations (2)", vm.LocationsText);
+        Assert.Equal("?locations=1&locations=3&towStatus=ActiveCall", _api.Requests.First(r => r.Path == "/Tows").Query);
+
+        await vm.SetFilter(1);
+        Assert.Contains("locations=3", _api.Requests.Single(r => r.Path == "/Tows/Released").Query);
+        Assert.Equal(7, Assert.Single(vm.Tows).TowId);
+    }
+
+    [Fact]
     public async Task Logout_ClearsTheSession_AndShowsTheLoginAgain()
     {
         var windows = new RecordingWindowManager();
