@@ -11,6 +11,7 @@ using Dispatch.Reports.Tow;
 using Dispatch.Services;
 using Dispatch.Static;
 using Dispatch.ViewModels.Document;
+using Dispatch.ViewModels.DoNotTow;
 using Dispatch.ViewModels.TowNote;
 using Notification.Wpf;
 using System;
@@ -66,6 +67,13 @@ public partial class TowDetailViewModel
 	#endregion
 
 	#region Actions
+
+	public async Task AddDoNotTow()
+	{
+		if (Tow is null) return;
+
+		await _windowManager.ShowDialogAsync(new AddToDoNotTowViewModel(Tow, _httpClientFactory), null, SetOwnerToThis());
+	}
 
 	public async Task AddNote()
 	{
