@@ -24,7 +24,7 @@ namespace Dispatch.ViewModels.Tow
         }
 
         // TowRequestDetailViewModel belongs to the tow-request screens (job 13): built once that class is in the build
-        private async Task OpenTowRequestDetail(object sender)
+        public async Task OpenTowRequestDetail(object sender)
         {
             if (Tow?.TowRequestId == null)
                 return;
@@ -33,7 +33,7 @@ namespace Dispatch.ViewModels.Tow
 
 
 
-        private async Task OpenTowNoteDetail(TowNoteModel towNote)
+        public async Task OpenTowNoteDetail(TowNoteModel towNote)
         {
             if (towNote != null)
             {

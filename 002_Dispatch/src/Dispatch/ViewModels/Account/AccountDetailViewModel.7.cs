@@ -20,7 +20,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         await _windowManager.ShowDialogAsync(new VisitorAddressViewModel(address.Id, _windowManager, _eventAggregator, _httpClientFactory), null, this.SetOwnerToThis());
     }
 
-    private async Task HandleSelectedAuthorizedCallerAsync(AuthorizedCallerDTO? authorizedCaller)
+    public async Task HandleSelectedAuthorizedCallerAsync(AuthorizedCallerDTO? authorizedCaller)
     {
         if (authorizedCaller is null)
         {
@@ -30,7 +30,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         await _windowManager.ShowDialogAsync(new AuthorizedCallerDetailViewModel(authorizedCaller.AuthorizedCallerId, _windowManager, _eventAggregator, _httpClientFactory), null, this.SetOwnerToThis());
     }
 
-    private async Task HandleSelectedBannedVehicleAsync(BannedVehicleModel? bannedVehicle)
+    public async Task HandleSelectedBannedVehicleAsync(BannedVehicleModel? bannedVehicle)
     {
         if (bannedVehicle == null)
         {

@@ -15,14 +15,14 @@ namespace Dispatch.ViewModels.Account
 {
     public partial class AccountDetailViewModel : Caliburn.Micro.Screen, IHandle<AppEvent>
     {
-        private async void AddELocate(ELocateModel eLocate)
+        public async void AddELocate(ELocateModel eLocate)
         {
             if (eLocate == null) return;
             await _windowManager.ShowDialogAsync(new ELocateDetailViewModel(eLocate.ELocatorId, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
             await GetELocates();
         }
 
-        private async Task AddEmail(EmailAddressModel email)
+        public async Task AddEmail(EmailAddressModel email)
         {
             if (email == null) return;
             await _windowManager.ShowDialogAsync(new EmailAddressViewModel(email.EmailAddressId, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
