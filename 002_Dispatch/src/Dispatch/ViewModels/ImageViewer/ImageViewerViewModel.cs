@@ -89,6 +89,10 @@ public class ImageViewerViewModel : Screen
 
     public async Task CopyImages(List<string> images)
     {
+        // The view's button of this name also reaches here through Caliburn, without the selection: its Click
+        // handler passes the selected images.
+        if (images is null) return;
+
         var desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
         try
         {
@@ -114,6 +118,8 @@ public class ImageViewerViewModel : Screen
 
     public async Task DeleteImages(List<string> images)
     {
+        if (images is null) return;
+
         var result = await _windowManager.ShowDialogAsync(
             new ConfirmationDialogViewModel($"Delete {images.Count} image(s)?", "Delete", "Cancel"));
         if (result != true) return;
