@@ -502,7 +502,7 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
             SummaryText = $"Vehicles: {tows.Count}; Total: {total:C}";
         }
 
-        private void ShowHelp()
+        public void ShowHelp()
         {
             AppState.ShowHelp("MainScreen");
         }

@@ -23,7 +23,7 @@ namespace Dispatch.ViewModels
                 _eventAggregator, _httpClientFactory), null,
                     SetOwnerToThis());
         }
-        private async Task GetByPhone(string phoneNumber)
+        public async Task GetByPhone(string phoneNumber)
         {
             try
             {
