@@ -26,15 +26,6 @@ namespace Caliburn.Micro
             Refresh();
         }
 
-        public virtual void RemoveRange(IEnumerable<T> items)
-        {
-            foreach (var item in items.ToList())
-            {
-                Items.Remove(item);
-            }
-
-            Refresh();
-        }
 
         public void Refresh()
         {

@@ -9,14 +9,9 @@ namespace Caliburn.Micro
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public bool IsNotifying { get; set; } = true;
-
         public virtual void NotifyOfPropertyChange([CallerMemberName] string propertyName = null)
         {
-            if (IsNotifying)
-            {
-                OnPropertyChanged(new PropertyChangedEventArgs(propertyName));
-            }
+            OnPropertyChanged(new PropertyChangedEventArgs(propertyName));
         }
 
         public void NotifyOfPropertyChange<TProperty>(Expression<Func<TProperty>> property)

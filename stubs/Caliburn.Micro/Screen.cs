@@ -14,20 +14,12 @@ namespace Caliburn.Micro
         Task DeactivateAsync(bool close, CancellationToken cancellationToken = default);
     }
 
-    public interface IViewAware
+    public class ViewAware : PropertyChangedBase
     {
-        void AttachView(object view, object context = null);
+        private static readonly object DefaultContext = new();
 
-        object GetView(object context = null);
-    }
-
-    public class ViewAware : PropertyChangedBase, IViewAware
-    {
-        public static readonly object DefaultContext = new();
-
+        /// <summary>The views showing this screen; none where no window shows it.</summary>
         protected IDictionary<object, object> Views { get; } = new Dictionary<object, object>();
-
-        public virtual void AttachView(object view, object context = null) => Views[context ?? DefaultContext] = view;
 
         public virtual object GetView(object context = null) => Views.TryGetValue(context ?? DefaultContext, out var view) ? view : null;
     }
@@ -36,7 +28,6 @@ namespace Caliburn.Micro
     {
         private string _displayName;
         private bool _isActive;
-        private bool _isInitialized;
 
         public Screen()
         {
@@ -55,21 +46,10 @@ namespace Caliburn.Micro
             private set => Set(ref _isActive, value);
         }
 
-        public async Task ActivateAsync(CancellationToken cancellationToken = default)
+        public Task ActivateAsync(CancellationToken cancellationToken = default)
         {
-            if (IsActive)
-            {
-                return;
-            }
-
-            if (!_isInitialized)
-            {
-                _isInitialized = true;
-                await OnInitializeAsync(cancellationToken);
-            }
-
             IsActive = true;
-            await OnActivateAsync(cancellationToken);
+            return Task.CompletedTask;
         }
 
         public async Task DeactivateAsync(bool close, CancellationToken cancellationToken = default)
@@ -81,21 +61,10 @@ namespace Caliburn.Micro
             }
         }
 
-        public virtual Task<bool> CanCloseAsync(CancellationToken cancellationToken = default) => Task.FromResult(true);
-
         public virtual async Task TryCloseAsync(bool? dialogResult = null)
         {
-            if (!await CanCloseAsync())
-            {
-                return;
-            }
-
             await DeactivateAsync(true);
         }
-
-        protected virtual Task OnInitializeAsync(CancellationToken cancellationToken) => Task.CompletedTask;
-
-        protected virtual Task OnActivateAsync(CancellationToken cancellationToken) => Task.CompletedTask;
 
         protected virtual Task OnDeactivateAsync(bool close, CancellationToken cancellationToken) => Task.CompletedTask;
     }
