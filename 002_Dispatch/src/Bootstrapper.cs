@@ -1,5 +1,6 @@
 using System.Net.Http.Headers;
 using System.Windows;
+using System.Windows.Input;
 using AutoMapper;
 using Caliburn.Micro;
 using Dispatch.DataAccess;
@@ -29,6 +30,7 @@ namespace Dispatch
             var services = new ServiceCollection();
             AppServices.Configure(services);
             _container = services.BuildServiceProvider();
+            MessageBinder.SpecialValues.Add("$pressedkey", c => (c.EventArgs as KeyEventArgs)?.Key);
         }
 
         protected override object GetInstance(Type service, string key)
