@@ -6,6 +6,7 @@ using Common.DTOs.Visitor;
 using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Models;
+using Dispatch.Services;
 using Dispatch.ViewModels.Testing;
 using Dispatch.ViewModels.Account;
 using Dispatch.ViewModels.AccountClear;
@@ -158,6 +159,11 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
         var result = await _windowManager.ShowDialogAsync(vm);
     }
 
+    public async Task ShowAddVins()
+    {
+        await _windowManager.ShowDialogAsync(new AddVinsViewModel());
+    }
+
     public async Task ShowAuthorizedCallersSearch()
     {
         Log.Info("User selected authorized callers");
@@ -221,6 +227,20 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
         Log.Info("User selected cities");
 
         await _windowManager.ShowDialogAsync(new CitiesViewModel(_windowManager, _eventAggregator, _httpClientFactory));
+    }
+
+    public async Task ShowCreditBalance()
+    {
+        try
+        {
+            var credit = await new CreditRepository(_httpClientFactory).GetBalance();
+
+            await _windowManager.ShowDialogAsync(new CreditBalanceViewModel(credit.Balance, 0));
+        }
+        catch (AppException ex)
+        {
+            NotificationHandler.ShowNotification("Unable to Load Credit Balance", ex.Message, NotificationType.Error, "MainNotificationArea");
+        }
     }
 
     public async Task ShowDeletedRecords()
