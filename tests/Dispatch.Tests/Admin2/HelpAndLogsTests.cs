@@ -1,10 +1,13 @@
 using System.Text.Json;
+using AutoMapper;
 using Caliburn.Micro;
+using Common.DTOs.User;
 using Dispatch.Models;
 using Dispatch.Models.Deleted_Record;
 using Dispatch.Models.Help;
 using Dispatch.Services;
 using Dispatch.Static;
+using Dispatch.ViewModels;
 using Dispatch.ViewModels.Admin;
 using Dispatch.ViewModels.Help;
 using Dispatch.ViewModels.Manager;
@@ -17,13 +20,20 @@ namespace Dispatch.Tests.Admin2;
 public class HelpAndLogsTests
 {
     [Fact]
-    public async Task Help_ListsTheTopics_AndASavedNewTopicReloadsTheList()
+    public async Task Help_IsLoadedAtTheStart_ListsTheTopics_AndASavedNewTopicReloadsTheList()
     {
         var api = new FakeApi();
         api.On("GET", "/Help/All", new[] { new HelpModel { Id = 1, Keyword = "BaseUrl", HelpPage = "http://help/" } });
         api.On("POST", "/Help", 2);
+        api.On("GET", "/Locations", new[] { new LocationModel { LocationId = 1, Name = "North" } }).Hold("GET", "/Tows");
         var events = new EventAggregator();
         var factory = api.Start();
+        AppState.Token = new TokenResponse { User = new UserNameDto { LocationId = 1, UserLocations = [] } };
+        AppState.Help = null;
+
+        new MainViewModel(new WindowManager(), new EventAggregator(), IoC.Get<IMapper>(), factory);
+        await FakeApi.Until(() => AppState.Help != null);
+        Assert.Equal("http://help/", Assert.Single(AppState.Help).HelpPage);
 
         var help = new HelpViewModel(new WindowManager(), events, factory);
         await FakeApi.Until(() => help.Help != null);
@@ -38,7 +48,7 @@ public class HelpAndLogsTests
         Assert.Equal("/Help", post.Path);
         Assert.Contains("\"keyword\":\"Tows\"", post.Body);
         Assert.Contains("\"helpPage\":\"tows.html\"", post.Body);
-        await FakeApi.Until(() => api.Requests.Count(r => r.Path == "/Help/All") == 2);
+        await FakeApi.Until(() => api.Requests.Count(r => r.Path == "/Help/All") == 3);
     }
 
     [Fact]

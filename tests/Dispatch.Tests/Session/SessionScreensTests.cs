@@ -1,3 +1,4 @@
+using AutoMapper;
 using Caliburn.Micro;
 using Common.Classes;
 using Common.DTOs;
@@ -5,9 +6,11 @@ using Common.DTOs.ChangeLog;
 using Common.DTOs.Location;
 using Common.DTOs.User;
 using Dispatch.Models;
+using Dispatch.Models.Reminder;
 using Dispatch.Services;
 using Dispatch.Static;
 using Dispatch.ViewModels.ChangeLog;
+using Dispatch.ViewModels.Checklist;
 using Dispatch.ViewModels.Manager;
 using Dispatch.ViewModels.User;
 using Dispatch.ViewModels.Validation;
@@ -150,10 +153,10 @@ public class SessionScreensTests
         Assert.Equal(new[] { 1, 2 }, kill.Locations);
     }
 
-    // Job 10: ChecklistCompletionViewModel waits for ImageSelectorViewModel (another job's), so the test goes through
-    // the repository calls that complete and clear the reminders.
+    // Job 10: the repository calls that complete and clear the reminders; a reminder to send an invoice mails the tow
+    // report to the property as the main window mails a tow's e-mail.
     [Fact]
-    public async Task Checklist_CompletesAnItemAndDeletesAll()
+    public async Task Checklist_CompletesAnItemAndDeletesAll_AndAnInvoiceItemMailsTheProperty()
     {
         _api.On("PUT", "/Checklist/7/Completed", true);
         _api.On("PUT", "/Checklist/7/LastNotification", true);
@@ -166,6 +169,20 @@ public class SessionScreensTests
 
         Assert.Equal(new[] { "PUT /Checklist/7/Completed", "PUT /Checklist/7/LastNotification", "DELETE /Checklist" },
             _api.Requests.Select(r => $"{r.Method} {r.Path}"));
+
+        _api.On("GET", "/Tows/41", "{\"towId\":41,\"towedDateTime\":\"2026-12-01T10:00:00\",\"account\":{\"accountId\":42,\"propertyName\":\"OAK RIDGE\"}}");
+        _api.On("GET", "/EmailAddresses/Account/42", new[] { new EmailAddressModel { Address = "office@oakridge.test" } });
+        _api.On("DELETE", "/Checklist/8", true);
+        var events = new EventAggregator();
+        var heard = new Accounts2.EventRecorder(events);
+        var item = new ChecklistModel { ChecklistId = 8, LocationId = 2, TargetId = 41, TargetType = (int)TargetType.Invoice };
+
+        await new ChecklistCompletionViewModel(item, new WindowManager(), events, IoC.Get<IMapper>(), _api.Start()).ProcessItem();
+
+        var mail = heard.Heard.OfType<AppEvent>().First();
+        Assert.Equal((Entity.Tow, ActionType.SendEmail, "OAK RIDGE"), (mail.Entity, mail.Action, mail.Item));
+        Assert.Equal(["office@oakridge.test"], mail.EmailMessage.ToAddresses);
+        Assert.Contains(_api.Requests, r => r is { Method: "DELETE", Path: "/Checklist/8" });
     }
 
     // Shared sub-dialog

@@ -56,7 +56,7 @@ public class VisitorListsTests
 
         Assert.Equal(new[] { ("ELM COURT", "office@elmcourt.example"), ("Driver(s)", "bob@drivers.example") },
             _emails.Sent.Select(e => (e.Item, string.Join(";", e.To))));
-        Assert.All(_emails.Sent, e => Assert.Equal((ActionType.SendEmail, Entity.VisitorCall), (e.Action, e.Entity)));
+        Assert.All(_emails.Sent, e => Assert.Equal((ActionType.SendEmail, Entity.VisitorList), (e.Action, e.Entity)));
         var pdf = Assert.Single(_emails.Sent[0].Attachments);
         using var document = PdfDocument.Open(pdf);
         var text = string.Join(" ", document.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text));

@@ -156,6 +156,7 @@ namespace Dispatch.ViewModels
         {
             CheckForNewVersion();
             await GetLocations();
+            await GetHelp();
             await GetTows();
             await GetDefaultValues();
             InitializeHubConnection();
@@ -236,9 +237,9 @@ namespace Dispatch.ViewModels
                 {
                     await GetTows();
                 }
-                else if (clientEvent.Action == ActionType.Delete)
+                else if (clientEvent.Action is ActionType.Delete or ActionType.RefreshList)
                 {
-                    await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Entity = Entity.TowRequest, Action = ActionType.Delete, Id = clientEvent.EntityId });
+                    await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Entity = Entity.TowRequest, Action = clientEvent.Action, Id = clientEvent.EntityId });
                 }
             }
             else if (clientEvent.Entity == Entity.VehicleProcessing)
@@ -250,7 +251,7 @@ namespace Dispatch.ViewModels
             }
             else if (clientEvent.Entity == Entity.Checklist)
             {
-                if ((clientEvent.Action == ActionType.Create || clientEvent.Action == ActionType.Refresh) &&
+                if ((clientEvent.Action == ActionType.Create || clientEvent.Action == ActionType.Refresh || clientEvent.Action == ActionType.Load) &&
                     AppState.SelectedLocations.IsContainedIn(clientEvent.Locations))
                 {
                     await GetActiveChecklistItems();

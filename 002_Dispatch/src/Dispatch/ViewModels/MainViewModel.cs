@@ -422,6 +422,9 @@ namespace Dispatch.ViewModels
                     {
                         case ActionType.Add:
                         case ActionType.Delete:
+                        case ActionType.Create:
+                        case ActionType.Refresh:
+                        case ActionType.RefreshList:
                             await UpdateTowRequestBadge();
                             break;
                         case ActionType.Update:
@@ -431,7 +434,7 @@ namespace Dispatch.ViewModels
 
                     break;
                 case Entity.Checklist:
-                    if (message.Action == ActionType.Add) await GetActiveChecklistItems();
+                    if (message.Action is ActionType.Add or ActionType.Load) await GetActiveChecklistItems();
                     break;
                 case Entity.VisitorList:
                     if (message.Action == ActionType.SendEmail)
@@ -452,6 +455,9 @@ namespace Dispatch.ViewModels
                 case Entity.PropertyDetail:
                     if (message.Action == ActionType.SendEmail) await SendEmail(1, message.EmailMessage, message.Item);
                     break;
+                case Entity.SentForm:
+                    if (message.Action == ActionType.NewItem) await SendEmail(1, message.EmailMessage, message.Item);
+                    break;
             }
         }
 
@@ -469,7 +475,7 @@ namespace Dispatch.ViewModels
                         await SendClientEvent(clientEvent);
                     break;
                 case Entity.TowRequest:
-                    if (clientEvent.Action == ActionType.Add || clientEvent.Action == ActionType.Delete)
+                    if (clientEvent.Action is ActionType.Add or ActionType.Delete or ActionType.Create or ActionType.Refresh or ActionType.RefreshList)
                         await SendClientEvent(new ClientEvent
                         {
                             Action = clientEvent.Action,
@@ -478,7 +484,7 @@ namespace Dispatch.ViewModels
                         });
                     break;
                 case Entity.Checklist:
-                    if (clientEvent.Action == ActionType.Add || clientEvent.Action == ActionType.Delete)
+                    if (clientEvent.Action is ActionType.Add or ActionType.Delete or ActionType.Load)
                         await SendClientEvent(new ClientEvent
                         {
                             Action = clientEvent.Action,
@@ -804,7 +810,7 @@ namespace Dispatch.ViewModels
 
         public async Task SearchTextChanged()
         {
-            if (TowSearchTerm == null) await GetTows();
+            if (string.IsNullOrEmpty(TowSearchTerm)) await GetTows();
         }
 
         public async void SelectedLocationsChanged()

@@ -256,7 +256,7 @@ namespace Dispatch.ViewModels.VisitorCalls
                     {
                         Action = ActionType.SendEmail,
                         EmailMessage = message,
-                        Entity = Entity.VisitorCall,
+                        Entity = Entity.VisitorList,
                         Item = SelectedAccount.PropertyName,
                     };
                     await _eventAggregator.PublishOnBackgroundThreadAsync(appEvent);
@@ -270,7 +270,7 @@ namespace Dispatch.ViewModels.VisitorCalls
                     {
                         Action = ActionType.SendEmail,
                         EmailMessage = message,
-                        Entity = Entity.VisitorCall,
+                        Entity = Entity.VisitorList,
                         Item = "Driver(s)",
                     };
                     await _eventAggregator.PublishOnBackgroundThreadAsync(appEvent);

@@ -281,7 +281,7 @@ namespace Dispatch.ViewModels.Checklist
                 message.Attachments.AddRange(images);
             }
 
-            await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.SendEmail, EmailMessage = message, Entity = Entity.Invoice, Item = tow.Account.PropertyName });
+            await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Action = ActionType.SendEmail, EmailMessage = message, Entity = Entity.Tow, Item = tow.Account.PropertyName });
 
             return true;
         }
