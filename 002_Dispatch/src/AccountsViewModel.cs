@@ -127,7 +127,7 @@ namespace Dispatch.ViewModels.Account
 
 	    public async void SearchTextChanged()
 	    {
-		    if (SearchTerm == null)
+		    if (string.IsNullOrEmpty(SearchTerm))
 		    {
 			    Accounts?.Clear();
 			    return;

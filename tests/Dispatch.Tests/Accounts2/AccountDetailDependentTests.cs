@@ -1,7 +1,3 @@
-// These screens open the account detail (AccountDetailViewModel) or the authorized-caller detail
-// (AuthorizedCallerDetailViewModel), which other jobs bring into the build. Until both are in, the view models below
-// stay out of the build (ELocateSearch, ELocateDetail, AccountsOnHold, MissingAddresses, PropertyManagement,
-// PropertyManagementDetail, PropertyMgmtMerge) and so do their tests: once they are in, this #if goes.
 using System.Text.Json;
 using Caliburn.Micro;
 using Common.Classes;

@@ -19,7 +19,7 @@ using Dispatch.ViewModels.Validation;
 namespace Dispatch.Tests.Accounts2;
 
 /// <summary>
-/// Account screens, part two (issue 10): each job through its view model, answered at the HTTP boundary.
+/// Account screens, part two: each job through its view model, answered at the HTTP boundary.
 /// </summary>
 public class AccountScreensTests
 {

@@ -12,7 +12,7 @@ using Dispatch.ViewModels.DoNotTowSearch;
 namespace Dispatch.Tests.DoNotTow;
 
 /// <summary>
-/// Do-not-tow screens (issue 11): each job through its view model, answered at the HTTP boundary.
+/// Do-not-tow screens: each job through its view model, answered at the HTTP boundary.
 /// </summary>
 public class DoNotTowScreensTests
 {

@@ -104,6 +104,10 @@ public class StartTests
         Assert.Contains("locations=3", search.Query);
         Assert.Contains("searchTerm=ABC123", search.Query);
         Assert.Equal(41, Assert.Single(vm.Tows).TowId);
+
+        vm.TowSearchTerm = string.Empty;
+        await vm.SearchTextChanged();
+        Assert.Equal("?locations=2&locations=3&towStatus=ActiveCall", _api.Requests.Last().Query);
     }
 
     [Fact]

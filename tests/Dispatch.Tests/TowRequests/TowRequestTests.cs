@@ -1,6 +1,3 @@
-// Out of the build until TowDetailViewModel (another helper's job) is: the list and the detail need it (the detail's
-// ViewTow). Then drop this #if and its #endif, with the Compile/Page Remove lines of TowRequestViewModel,
-// TowRequestDetailViewModel, TowRequestView and TowRequestDetailView in 002_Dispatch/Dispatch.csproj.
 using System.Text.Json;
 using Common.Classes;
 using Common.DTOs.Account;
@@ -168,5 +165,9 @@ public class TowRequestTests
         Assert.Equal("?locations=1&locations=2&searchTerm=ABC", Assert.Single(_screens.Sent("GET", "/TowRequests/Completed/Search")).Query);
         Assert.Equal(8, Assert.Single(list.CompletedTowRequests).TowRequestId);
         Assert.NotNull(detail.TowRequest);
+
+        list.SearchTerm = string.Empty;
+        await list.SearchTextChanged();
+        Assert.Equal(2, _screens.Sent("GET", "/TowRequests/Completed").Count);
     }
 }

@@ -150,7 +150,7 @@ public class TowRequestViewModel : Screen, IHandle<AppEvent>
 
     public async Task SearchTextChanged()
     {
-        if (SearchTerm == null)
+        if (string.IsNullOrEmpty(SearchTerm))
         {
             await GetTowRequests();
         }

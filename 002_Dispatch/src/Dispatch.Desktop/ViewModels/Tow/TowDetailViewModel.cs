@@ -23,7 +23,6 @@ namespace Dispatch.ViewModels.Tow
             await _windowManager.ShowDialogAsync(new ProcessingHistoryViewModel(Tow.TowId, _httpClientFactory), null, SetOwnerToThis());
         }
 
-        // TowRequestDetailViewModel belongs to the tow-request screens (job 13): built once that class is in the build
         public async Task OpenTowRequestDetail(object sender)
         {
             if (Tow?.TowRequestId == null)

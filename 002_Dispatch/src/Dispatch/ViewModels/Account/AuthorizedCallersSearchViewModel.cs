@@ -82,7 +82,7 @@ namespace Dispatch.ViewModels.Account
         /// <returns></returns>
         public async Task SearchTextChanged()
         {
-            if (SearchTerm == null)
+            if (string.IsNullOrEmpty(SearchTerm))
             {
                 AuthorizedCallers = null;
                 return;

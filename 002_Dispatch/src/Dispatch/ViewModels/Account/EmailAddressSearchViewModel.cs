@@ -63,7 +63,7 @@ namespace Dispatch.ViewModels.Account
         /// <returns></returns>
         public async Task SearchTextChanged()
         {
-            if (SearchTerm == null)
+            if (string.IsNullOrEmpty(SearchTerm))
             {
                 EmailAddresses = null; return;
             }

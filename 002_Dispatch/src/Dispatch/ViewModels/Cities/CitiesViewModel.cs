@@ -114,7 +114,7 @@ public class CitiesViewModel : Screen, IHandle<AppEvent>
 
   public async Task SearchTextChanged()
   {
-    if (SearchTerm == null)
+    if (string.IsNullOrEmpty(SearchTerm))
       Cities = null;
     else
       await GetCities();

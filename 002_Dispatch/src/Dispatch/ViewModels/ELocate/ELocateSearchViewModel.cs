@@ -96,7 +96,7 @@ public class ELocateSearchViewModel : Screen, IHandle<AppEvent>
 
     public async void SearchTextChanged()
     {
-        if (SearchTerm == null)
+        if (string.IsNullOrEmpty(SearchTerm))
         {
             ELocates?.Clear();
 

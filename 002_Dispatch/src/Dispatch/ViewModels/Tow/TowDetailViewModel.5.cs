@@ -37,7 +37,6 @@ public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
         await _windowManager.ShowDialogAsync(new TowListViewModel(plate, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, this.SetOwnerToThis());
     }
 
-    // AccountDetailViewModel belongs to the account screen (job 16): built once that class is in the build
     public async Task ViewAccount()
     {
         if (Tow.Account != null)

@@ -72,7 +72,6 @@ public class AccountDocumentLogViewModel : Screen
         }
     }
 
-    // AccountDetailViewModel belongs to the account screen (job 16): built once that class is in the build
     public async Task ViewAccount(AccountDocumentLogDto accountDocumentLog)
     {
         await _windowManager.ShowDialogAsync(

@@ -177,7 +177,7 @@ public class SignsViewModel : Screen, IHandle<AppEvent>
             var signs = await _signRepository.SearchCompleted(AppState.SelectedLocations, SearchTerm);
             CompletedSigns = new BindableCollection<SignModel>(signs);
         }
-        else if(SearchTerm == null)
+        else if(string.IsNullOrEmpty(SearchTerm))
         {
             await GetSigns();
         }
