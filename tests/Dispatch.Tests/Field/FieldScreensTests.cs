@@ -72,14 +72,13 @@ public class FieldScreensTests
     {
         _api.On("GET", "/TowOnSights/Account/7/Active", new[] { new TowOnSightModel { Id = 2, Plate = "ABC123" } });
         _api.On("POST", "/TowOnSights", 9);
+        _api.On("GET", "/Accounts/Names/Search", new[] { new AccountNameDto { AccountId = 7, PropertyName = "OAK APTS" } });
         var http = Start();
         var events = new EventAggregator();
 
-        var list = new TowOnSightViewModel(new WindowManager(), events, http)
-        {
-            SelectedAccount = new AccountNameDto { AccountId = 7, PropertyName = "OAK APTS" }
-        };
-        await list.GetTowOnSights();
+        var list = new TowOnSightViewModel(new WindowManager(), events, http);
+        list.SelectedAccount = list.AccountProvider.GetSuggestions("OAK").Cast<AccountNameDto>().Single();
+        await list.AccountSelected();
 
         Assert.Equal("ABC123", Assert.Single(list.TowOnSights).Plate);
         Assert.Equal("ACTIVE TOW-ON-SIGHTS FOR OAK APTS", list.ResultsText);
@@ -137,7 +136,7 @@ public class FieldScreensTests
         await FakeApi.Until(() => detail.Trucks != null);
         Assert.Equal("?locations=1&includeInactive=False", Sent("GET", "/TowTrucks/Numbers")[0].Query);
 
-        detail.Driver.Truck = detail.Trucks[0];
+        detail.Driver.Truck.TruckId = detail.Trucks[0].TruckId;
         await detail.Save();
 
         Assert.Single(Sent("PUT", "/Users/12/Truck/5"));

@@ -4,6 +4,7 @@ using Common.DTOs.Account;
 using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Models;
+using Dispatch.Providers;
 using Dispatch.Services;
 using Notification.Wpf;
 using System.Net.Http;
@@ -24,6 +25,7 @@ public class TowOnSightViewModel : Screen, IHandle<AppEvent>
     private readonly TowOnSightRepository _towOnSightRepository;
     private readonly IWindowManager _windowManager;
 
+    private AccountProvider _accountProvider = new();
     private string _resultsText;
     private AccountNameDto _selectedAccount;
     private bool _showingActive = true;
@@ -46,6 +48,21 @@ public class TowOnSightViewModel : Screen, IHandle<AppEvent>
     #endregion Constructors
 
     #region Properties
+
+    public AccountProvider AccountProvider
+    {
+        get => _accountProvider;
+        set
+        {
+            if (Equals(_accountProvider, value))
+            {
+                return;
+            }
+
+            _accountProvider = value;
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(AccountProvider)));
+        }
+    }
 
     public string ResultsText
     {
