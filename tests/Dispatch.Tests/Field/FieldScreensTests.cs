@@ -45,19 +45,20 @@ public class FieldScreensTests
         _api.Requests.Where(r => r.Method == method && r.Path == path).ToList();
 
     [Fact]
-    public async Task OnProperties_ListsTheActiveJobs_AndANewJobIsSavedAsOpenAndNotified()
+    public async Task OnProperties_ListsTheActiveJobs_AndANewJobIsSavedAsOpenAndNotifiedAndTheListReloaded()
     {
         _api.On("GET", "/OnProperties/Active", new[] { new OnPropertyModel { OnPropId = 5, PropertyName = "OAK APTS" } });
         _api.On("POST", "/OnProperties", 6);
         var http = Start();
+        var events = new EventAggregator();
 
-        var list = new OnPropertiesViewModel(new WindowManager(), new EventAggregator(), http);
+        var list = new OnPropertiesViewModel(new WindowManager(), events, http);
         await FakeApi.Until(() => list.ActiveOnProperties != null);
 
         Assert.Equal("?locations=1&locations=2", Sent("GET", "/OnProperties/Active")[0].Query);
         Assert.Equal("OAK APTS", Assert.Single(list.ActiveOnProperties).PropertyName);
 
-        var detail = new OnPropertyDetailViewModel(new WindowManager(), new EventAggregator(), http);
+        var detail = new OnPropertyDetailViewModel(new WindowManager(), events, http);
         detail.OnProperty.PropertyName = "ELM COURT";
         await detail.Save();
 
@@ -65,6 +66,7 @@ public class FieldScreensTests
         Assert.Contains("\"propertyName\":\"ELM COURT\"", body, StringComparison.OrdinalIgnoreCase);
         Assert.Contains("\"notified\":true", body, StringComparison.OrdinalIgnoreCase);
         Assert.Contains("\"status\":0", body, StringComparison.OrdinalIgnoreCase);
+        await FakeApi.Until(() => Sent("GET", "/OnProperties/Active").Count == 2);
     }
 
     [Fact]

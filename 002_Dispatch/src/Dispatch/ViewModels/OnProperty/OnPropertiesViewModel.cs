@@ -122,7 +122,7 @@ public class OnPropertiesViewModel : Screen, IHandle<AppEvent>
 
     public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
     {
-        if (message.Entity is Entity.OnProperty && message.Action is ActionType.Updated)
+        if (message.Entity is Entity.OnProperty && message.Action is ActionType.Refresh)
             await GetOnProperties();
     }
 
