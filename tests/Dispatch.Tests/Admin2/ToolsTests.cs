@@ -148,5 +148,17 @@ public class ToolsTests
         Assert.Equal(new DateTime(2026, 5, 4, 14, 30, 0), post.GetProperty("remindDateTime").GetDateTime());
         await FakeApi.Until(() => api.Requests.Count(r => r.Method == "GET") == 3);
         Assert.Equal($"/Calendar/2/{nextMonth.Month}/{nextMonth.Year}", api.Requests.Last(r => r.Method == "GET").Path);
+
+        // ShowEventDetail opens a double-clicked event through this, owned by the calendar's window (WPF).
+        api.On("GET", "/Calendar/2", new CalendarEventDto { EventId = 2, Description = "Inspection", EventDateTime = new DateTime(2026, 5, 6, 9, 0, 0) });
+        api.On("PUT", "/Calendar", true);
+        var opened = new CalendarEventDetailViewModel(2, events, new WindowManager(), factory);
+        await FakeApi.Until(() => opened.Event != null);
+        opened.Event.Description = "Inspection moved";
+        await opened.Save();
+
+        var put = JsonDocument.Parse(Assert.Single(api.Requests, r => r.Method == "PUT").Body).RootElement;
+        Assert.Equal((2, "Inspection moved"), (put.GetProperty("eventId").GetInt32(), put.GetProperty("description").GetString()));
+        await FakeApi.Until(() => api.Requests.Count(r => r.Method == "GET") == 5);
     }
 }

@@ -16,7 +16,7 @@ using Notification.Wpf;
 namespace Dispatch.ViewModels.Calendar;
 
 /// <summary>
-/// The calendar: a month's events at the user's location, paged by month; adds an event
+/// The calendar: a month's events at the user's location, paged by month; adds or opens an event
 /// (CalendarEventDetailViewModel) and reloads when one is saved or deleted ("CalendarEventUpdated").
 /// </summary>
 public class CalendarViewModel : Screen, IHandle<string>
@@ -95,6 +95,14 @@ public class CalendarViewModel : Screen, IHandle<string>
     {
         Month = Month.AddMonths(-1);
         await GetEvents();
+    }
+
+    public async Task ShowEventDetail(CalendarEventDto calendarEvent)
+    {
+        if (calendarEvent == null) return;
+        await _windowManager.ShowDialogAsync(
+            new CalendarEventDetailViewModel(calendarEvent.EventId, _eventAggregator, _windowManager, _httpClientFactory),
+            null, SetOwnerToThis());
     }
 
     private async Task GetEvents()
