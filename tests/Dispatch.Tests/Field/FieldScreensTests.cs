@@ -45,19 +45,20 @@ public class FieldScreensTests
         _api.Requests.Where(r => r.Method == method && r.Path == path).ToList();
 
     [Fact]
-    public async Task OnProperties_ListsTheActiveJobs_AndANewJobIsSavedAsOpenAndNotified()
+    public async Task OnProperties_ListsTheActiveJobs_AndANewJobIsSavedAsOpenAndNotifiedAndTheListReloaded()
     {
         _api.On("GET", "/OnProperties/Active", new[] { new OnPropertyModel { OnPropId = 5, PropertyName = "OAK APTS" } });
         _api.On("POST", "/OnProperties", 6);
         var http = Start();
+        var events = new EventAggregator();
 
-        var list = new OnPropertiesViewModel(new WindowManager(), new EventAggregator(), http);
+        var list = new OnPropertiesViewModel(new WindowManager(), events, http);
         await FakeApi.Until(() => list.ActiveOnProperties != null);
 
         Assert.Equal("?locations=1&locations=2", Sent("GET", "/OnProperties/Active")[0].Query);
         Assert.Equal("OAK APTS", Assert.Single(list.ActiveOnProperties).PropertyName);
 
-        var detail = new OnPropertyDetailViewModel(new WindowManager(), new EventAggregator(), http);
+        var detail = new OnPropertyDetailViewModel(new WindowManager(), events, http);
         detail.OnProperty.PropertyName = "ELM COURT";
         await detail.Save();
 
@@ -65,6 +66,7 @@ public class FieldScreensTests
         Assert.Contains("\"propertyName\":\"ELM COURT\"", body, StringComparison.OrdinalIgnoreCase);
         Assert.Contains("\"notified\":true", body, StringComparison.OrdinalIgnoreCase);
         Assert.Contains("\"status\":0", body, StringComparison.OrdinalIgnoreCase);
+        await FakeApi.Until(() => Sent("GET", "/OnProperties/Active").Count == 2);
     }
 
     [Fact]
@@ -72,14 +74,13 @@ public class FieldScreensTests
     {
         _api.On("GET", "/TowOnSights/Account/7/Active", new[] { new TowOnSightModel { Id = 2, Plate = "ABC123" } });
         _api.On("POST", "/TowOnSights", 9);
+        _api.On("GET", "/Accounts/Names/Search", new[] { new AccountNameDto { AccountId = 7, PropertyName = "OAK APTS" } });
         var http = Start();
         var events = new EventAggregator();
 
-        var list = new TowOnSightViewModel(new WindowManager(), events, http)
-        {
-            SelectedAccount = new AccountNameDto { AccountId = 7, PropertyName = "OAK APTS" }
-        };
-        await list.GetTowOnSights();
+        var list = new TowOnSightViewModel(new WindowManager(), events, http);
+        list.SelectedAccount = list.AccountProvider.GetSuggestions("OAK").Cast<AccountNameDto>().Single();
+        await list.AccountSelected();
 
         Assert.Equal("ABC123", Assert.Single(list.TowOnSights).Plate);
         Assert.Equal("ACTIVE TOW-ON-SIGHTS FOR OAK APTS", list.ResultsText);
@@ -137,7 +138,7 @@ public class FieldScreensTests
         await FakeApi.Until(() => detail.Trucks != null);
         Assert.Equal("?locations=1&includeInactive=False", Sent("GET", "/TowTrucks/Numbers")[0].Query);
 
-        detail.Driver.Truck = detail.Trucks[0];
+        detail.Driver.Truck.TruckId = detail.Trucks[0].TruckId;
         await detail.Save();
 
         Assert.Single(Sent("PUT", "/Users/12/Truck/5"));
