@@ -149,7 +149,7 @@ public class OnPropertiesViewModel : Screen, IHandle<AppEvent>
 
     public async Task SearchTextChanged()
     {
-        if (SearchTerm == null)
+        if (string.IsNullOrEmpty(SearchTerm))
             await GetOnProperties();
     }
 
