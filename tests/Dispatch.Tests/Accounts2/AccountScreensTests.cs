@@ -76,21 +76,24 @@ public class AccountScreensTests
         Assert.False(vm.IsActive);
     }
 
-    // Job 23: a new on-hold that overlaps others goes to the combine dialog, which saves it
-    [Fact]
-    public async Task OnHold_NewOneOverlappingOthers_IsSavedByTheCombineDialog()
+    // Job 23: a new on-hold that overlaps others goes to the combine dialog, which saves it or combines it with them
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public async Task OnHold_NewOneOverlappingOthers_IsSavedByTheCombineDialog(bool combine)
     {
         var api = new FakeApi()
             .On("GET", "/OnHold/Overlaps", new[] { new OnHoldDto { OnHoldId = 31, AccountId = 12, Reason = "PAVING" } })
-            .On("POST", "/OnHold", true);
+            .On("POST", "/OnHold", true)
+            .On("PUT", "/OnHold/Combine", new OnHoldDto { OnHoldId = 31, AccountId = 12, Reason = "STRIPING" });
         var factory = Screens.Start(api);
         var windows = new RecordingWindowManager();
         windows.Answer = async screen =>
         {
-            if (screen is CombineOnHoldsViewModel combine)
+            if (screen is CombineOnHoldsViewModel dialog)
             {
-                await combine.ActivateAsync();
-                await combine.SaveOnHold();
+                await dialog.ActivateAsync();
+                await (combine ? dialog.Combine() : dialog.SaveOnHold());
                 return true;
             }
 
@@ -105,12 +108,17 @@ public class AccountScreensTests
 
         await vm.Save();
 
-        Assert.Equal(new[] { "GET /OnHold/Overlaps", "POST /OnHold" }, api.Requests.Select(r => $"{r.Method} {r.Path}"));
+        Assert.Equal(new[] { "GET /OnHold/Overlaps", combine ? "PUT /OnHold/Combine" : "POST /OnHold" }, api.Requests.Select(r => $"{r.Method} {r.Path}"));
         Assert.Equal("STRIPING", Field(Body(api.Requests[0]), "Reason").GetString());
-        var saved = Body(api.Requests[1]);
+        var saved = combine ? Body(api.Requests[1])[0] : Body(api.Requests[1]);
         Assert.Equal(12, Field(saved, "AccountId").GetInt32());
         Assert.Equal("STRIPING", Field(saved, "Reason").GetString());
         Assert.Equal(JsonValueKind.Null, Field(saved, "EndDate").ValueKind);
+        if (combine)
+        {
+            Assert.Equal(31, Field(Body(api.Requests[1])[1], "OnHoldId").GetInt32());
+        }
+
         var combineDialog = Assert.Single(windows.Shown.OfType<CombineOnHoldsViewModel>());
         Assert.Equal(31, Assert.Single(combineDialog.OverlappedOnHolds).OnHoldId);
         Assert.Contains(heard.Heard.OfType<AppEvent>(), e => e.Entity == Entity.OnHold && e.Action == ActionType.Refresh);

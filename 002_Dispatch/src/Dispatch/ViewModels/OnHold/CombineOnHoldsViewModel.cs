@@ -66,6 +66,23 @@ public class CombineOnHoldsViewModel : Screen
     
     public async Task Combine()
     {
+        try
+        {
+            var combined = await _onHoldRepository.Combine(OverlappedOnHolds.Prepend(NewOnHold).ToList());
+            if (combined != null)
+            {
+                await PostToSlack(combined);
+                await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Entity = Entity.OnHold, Action = ActionType.Refresh });
+                await base.TryCloseAsync(true);
+                return;
+            }
+
+            NotificationHandler.ShowNotification("Unable to combine on-holds.", "See log for details.", Notification.Wpf.NotificationType.Error);
+        }
+        catch (AppException ex)
+        {
+            NotificationHandler.ShowNotification("Unable to combine on-holds.", ex.Message, Notification.Wpf.NotificationType.Error);
+        }
     }
 
     public async Task SaveOnHold()
