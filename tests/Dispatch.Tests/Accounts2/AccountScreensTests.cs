@@ -200,7 +200,7 @@ public class AccountScreensTests
             new AccountNameDto { ContractNumber = "C1", PropertyName = "ASH ARMS", PropertyAddress1 = "1 ASH RD", PropertyCity = "MESA", CallPatrol = "CALL" },
             new AccountNameDto { ContractNumber = "C2", PropertyName = "ELM ESTATES", PropertyAddress1 = "2 ELM RD", PropertyCity = "CHANDLER", CallPatrol = "PATROL" }
         });
-        var vm = new AccountsReportViewModel(Screens.Mapper, Screens.Start(api)) { IncludePatrol = false, SelectedSortOrder = 3 };
+        var vm = new AccountsReportViewModel(Screens.Mapper, Screens.Start(api)) { IncludePatrol = false, SelectedSortOrder = 3, SelectedLocationId = 3 };
         var since = DateTime.UtcNow.AddSeconds(-2);
 
         vm.CreateReport();
@@ -208,7 +208,7 @@ public class AccountScreensTests
         await FakeApi.Until(() => (text = Screens.PdfTextSince(since)) != null);
 
         var sent = Assert.Single(api.Requests);
-        Assert.Equal("?locations=2&includeInactive=False", sent.Query);
+        Assert.Equal("?locations=3&includeInactive=False", sent.Query);
         Assert.Contains("ASH", text);
         Assert.Contains("PINE", text);
         Assert.DoesNotContain("ELM", text);
