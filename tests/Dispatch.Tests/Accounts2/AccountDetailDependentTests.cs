@@ -114,26 +114,39 @@ public class AccountDetailDependentTests
         Assert.Equal(2, api.Requests.Count(r => r.Method == "GET"));
     }
 
-    // Job 29: property management in audit mode shows all of the selected locations', inactive ones too
+    // Job 29: property management in audit mode shows all of the selected locations', inactive ones too; a new
+    // company saved is then searched for
     [Fact]
     public async Task PropertyManagement_Audit_ShowsAllIncludingInactive()
     {
         var api = new FakeApi().On("GET", "/PropertyManagement/Names/GetByLocation",
-            new[] { new PropertyManagementNameModel { ManagementId = 7, PropertyCompany = "ACME MGMT", LocationId = 2 } });
+                new[] { new PropertyManagementNameModel { ManagementId = 7, PropertyCompany = "ACME MGMT", LocationId = 2 } })
+            .On("POST", "/PropertyManagement", 8)
+            .On("GET", "/PropertyManagement/Names/Search", new[] { new PropertyManagementNameModel { ManagementId = 8, PropertyCompany = "ACME WEST" } });
+        var factory = Screens.Start(api);
+        var events = new EventAggregator();
 
-        var vm = new PropertyManagementViewModel(new RecordingWindowManager(), new EventAggregator(), Screens.Start(api), true);
+        var vm = new PropertyManagementViewModel(new RecordingWindowManager(), events, factory, true);
         await FakeApi.Until(() => vm.PropertyManagement != null);
 
         Assert.Equal("?locations=2&locations=3&includeInactive=True", Assert.Single(api.Requests).Query);
         Assert.Equal("ACME MGMT", Assert.Single(vm.PropertyManagement).PropertyCompany);
         Assert.False(vm.NewMgmtButtonVisible);
+
+        var detail = new PropertyManagementDetailViewModel(new RecordingWindowManager(), events, factory);
+        await detail.ActivateAsync();
+        detail.PropertyManagement.PropertyCompany = "ACME WEST";
+        await detail.Save();
+        await FakeApi.Until(() => vm.PropertyManagement.Any(p => p.ManagementId == 8));
+        Assert.Equal("ACME WEST", vm.SearchTerm);
     }
 
-    // Job 29: merging keeps the one company selected; with two selected nothing is merged
+    // Job 29: merging keeps the one company selected; with two selected nothing is merged; the list searches again
     [Fact]
     public async Task PropertyMgmtMerge_KeepsTheSelectedCompany_AndNeedsExactlyOne()
     {
-        var api = new FakeApi().On("PUT", "/PropertyManagement/Merge", true);
+        var api = new FakeApi().On("PUT", "/PropertyManagement/Merge", true)
+            .On("GET", "/PropertyManagement/Names/Search", new[] { new PropertyManagementNameModel { ManagementId = 7, PropertyCompany = "ACME MGMT" } });
         var companies = new List<PropertyManagementNameModel>
         {
             new() { ManagementId = 5, PropertyCompany = "ACME" },
@@ -142,7 +155,9 @@ public class AccountDetailDependentTests
         };
         var events = new EventAggregator();
         var heard = new EventRecorder(events);
-        var vm = new PropertyMgmtMergeViewModel(companies, new RecordingWindowManager(), events, Screens.Start(api));
+        var factory = Screens.Start(api);
+        var list = new PropertyManagementViewModel(new RecordingWindowManager(), events, factory) { SearchTerm = "ACME" };
+        var vm = new PropertyMgmtMergeViewModel(companies, new RecordingWindowManager(), events, factory);
         await vm.ActivateAsync();
 
         vm.PropertyManagement[1].IsSelected = true;
@@ -153,9 +168,11 @@ public class AccountDetailDependentTests
         vm.PropertyManagement[2].IsSelected = false;
         await vm.Merge();
 
-        var ids = Body(Assert.Single(api.Requests)).EnumerateArray().Select(e => e.GetInt32());
+        var ids = Body(Assert.Single(api.Requests, r => r.Method == "PUT")).EnumerateArray().Select(e => e.GetInt32());
         Assert.Equal(new[] { 7, 5, 9 }, ids);
         Assert.Single(heard.Heard.OfType<AppEvent>(), e => e.Action == ActionType.Refresh);
         Assert.False(vm.IsActive);
+        await FakeApi.Until(() => list.PropertyManagement != null);
+        Assert.Equal("ACME MGMT", Assert.Single(list.PropertyManagement).PropertyCompany);
     }
 }

@@ -183,6 +183,11 @@ namespace Dispatch.ViewModels.PropertyManagement
 			}
 		}
 
+		public void ClearManagement()
+		{
+			PropertyManagement.PropertyCompany = string.Empty;
+		}
+
 		public async Task CloseWindow()
 		{
 			await TryCloseAsync();

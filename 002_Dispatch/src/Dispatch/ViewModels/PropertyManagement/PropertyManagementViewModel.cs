@@ -89,6 +89,11 @@ namespace Dispatch.ViewModels.PropertyManagement
 
         public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
         {
+            if (message.Entity == Entity.ManagementCompanyFilter && message.Action == ActionType.Refresh)
+            {
+                await SearchTextChanged();
+            }
+
             if (message.Entity == Entity.PropertyManagement)
             {
                 switch (message.Action)
@@ -97,6 +102,7 @@ namespace Dispatch.ViewModels.PropertyManagement
                         await SearchManagment();
                         break;
                     case ActionType.Search:
+                    case ActionType.LoadNew:
                         SearchTerm = message.Filter;
                         await SearchManagment();
                         break;
