@@ -2,6 +2,7 @@
 // (AuthorizedCallerDetailViewModel), which other jobs bring into the build. Until both are in, the view models below
 // stay out of the build (ELocateSearch, ELocateDetail, AccountsOnHold, MissingAddresses, PropertyManagement,
 // PropertyManagementDetail, PropertyMgmtMerge) and so do their tests: once they are in, this #if goes.
+using System.Net;
 using System.Text.Json;
 using Caliburn.Micro;
 using Common.Classes;
@@ -90,7 +91,7 @@ public class AccountDetailDependentTests
         Assert.Equal("ELM COURT", Assert.Single(vm.AccountsOnHold).PropertyName);
     }
 
-    // Job 28: missing addresses by account name; a submitted one is stamped and the list reloads
+    // Job 28: missing addresses by account name; a submitted one is stamped and the list reloads; a refused one is not
     [Fact]
     public async Task MissingAddresses_SubmittedOneIsStamped_AndTheListReloads()
     {
@@ -111,6 +112,10 @@ public class AccountDetailDependentTests
         var put = Body(Assert.Single(api.Requests, r => r.Method == "PUT"));
         Assert.Equal(1, Field(put, "MissingAddressId").GetInt32());
         Assert.True(Field(put, "SubmittedDate").GetDateTime() >= before.AddSeconds(-1));
+        Assert.Equal(2, api.Requests.Count(r => r.Method == "GET"));
+
+        api.On("PUT", "/MissingAddresses", "Address rejected", HttpStatusCode.InternalServerError);
+        await vm.Submit(vm.MissingAddresses[0]);
         Assert.Equal(2, api.Requests.Count(r => r.Method == "GET"));
     }
 

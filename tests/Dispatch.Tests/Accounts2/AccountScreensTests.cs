@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text.Json;
 using Caliburn.Micro;
 using Common.Classes;
@@ -215,7 +216,7 @@ public class AccountScreensTests
         Assert.True(text.IndexOf("MESA", StringComparison.Ordinal) < text.IndexOf("TEMPE", StringComparison.Ordinal));
     }
 
-    // Job 27: a pending account edited and saved; the list reloads
+    // Job 27: a pending account edited and saved; the list reloads, and keeps its rows when a reload fails
     [Fact]
     public async Task PendingAccount_SavedEditReloadsTheList()
     {
@@ -243,7 +244,10 @@ public class AccountScreensTests
         Assert.True(Field(Body(put), "SignsInstalled").GetBoolean());
         Assert.False(vm.IsActive);
         await FakeApi.Until(() => api.Requests.Count(r => r.Path == "/PendingAccounts" && r.Method == "GET") == 2);
-        GC.KeepAlive(list);
+
+        api.On("GET", "/PendingAccounts", "Server down", HttpStatusCode.InternalServerError);
+        await list.HandleAsync(new AppEvent { Entity = Entity.PendingAccount, Action = ActionType.Delete }, CancellationToken.None);
+        Assert.Equal("BIRCH BAY", Assert.Single(list.PendingAccounts).AccountName);
     }
 
     // Job 27: a pending account is deleted only once the user confirms
