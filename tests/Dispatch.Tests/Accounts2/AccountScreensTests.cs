@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text.Json;
 using Caliburn.Micro;
 using Common.Classes;
@@ -76,21 +77,24 @@ public class AccountScreensTests
         Assert.False(vm.IsActive);
     }
 
-    // Job 23: a new on-hold that overlaps others goes to the combine dialog, which saves it
-    [Fact]
-    public async Task OnHold_NewOneOverlappingOthers_IsSavedByTheCombineDialog()
+    // Job 23: a new on-hold that overlaps others goes to the combine dialog, which saves it or combines it with them
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public async Task OnHold_NewOneOverlappingOthers_IsSavedByTheCombineDialog(bool combine)
     {
         var api = new FakeApi()
             .On("GET", "/OnHold/Overlaps", new[] { new OnHoldDto { OnHoldId = 31, AccountId = 12, Reason = "PAVING" } })
-            .On("POST", "/OnHold", true);
+            .On("POST", "/OnHold", true)
+            .On("PUT", "/OnHold/Combine", new OnHoldDto { OnHoldId = 31, AccountId = 12, Reason = "STRIPING" });
         var factory = Screens.Start(api);
         var windows = new RecordingWindowManager();
         windows.Answer = async screen =>
         {
-            if (screen is CombineOnHoldsViewModel combine)
+            if (screen is CombineOnHoldsViewModel dialog)
             {
-                await combine.ActivateAsync();
-                await combine.SaveOnHold();
+                await dialog.ActivateAsync();
+                await (combine ? dialog.Combine() : dialog.SaveOnHold());
                 return true;
             }
 
@@ -105,12 +109,17 @@ public class AccountScreensTests
 
         await vm.Save();
 
-        Assert.Equal(new[] { "GET /OnHold/Overlaps", "POST /OnHold" }, api.Requests.Select(r => $"{r.Method} {r.Path}"));
+        Assert.Equal(new[] { "GET /OnHold/Overlaps", combine ? "PUT /OnHold/Combine" : "POST /OnHold" }, api.Requests.Select(r => $"{r.Method} {r.Path}"));
         Assert.Equal("STRIPING", Field(Body(api.Requests[0]), "Reason").GetString());
-        var saved = Body(api.Requests[1]);
+        var saved = combine ? Body(api.Requests[1])[0] : Body(api.Requests[1]);
         Assert.Equal(12, Field(saved, "AccountId").GetInt32());
         Assert.Equal("STRIPING", Field(saved, "Reason").GetString());
         Assert.Equal(JsonValueKind.Null, Field(saved, "EndDate").ValueKind);
+        if (combine)
+        {
+            Assert.Equal(31, Field(Body(api.Requests[1])[1], "OnHoldId").GetInt32());
+        }
+
         var combineDialog = Assert.Single(windows.Shown.OfType<CombineOnHoldsViewModel>());
         Assert.Equal(31, Assert.Single(combineDialog.OverlappedOnHolds).OnHoldId);
         Assert.Contains(heard.Heard.OfType<AppEvent>(), e => e.Entity == Entity.OnHold && e.Action == ActionType.Refresh);
@@ -192,7 +201,7 @@ public class AccountScreensTests
             new AccountNameDto { ContractNumber = "C1", PropertyName = "ASH ARMS", PropertyAddress1 = "1 ASH RD", PropertyCity = "MESA", CallPatrol = "CALL" },
             new AccountNameDto { ContractNumber = "C2", PropertyName = "ELM ESTATES", PropertyAddress1 = "2 ELM RD", PropertyCity = "CHANDLER", CallPatrol = "PATROL" }
         });
-        var vm = new AccountsReportViewModel(Screens.Mapper, Screens.Start(api)) { IncludePatrol = false, SelectedSortOrder = 3 };
+        var vm = new AccountsReportViewModel(Screens.Mapper, Screens.Start(api)) { IncludePatrol = false, SelectedSortOrder = 3, SelectedLocationId = 3 };
         var since = DateTime.UtcNow.AddSeconds(-2);
 
         vm.CreateReport();
@@ -200,14 +209,14 @@ public class AccountScreensTests
         await FakeApi.Until(() => (text = Screens.PdfTextSince(since)) != null);
 
         var sent = Assert.Single(api.Requests);
-        Assert.Equal("?locations=2&includeInactive=False", sent.Query);
+        Assert.Equal("?locations=3&includeInactive=False", sent.Query);
         Assert.Contains("ASH", text);
         Assert.Contains("PINE", text);
         Assert.DoesNotContain("ELM", text);
         Assert.True(text.IndexOf("MESA", StringComparison.Ordinal) < text.IndexOf("TEMPE", StringComparison.Ordinal));
     }
 
-    // Job 27: a pending account edited and saved; the list reloads
+    // Job 27: a pending account edited and saved; the list reloads, and keeps its rows when a reload fails
     [Fact]
     public async Task PendingAccount_SavedEditReloadsTheList()
     {
@@ -235,7 +244,10 @@ public class AccountScreensTests
         Assert.True(Field(Body(put), "SignsInstalled").GetBoolean());
         Assert.False(vm.IsActive);
         await FakeApi.Until(() => api.Requests.Count(r => r.Path == "/PendingAccounts" && r.Method == "GET") == 2);
-        GC.KeepAlive(list);
+
+        api.On("GET", "/PendingAccounts", "Server down", HttpStatusCode.InternalServerError);
+        await list.HandleAsync(new AppEvent { Entity = Entity.PendingAccount, Action = ActionType.Delete }, CancellationToken.None);
+        Assert.Equal("BIRCH BAY", Assert.Single(list.PendingAccounts).AccountName);
     }
 
     // Job 27: a pending account is deleted only once the user confirms
