@@ -136,7 +136,7 @@ namespace Dispatch.ViewModels.PropertyManagement
 
         public async Task SearchTextChanged()
         {
-            if (SearchTerm == null)
+            if (string.IsNullOrEmpty(SearchTerm))
             {
                 await ShowAll();
                 return;
