@@ -99,6 +99,7 @@ namespace Dispatch.ViewModels.PropertyManagement
                 switch (message.Action)
                 {
                     case ActionType.Delete:
+                    case ActionType.Change:
                         await SearchManagment();
                         break;
                     case ActionType.Search:
