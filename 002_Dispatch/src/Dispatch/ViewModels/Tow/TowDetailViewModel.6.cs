@@ -107,11 +107,38 @@ public partial class TowDetailViewModel
 		NotifyOfPropertyChange(nameof(Tow));
 	}
 
+	public void PrintInvoice()
+	{
+		CreateInvoicePdf(Tow, false, false)?.OpenPdf();
+	}
+
 	public async Task ShowProcessingHistory()
 	{
 		if (Tow is null) return;
 
 		await ProcessingHistoryDetail(null);
+	}
+
+	public async Task UnpostTow()
+	{
+		try
+		{
+			if (await _towRepository.UnpostTow(Tow.TowId))
+			{
+				Tow.PostedDateTime = null;
+				Tow.PostedShift = null;
+				NotifyOfPropertyChange(nameof(Tow));
+				NotificationHandler.ShowNotification("Unposted", "Tow successfully unposted", NotificationType.Success, null, 5000);
+			}
+			else
+			{
+				NotificationHandler.ShowNotification("Unable to Unpost Tow", "See log for details.", NotificationType.Error, "TowDetailNotificationArea");
+			}
+		}
+		catch (AppException ex)
+		{
+			NotificationHandler.ShowNotification("Unable to Unpost Tow", ex.Message, NotificationType.Error, "TowDetailNotificationArea");
+		}
 	}
 
 	#endregion
