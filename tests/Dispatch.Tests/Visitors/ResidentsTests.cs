@@ -61,6 +61,14 @@ public class ResidentsTests
         var resident = JsonSerializer.Deserialize<ResidentModel>(sent.GetProperty("resident").GetRawText(), Web);
         Assert.Equal((41, "J SMITH", 1), (resident.AddressId, resident.Name, resident.LocationId));
         Assert.Contains(published.Events, e => e is { Entity: Entity.PhoneNumber, Action: ActionType.Create, Item: "5555550100" });
+
+        // Edited later, the resident keeps its address.
+        _api.On("GET", "/Residents/55", new { id = 55, addressId = 41, name = "J SMITH", address = new { id = 41, propertyId = 7, streetAddress = "12 ELM ST", property = new { accountId = 7, onHolds = Array.Empty<object>() } } })
+            .On("PUT", "/Residents", true);
+        var edited = new ResidentDetailViewModel(55, windows, events, _mapper, Start());
+        await FakeApi.Until(() => edited.SelectedAddress != null);
+        await edited.Save();
+        Assert.Equal(41, JsonSerializer.Deserialize<ResidentModel>(_api.Requests.Single(r => r.Method == "PUT").Body, Web).AddressId);
     }
 
     [Fact]

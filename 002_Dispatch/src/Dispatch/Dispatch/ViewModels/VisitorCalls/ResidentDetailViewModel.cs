@@ -326,6 +326,7 @@ namespace Dispatch.ViewModels.VisitorCalls
 
                 SelectedAddress = new VisitorAddressModel
                 {
+                    Id = Resident.Address.Id,
                     StreetAddress = Resident.Address.StreetAddress,
                     PropertyId = Resident.Address.PropertyId
                 };
