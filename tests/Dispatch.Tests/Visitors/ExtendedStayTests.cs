@@ -61,6 +61,17 @@ public class ExtendedStayTests
         var sent = JsonSerializer.Deserialize<ExtendedStayDto>(_api.Requests.Single(r => r is { Method: "POST", Path: "/ExtendedStay" }).Body,
             new JsonSerializerOptions(JsonSerializerDefaults.Web));
         Assert.Equal((7, "12", "RED", null, night, 12), (sent.AccountId, sent.PassNumber, sent.PassColor, sent.VehiclePlate, sent.UsedDate, sent.UserId));
+
+        // Weeks from Sunday: '>' moves to the last night of the next week and '<' back; months: to the next month's end.
+        (vm.SelectedAccount.EsFixedPeriod, vm.SelectedAccount.EsPeriodLength, vm.SelectedAccount.EsWeeklyStartDate) = (true, 1, (int)DayOfWeek.Sunday);
+        vm.AtLimitDate = new DateTime(2026, 3, 7);
+        vm.DateFowardButtonClick();
+        Assert.Equal(new DateTime(2026, 3, 14), vm.AtLimitDate);
+        vm.DateBackButtonClick();
+        Assert.Equal(new DateTime(2026, 3, 7), vm.AtLimitDate);
+        vm.SelectedAccount.EsPeriodLength = 2;
+        vm.DateFowardButtonClick();
+        Assert.Equal(new DateTime(2026, 4, 30), vm.AtLimitDate);
     }
 
     [Fact]

@@ -348,6 +348,18 @@ namespace Dispatch.ViewModels.ExtendedStay
 
         public void DateFowardButtonClick()
         {
+            if (SelectedAccount.EsFixedPeriod.GetValueOrDefault())
+            {
+                if (SelectedAccount.EsPeriodLength == 1)
+                {
+                    DateTime nextSunday = DateTimeExtensions.GetLastOccurrenceOfDay((DayOfWeek)SelectedAccount.EsWeeklyStartDate, AtLimitDate.AddDays(7));
+                    AtLimitDate = nextSunday.AddDays(6);
+                }
+                else
+                {
+                    AtLimitDate = AtLimitDate.FirstDayOfMonth().AddMonths(2).AddDays(-1);
+                }
+            }
         }
 
 
