@@ -38,11 +38,12 @@ public class PassesTests
 
         await vm.NewPass();
         var detail = Assert.IsType<PassDetailViewModel>(Assert.Single(windows.Shown));
-        detail.Pass.AccountId = 7;
+        detail.SelectedAccount = vm.Account;
         detail.Pass.Description = "Guest pass";
         await detail.Save();
 
         Assert.Contains("\"description\":\"Guest pass\"", _api.Requests.Single(r => r.Method == "POST").Body);
+        Assert.Contains("\"accountId\":7,", _api.Requests.Single(r => r.Method == "POST").Body);
         await FakeApi.Until(() => _api.Requests.Count(r => r.Path == "/Pass/Account/7") == 2);
 
         var before = Directory.GetFiles(Path.GetTempPath(), "QuestPDF-*.pdf");

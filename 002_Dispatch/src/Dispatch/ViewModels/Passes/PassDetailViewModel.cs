@@ -167,6 +167,7 @@ public class PassDetailViewModel : Caliburn.Micro.Screen
             }
             else
             {
+                Pass.AccountId = SelectedAccount?.AccountId;
                 var r = await _passRepository.Create(Pass);
                 result = r > 0;
             }
