@@ -84,14 +84,17 @@ public class ReportScreensTests
             new TowTotalModel { DriverName = "Bo Diaz", Light = 10, Medium = 2, Heavy = 1, Total = 13 },
             new TowTotalModel { DriverName = "Al Ruiz", Light = 4, Medium = 0, Heavy = 3, Total = 7 }
         });
-        var vm = new TowTotalsViewModel(_api.Start()) { SelectedLocation = AppState.Locations[2] };
+        var vm = new TowTotalsViewModel(_api.Start());
 
+        await vm.View();
+        Assert.Contains("\"location\":2", _api.Requests[0].Body);
+        vm.SelectedLocation = AppState.Locations[2];
         await vm.View();
 
         Assert.Equal(2, vm.Totals.Count);
         var totals = Assert.Single(vm.TowTotals);
         Assert.Equal(("TOTALS", 14, 2, 4, 20), (totals.DriverName, totals.Light, totals.Medium, totals.Heavy, totals.Total));
-        Assert.Contains("\"location\":3", _api.Requests[0].Body);
+        Assert.Contains("\"location\":3", _api.Requests[1].Body);
     }
 
     [Fact]

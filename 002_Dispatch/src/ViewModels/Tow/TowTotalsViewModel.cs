@@ -34,6 +34,7 @@ public class TowTotalsViewModel : Screen
         TotalsSearch.EndDate = DateTime.Now.LastDayOfMonth();
 
         GetLocations();
+        SelectedLocation = Locations.FirstOrDefault(l => l.LocationId == AppState.CurrentUser.LocationId);
     }
 
     #endregion
