@@ -164,6 +164,11 @@ public class ReportScreensTests
 
         Assert.Equal(4, Assert.Single(vm.Totals).Total);
         Assert.Contains("\"locationId\":1", _api.Requests[0].Body);
+
+        var xps = Path.Combine(Path.GetTempPath(), "TowsByAccount.xps");
+        File.Delete(xps);
+        await PrintWithoutAPrinter(() => { vm.Print(); return Task.CompletedTask; });
+        Assert.Contains("Court", XpsWords(xps));
     }
 
     // Job 65

@@ -12,12 +12,14 @@ namespace Dispatch.Reports.Tow
     public class MonthlyTotalsReport : IDocument
     {
         private readonly string _header;
+        private readonly string _nameHeader;
         private readonly string _reportTitle;
         private readonly List<TowTotalModel> _towTotals = [];
 
-        public MonthlyTotalsReport(string reportTitle, string header, List<TowTotalModel> towTotals)
+        public MonthlyTotalsReport(string reportTitle, string header, List<TowTotalModel> towTotals, string nameHeader = "Driver")
         {
             _header = header;
+            _nameHeader = nameHeader;
             _reportTitle = reportTitle;
             _towTotals = towTotals;
         }
@@ -72,7 +74,7 @@ namespace Dispatch.Reports.Tow
 
                     table.Header(header =>
                     {
-                        header.Cell().Text("Driver");
+                        header.Cell().Text(_nameHeader);
                         header.Cell().AlignRight().Text("Light");
                         header.Cell().AlignRight().Text("Medium");
                         header.Cell().AlignRight().Text("Heavy");

@@ -4,10 +4,14 @@ using Dispatch.Classes;
 using Dispatch.Exceptions;
 using Dispatch.Extensions;
 using Dispatch.Models;
+using Dispatch.Models.Tow;
+using Dispatch.Reports.Tow;
 using Dispatch.Services;
 using Dispatch.Static;
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Common.Extensions;
@@ -196,6 +200,20 @@ namespace Dispatch.ViewModels.Reports
         {
             (StartDate, StartTime) = TimeHelper.DateAndTimeFromDate(TotalsSearch.StartDate);
             StartDateTimeDialogIsOpen = true;
+        }
+
+        public void Print()
+        {
+            var report = new MonthlyTotalsReport($"{AppState.Locations.Find(l => l.LocationId == TotalsSearch.LocationId)?.Name} Tows By Account",
+                $"Period: {TotalsSearch.StartDate:MM/dd/yy} - {TotalsSearch.EndDate:MM/dd/yy}",
+                Totals.Select(t => new TowTotalModel { DriverName = t.AccountName, Light = t.Light, Medium = t.Medium, Heavy = t.Heavy, Total = t.Total }).ToList(),
+                "Account");
+
+            var filePath = Path.Combine(Path.GetTempPath(), "TowsByAccount.xps");
+            var (success, message) = report.Generate(filePath);
+
+            if (success) filePath.PrintXPSFile("Tows By Account");
+            else NotificationHandler.ShowNotification("Unable to Print Report", message);
         }
 
         public async Task SetLocation()
