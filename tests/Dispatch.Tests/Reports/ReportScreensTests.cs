@@ -241,7 +241,7 @@ public class ReportScreensTests
     [Fact]
     public async Task DispatchLog_OfTheChosenLocationAndDay()
     {
-        _api.On("GET", "/Tows/ByDate", new[] { new DispatchLogDto { IccInvoiceNumber = "R5001", AccountName = "Elm Court", License = "RK555", LicenseState = "IL", TruckNo = "7", VehicleColor = "RED", VehicleMake = "JEEP", TowedDateTime = new DateTime(2026, 3, 4, 22, 15, 0) } });
+        _api.On("GET", "/Tows/ByDate", new[] { new DispatchLogDto { IccInvoiceNumber = "R5001", AccountName = "Elm Court", License = "RK555", LicenseState = "IL", TruckNo = "7", VehicleColor = "RED", VehicleMake = "JEEP", TowedDateTime = new DateTime(2026, 3, 4, 22, 15, 0), TowFee = 600m } });
         var vm = new DispatchLogViewModel(_api.Start());
         Assert.Equal(2, vm.SelectedLocation.LocationId);
 
@@ -256,6 +256,7 @@ public class ReportScreensTests
         Assert.Contains("\"location\":3", _api.Requests[0].Body);
         Assert.Contains("\"commercial\":true", _api.Requests[0].Body);
         Assert.Contains("R5001", PdfWords(path));
+        Assert.Contains(600m.ToString("c"), PdfWords(path));
     }
 
     /// <summary>

@@ -84,7 +84,7 @@ public class DispatchLogReport(List<DispatchLogDto> tows, DateOnly date, bool co
 
                 foreach (var tow in _tows)
                 {
-                    var fee = tow.TowFee + tow.InvoiceFee ?? 0;
+                    var fee = (tow.TowFee ?? 0) + (tow.InvoiceFee ?? 0);
                     var type = tow.Booted ? "Boot" : "Relo";
                     var vehicle = $"{tow.VehicleYear.ToLastTwoChars()} {tow.VehicleMake} {tow.VehicleModel}";
 
@@ -148,7 +148,7 @@ public class DispatchLogReport(List<DispatchLogDto> tows, DateOnly date, bool co
 
                 foreach (var tow in _tows)
                 {
-                    var fee = tow.TowFee + tow.InvoiceFee ?? 0;
+                    var fee = (tow.TowFee ?? 0) + (tow.InvoiceFee ?? 0);
                     var paid = string.Empty;
                     if (tow.Status == 2)
                         paid = "Junked";
