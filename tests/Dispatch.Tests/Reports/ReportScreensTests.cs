@@ -84,14 +84,17 @@ public class ReportScreensTests
             new TowTotalModel { DriverName = "Bo Diaz", Light = 10, Medium = 2, Heavy = 1, Total = 13 },
             new TowTotalModel { DriverName = "Al Ruiz", Light = 4, Medium = 0, Heavy = 3, Total = 7 }
         });
-        var vm = new TowTotalsViewModel(_api.Start()) { SelectedLocation = AppState.Locations[2] };
+        var vm = new TowTotalsViewModel(_api.Start());
 
+        await vm.View();
+        Assert.Contains("\"location\":2", _api.Requests[0].Body);
+        vm.SelectedLocation = AppState.Locations[2];
         await vm.View();
 
         Assert.Equal(2, vm.Totals.Count);
         var totals = Assert.Single(vm.TowTotals);
         Assert.Equal(("TOTALS", 14, 2, 4, 20), (totals.DriverName, totals.Light, totals.Medium, totals.Heavy, totals.Total));
-        Assert.Contains("\"location\":3", _api.Requests[0].Body);
+        Assert.Contains("\"location\":3", _api.Requests[1].Body);
     }
 
     [Fact]
@@ -161,6 +164,11 @@ public class ReportScreensTests
 
         Assert.Equal(4, Assert.Single(vm.Totals).Total);
         Assert.Contains("\"locationId\":1", _api.Requests[0].Body);
+
+        var xps = Path.Combine(Path.GetTempPath(), "TowsByAccount.xps");
+        File.Delete(xps);
+        await PrintWithoutAPrinter(() => { vm.Print(); return Task.CompletedTask; });
+        Assert.Contains("Court", XpsWords(xps));
     }
 
     // Job 65
@@ -233,7 +241,7 @@ public class ReportScreensTests
     [Fact]
     public async Task DispatchLog_OfTheChosenLocationAndDay()
     {
-        _api.On("GET", "/Tows/ByDate", new[] { new DispatchLogDto { IccInvoiceNumber = "R5001", AccountName = "Elm Court", License = "RK555", LicenseState = "IL", TruckNo = "7", VehicleColor = "RED", VehicleMake = "JEEP", TowedDateTime = new DateTime(2026, 3, 4, 22, 15, 0) } });
+        _api.On("GET", "/Tows/ByDate", new[] { new DispatchLogDto { IccInvoiceNumber = "R5001", AccountName = "Elm Court", License = "RK555", LicenseState = "IL", TruckNo = "7", VehicleColor = "RED", VehicleMake = "JEEP", TowedDateTime = new DateTime(2026, 3, 4, 22, 15, 0), TowFee = 600m } });
         var vm = new DispatchLogViewModel(_api.Start());
         Assert.Equal(2, vm.SelectedLocation.LocationId);
 
@@ -248,6 +256,7 @@ public class ReportScreensTests
         Assert.Contains("\"location\":3", _api.Requests[0].Body);
         Assert.Contains("\"commercial\":true", _api.Requests[0].Body);
         Assert.Contains("R5001", PdfWords(path));
+        Assert.Contains(600m.ToString("c"), PdfWords(path));
     }
 
     /// <summary>
