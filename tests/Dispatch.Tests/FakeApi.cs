@@ -89,3 +89,24 @@ public class FakeApi : HttpMessageHandler
         Assert.True(condition(), "timed out");
     }
 }
+
+/// <summary>
+/// Points the temp folder (TMPDIR), where the report stand-in writes QuestPDF-*.pdf, at a folder of the test's own
+/// while it lives, so that PDFs written by another test run on the machine are not taken for the test's.
+/// </summary>
+public sealed class OwnTempFolder : IDisposable
+{
+    private readonly string _before = Environment.GetEnvironmentVariable("TMPDIR");
+
+    public OwnTempFolder() => Environment.SetEnvironmentVariable("TMPDIR", Path);
+
+    public string Path { get; } = Directory.CreateTempSubdirectory().FullName;
+
+    public string[] Pdfs() => Directory.GetFiles(Path, "QuestPDF-*.pdf");
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("TMPDIR", _before);
+        Directory.Delete(Path, true);
+    }
+}

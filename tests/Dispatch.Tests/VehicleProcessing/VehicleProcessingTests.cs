@@ -19,7 +19,7 @@ public class VehicleProcessingTests : IDisposable
     private readonly FakeApi _api = new();
     private readonly EventAggregator _events = new();
     private readonly Recorder _published = new();
-    private readonly string[] _pdfsBefore = Directory.GetFiles(Path.GetTempPath(), "QuestPDF-*.pdf");
+    private readonly OwnTempFolder _temp = new();
 
     public VehicleProcessingTests()
     {
@@ -30,10 +30,7 @@ public class VehicleProcessingTests : IDisposable
 
     public void Dispose()
     {
-        foreach (var pdf in NewPdfs())
-        {
-            File.Delete(pdf);
-        }
+        _temp.Dispose();
     }
 
     [Fact]
@@ -110,7 +107,7 @@ public class VehicleProcessingTests : IDisposable
         }
     };
 
-    private string[] NewPdfs() => Directory.GetFiles(Path.GetTempPath(), "QuestPDF-*.pdf").Except(_pdfsBefore).ToArray();
+    private string[] NewPdfs() => _temp.Pdfs();
 
     private class Recorder : IHandle<AppEvent>
     {

@@ -46,12 +46,12 @@ public class PassesTests
         Assert.Contains("\"accountId\":7,", _api.Requests.Single(r => r.Method == "POST").Body);
         await FakeApi.Until(() => _api.Requests.Count(r => r.Path == "/Pass/Account/7") == 2);
 
-        var before = Directory.GetFiles(Path.GetTempPath(), "QuestPDF-*.pdf");
+        using var temp = new OwnTempFolder();
         vm.SelectedPass = vm.Passes[0];
         vm.PassCount = 3;
         vm.Print();
 
-        var pdf = Assert.Single(Directory.GetFiles(Path.GetTempPath(), "QuestPDF-*.pdf").Except(before));
+        var pdf = Assert.Single(temp.Pdfs());
         using var document = PdfDocument.Open(pdf);
         Assert.Equal(2, document.NumberOfPages);
         var text = string.Join(" ", document.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text));
