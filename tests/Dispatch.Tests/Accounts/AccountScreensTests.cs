@@ -134,9 +134,9 @@ public class AccountScreensTests
         Assert.Empty(api.Requests);
     }
 
-    // Job 16: the account detail loads the account and its warnings, and saves the tow-count limit.
+    // Job 16: the account detail loads the account and its warnings, saves the tow-count limit and sets the on-hold dates.
     [Fact]
-    public async Task AccountDetail_ShowsTheAccountAndSavesTowCounts()
+    public async Task AccountDetail_ShowsTheAccountSavesTowCountsAndSetsHoldDates()
     {
         var api = AccountApi().On("PUT", "/Accounts/SetMaxTowsCount", true);
         var vm = await OpenAccount(api, new WindowManager(), new EventAggregator(), api.Start());
@@ -154,6 +154,24 @@ public class AccountScreensTests
         Assert.Equal("PUT", sent.Method);
         Assert.Contains("\"accountId\":42", sent.Body, StringComparison.OrdinalIgnoreCase);
         Assert.Contains("\"maxTowsCount\":5", sent.Body, StringComparison.OrdinalIgnoreCase);
+
+        // The on-hold dates are set through their date-and-time popups; Remove Hold clears them.
+        vm.OpenHoldStartDialog();
+        vm.HoldStartDate = new DateTime(2026, 12, 11);
+        vm.HoldStartTime = new DateTime(2000, 1, 1, 8, 30, 0);
+        vm.HoldStartDialogSave();
+        vm.OpenHoldEndDialog();
+        vm.HoldEndDate = new DateTime(2026, 12, 12);
+        vm.HoldEndTime = new DateTime(2000, 1, 1, 17, 0, 0);
+        vm.HoldEndDialogSave();
+        Assert.False(vm.HoldStartDialogIsOpen || vm.HoldEndDialogIsOpen);
+        Assert.Equal(new DateTime(2026, 12, 11, 8, 30, 0), vm.Account.OnHoldStartDate);
+        Assert.Equal(new DateTime(2026, 12, 12, 17, 0, 0), vm.Account.OnHoldEndDate);
+        Assert.True(vm.RemoveHoldBtnVisisble);
+        vm.RemoveOnHold();
+        Assert.Null(vm.Account.OnHoldStartDate);
+        Assert.Null(vm.Account.OnHoldEndDate);
+        Assert.False(vm.RemoveHoldBtnVisisble);
     }
 
     [Fact]

@@ -509,6 +509,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
     {
         Account.OnHoldStartDate = TimeHelper.RoundUp(DateTime.Now, 5);
         Account.OnHoldEndDate = null;
+        NotifyOfPropertyChange(() => RemoveHoldBtnVisisble);
     }
 
     public void OnScreenClosing()
@@ -556,6 +557,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
     {
         Account.OnHoldStartDate = null;
         Account.OnHoldEndDate = null;
+        NotifyOfPropertyChange(() => RemoveHoldBtnVisisble);
     }
 
     public async Task Save(bool closeWindow)

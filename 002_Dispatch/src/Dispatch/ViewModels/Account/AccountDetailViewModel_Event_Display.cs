@@ -10,6 +10,7 @@ using Common.DTOs.OnHold;
 using Common.DTOs.Visitor;
 using Dispatch.Classes;
 using Dispatch.Exceptions;
+using Dispatch.Extensions;
 using Dispatch.Models;
 using Dispatch.Models.Account;
 using Dispatch.Static;
@@ -119,6 +120,30 @@ public partial class AccountDetailViewModel
 
         NotificationHandler.ShowNotification("Not Slacked", "Unable to send to Slack.",
             NotificationType.Warning, "AccountDetailNotificationArea", -1);
+    }
+
+    public void HoldEndDialogCancel()
+    {
+        HoldEndDialogIsOpen = false;
+    }
+
+    public void HoldEndDialogSave()
+    {
+        HoldEndDialogIsOpen = false;
+        Account.OnHoldEndDate = TimeHelper.DateTimeFromDateAndTime(HoldEndDate, HoldEndTime);
+        NotifyOfPropertyChange(() => RemoveHoldBtnVisisble);
+    }
+
+    public void HoldStartDialogCancel()
+    {
+        HoldStartDialogIsOpen = false;
+    }
+
+    public void HoldStartDialogSave()
+    {
+        HoldStartDialogIsOpen = false;
+        Account.OnHoldStartDate = TimeHelper.DateTimeFromDateAndTime(HoldStartDate, HoldStartTime);
+        NotifyOfPropertyChange(() => RemoveHoldBtnVisisble);
     }
 
     public void StartTimeDialogCancel()
