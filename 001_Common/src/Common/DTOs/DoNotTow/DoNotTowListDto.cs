@@ -29,7 +29,7 @@ public class DoNotTowListDto
                 return "Not Yet";
             }
 
-            if (!UntilFurtherNotice && EndDate != null && EndDate.Value.AddDays(1).Date < DateTime.Today.Date)
+            if (!UntilFurtherNotice && EndDate != null && EndDate >= new DateTime(2010, 1, 1) && EndDate.Value.AddDays(1).Date < DateTime.Today.Date)
             {
                 return "Expired";
             }

@@ -181,7 +181,7 @@ namespace Dispatch.ViewModels.VisitorCalls
                 if (noGood != null && (noGood.Status == "DNT" || noGood.Status == "UFN"))
                 {
                   string until;
-                  if (noGood.UntilFurtherNotice)
+                  if (noGood.Status == "UFN")
                   {
                     until = "UFN";
                   }

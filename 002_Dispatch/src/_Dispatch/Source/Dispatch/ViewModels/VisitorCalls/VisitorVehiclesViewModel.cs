@@ -496,7 +496,7 @@ public class VisitorVehiclesViewModel : Screen, IHandle<AppEvent>
         {
             if(doNotTowModel.Status == "DNT" || doNotTowModel.Status == "UFN")
             {
-                string range = doNotTowModel.UntilFurtherNotice ? "UFN" : $"through {doNotTowModel.EndDate.Value:MM/dd}";
+                string range = doNotTowModel.Status == "UFN" ? "UFN" : $"through {doNotTowModel.EndDate.Value:MM/dd}";
             
                 var confirm = new ConfirmationDialogViewModel($"Vehicle is on a Do Not Tow {range} and does not need to be called in for visitor.", "Register", "Cancel", string.Empty);
             
