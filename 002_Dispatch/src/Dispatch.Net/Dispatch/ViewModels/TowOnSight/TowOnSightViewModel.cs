@@ -158,6 +158,11 @@ public class TowOnSightViewModel : Screen, IHandle<AppEvent>
         try
         {
             List<TowOnSightModel> towOnSights = await GetTowOnSights(SelectedAccount.AccountId);
+            if (towOnSights is null)
+            {
+                return;
+            }
+
             TowOnSights = new BindableCollection<TowOnSightModel>(towOnSights);
         }
         catch (AppException ex)
