@@ -36,6 +36,8 @@ namespace Dispatch.Classes
             {
                 try
                 {
+                    while (folders.Any(folder => Directory.EnumerateFiles(folder, $"{entityId}_{next}.*").Any()))
+                        next++;
                     var fileName = $"{entityId}_{next}{Path.GetExtension(image)}";
                     folders.ForEach(folder => File.Copy(image, Path.Combine(folder, fileName)));
                     next++;
