@@ -174,8 +174,15 @@ public class SignsViewModel : Screen, IHandle<AppEvent>
     {
         if (!string.IsNullOrWhiteSpace(SearchTerm) && SearchTerm.Length > 2)
         {
-            var signs = await _signRepository.SearchCompleted(AppState.SelectedLocations, SearchTerm);
-            CompletedSigns = new BindableCollection<SignModel>(signs);
+            try
+            {
+                var signs = await _signRepository.SearchCompleted(AppState.SelectedLocations, SearchTerm);
+                CompletedSigns = new BindableCollection<SignModel>(signs);
+            }
+            catch (AppException e)
+            {
+                NotificationHandler.ShowNotification($"Unable to Search Signs", e.Message, NotificationType.Error);
+            }
         }
         else if(string.IsNullOrEmpty(SearchTerm))
         {
