@@ -153,7 +153,12 @@ namespace Dispatch.ViewModels.VehicleProcessing
 
             firstNotice.GeneratePdf(filePathSave);
 
-            await SaveReport(filePathSave, isFinal);
+            try {
+                await SaveReport(filePathSave, isFinal);
+            } catch (AppException ex) {
+                NotificationHandler.ShowNotification("Unable to Save Document", ex.Message, Notification.Wpf.NotificationType.Error, "VehicleOwnerNotificationArea");
+                return;
+            }
 
             (bool success, string errorMessage) = firstNotice.GenerateReport();
 
