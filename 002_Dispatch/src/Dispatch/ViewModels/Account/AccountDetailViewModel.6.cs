@@ -32,7 +32,7 @@ namespace Dispatch.ViewModels.Account
 
             var confirmed = await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Remove this on hold?", "Remove", "Cancel", ""), null, this.SetOwnerToThis());
 
-            if (!confirmed)
+            if (confirmed != true)
                 return;
 
             try
