@@ -192,7 +192,7 @@ public partial class AccountDetailViewModel
             var onHold = account.OnHolds.OrderBy(o => o.StartDate).FirstOrDefault();
             if (onHold == null) continue;
 
-            var start = onHold.StartDate <= DateTime.Now ? string.Empty : $"FROM {onHold.StartDate.Value:MM/dd HH:mm}";
+            var start = onHold.StartDate == null || onHold.StartDate <= DateTime.Now ? string.Empty : $"FROM {onHold.StartDate.Value:MM/dd HH:mm}";
             var end = onHold.EndDate == null ? "UFN" : $"UNTIL {onHold.EndDate:MM/dd h:mm tt}";
 
             sb.Append($"{account.PropertyName} {start} {end}\n\n");

@@ -105,7 +105,7 @@ namespace Dispatch.ViewModels.Account
 
                 if(onHold != null)
                 {
-                    var fromDateString = onHold.StartDate <= DateTime.Now ? string.Empty : $"FROM {onHold.StartDate.Value:MM/dd HH:mm}";
+                    var fromDateString = onHold.StartDate == null || onHold.StartDate <= DateTime.Now ? string.Empty : $"FROM {onHold.StartDate.Value:MM/dd HH:mm}";
                     var endDateString = onHold.EndDate == null ? "UFN" : $"UNTIL {onHold.EndDate.Value:MM/dd h:mm tt}";
 
                     sb.Append($"{accountOnHold.PropertyName} {fromDateString} {endDateString}\n\n");
