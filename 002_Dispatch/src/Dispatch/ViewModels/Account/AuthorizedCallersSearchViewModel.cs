@@ -124,7 +124,7 @@ namespace Dispatch.ViewModels.Account
             catch (AppException ex)
             {
                 NotificationHandler.ShowNotification($"Unable to Load Authorized Callers", ex.Message, Notification.Wpf.NotificationType.Error, "AuthCallersSearchNotificationArea");
-                return null;
+                return new System.Collections.Generic.List<AuthorizedCallerSearchModel>();
             }
         }
 
