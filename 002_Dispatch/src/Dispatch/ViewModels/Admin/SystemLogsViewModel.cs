@@ -22,7 +22,7 @@ namespace Dispatch.ViewModels.Admin
         private SystemLogRepository _systemLogRepository;
         private bool _deleteBtnEnabled;
         private bool _selectAllChecked;
-        private BindableCollection<SystemLogModel> _systemLogs;
+        private BindableCollection<SystemLogModel> _systemLogs = new BindableCollection<SystemLogModel>();
 
         public SystemLogsViewModel(IWindowManager windowManager, IEventAggregator eventAggregator, IHttpClientFactory httpClientFactory)
         {
@@ -31,7 +31,19 @@ namespace Dispatch.ViewModels.Admin
             _httpClientFactory = httpClientFactory;
 
             _systemLogRepository = new SystemLogRepository(httpClientFactory);
-            GetSystemLogs();
+            LoadSystemLogs();
+        }
+
+        private async void LoadSystemLogs()
+        {
+            try
+            {
+                await GetSystemLogs();
+            }
+            catch (AppException e)
+            {
+                NotificationHandler.ShowNotification("Unable to Load Logs", e.Message, NotificationType.Error, "SystemLogNotificationArea");
+            }
         }
 
         // properties
