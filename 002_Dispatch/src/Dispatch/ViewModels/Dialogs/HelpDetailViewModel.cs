@@ -19,6 +19,7 @@ public class HelpDetailViewModel : Screen
     private bool _editing;
     private HelpModel _help;
     private string _screenTitle;
+    private Task _loading = Task.CompletedTask;
 
 
     public HelpDetailViewModel(IWindowManager windowManager, IEventAggregator eventAggregator,
@@ -37,7 +38,7 @@ public class HelpDetailViewModel : Screen
         _windowManager = windowManager;
         _eventAggregator = eventAggregator;
         _helpRepository = new HelpRepository(httpClientFactory);
-        GetHelpTopic(id);
+        _loading = GetHelpTopic(id);
         _editing = true;
         ScreenTitle = $"Help Topic ({id})";
     }
@@ -71,6 +72,8 @@ public class HelpDetailViewModel : Screen
 
     public async Task Delete()
     {
+        await _loading;
+        if (Help == null) return;
         if (await _windowManager.ShowDialogAsync(
                 new ConfirmationDialogViewModel("Delete this help topic?", "Delete", "Cancel", "")) == true)
             try
@@ -95,6 +98,8 @@ public class HelpDetailViewModel : Screen
 
     public async Task Save()
     {
+        await _loading;
+        if (Help == null) return;
         var success = false;
         if (_editing)
             success = await UpdateHelp();
@@ -127,7 +132,15 @@ public class HelpDetailViewModel : Screen
 
     private async Task GetHelpTopic(int id)
     {
-        Help = await _helpRepository.Get(id);
+        try
+        {
+            Help = await _helpRepository.Get(id);
+        }
+        catch (AppException e)
+        {
+            NotificationHandler.ShowNotification("Unable to Load Help Topic",
+                e.Message, Notification.Wpf.NotificationType.Error, "HelpDetailNotificationArea");
+        }
     }
 
     private async Task PublishRefresh()
