@@ -128,11 +128,11 @@ namespace Dispatch.ViewModels.Document
             var filepath = string.Empty;
             if (_tableId == 1)
             {
-                filepath = $"{AppState.Paths.StoragePath}\\\\Accounts\\\\Documents\\\\{_primaryKey}\\\\{document.SaveDirectory}";
+                filepath = $"{GetStoragePath(document.PrimaryKey)}\\\\Accounts\\\\Documents\\\\{_primaryKey}\\\\{document.SaveDirectory}";
             }
             else
             {
-                filepath = $"{AppState.Paths.StoragePath}\\\\Tows\\\\Documents\\\\{_primaryKey.ToString().Substring(0, 4)}\\\\{_primaryKey}\\\\{document.SaveDirectory}";
+                filepath = $"{GetStoragePath(document.PrimaryKey)}\\\\Tows\\\\Documents\\\\{_primaryKey / 100}\\\\{_primaryKey}\\\\{document.SaveDirectory}";
             }
 
             try
