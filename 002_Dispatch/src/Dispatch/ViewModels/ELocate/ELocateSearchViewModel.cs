@@ -8,6 +8,8 @@ using System.Windows;
 using AutoMapper;
 using Caliburn.Micro;
 using Common.Classes;
+using Dispatch.Classes;
+using Dispatch.Exceptions;
 using Dispatch.Models;
 using Dispatch.Services;
 
@@ -105,7 +107,14 @@ public class ELocateSearchViewModel : Screen, IHandle<AppEvent>
 
         if (SearchTerm.Length >= 3)
         {
-            await GetELocates();
+            try
+            {
+                await GetELocates();
+            }
+            catch (AppException e)
+            {
+                NotificationHandler.ShowNotification("Unable to Search eLocates", e.Message, Notification.Wpf.NotificationType.Error);
+            }
         }
     }
 
