@@ -100,8 +100,16 @@ public class SentFormsViewModel : Screen
 
     private async Task GetSentForms()
     {
-        var forms = await _sentFormRepository.GetByLocation(AppState.SelectedLocations);
+        try
+        {
+            var forms = await _sentFormRepository.GetByLocation(AppState.SelectedLocations);
 
-        SentForms = new BindableCollection<SentFormDto>(forms);
+            SentForms = new BindableCollection<SentFormDto>(forms);
+        }
+        catch (Exception e)
+        {
+            SentForms ??= new BindableCollection<SentFormDto>();
+            NotificationHandler.ShowNotification("Unable to Load Forms", e.Message, expirationTime: -1);
+        }
     }
 }
