@@ -247,7 +247,13 @@ public class OnPropertyDetailViewModel : Screen
     public void ClearForm()
     {
         SelectedAccount = null;
-        OnProperty = new OnPropertyCreateUpdateModel();
+        OnProperty = new OnPropertyCreateUpdateModel
+        {
+            LocationId = AppState.Token.User.LocationId,
+            EnteredDateTime = DateTime.Now,
+            EnteredByNavigation = AppState.Token.User,
+            Status = (int)Dispatch.Classes.OnPropertyStatus.Open
+        };
     }
 
     public async Task CloseWindow()
