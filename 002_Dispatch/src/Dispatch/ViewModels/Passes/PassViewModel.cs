@@ -63,7 +63,7 @@ public class PassViewModel : Screen, IHandle<string>
             NotifyOfPropertyChange(() => AccountProvider);
         }
     }
-    public bool CanEditPass => SelectedPass.PassId > 0;
+    public bool CanEditPass => SelectedPass?.PassId > 0;
 
     public int PassCount
     {
