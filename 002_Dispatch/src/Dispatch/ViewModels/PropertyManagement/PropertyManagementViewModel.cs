@@ -116,6 +116,9 @@ namespace Dispatch.ViewModels.PropertyManagement
 
         public async Task Merge()
         {
+            if (PropertyManagement == null)
+                return;
+
             var selectedItems = PropertyManagement.Where(p => p.IsSelected).ToList();
 
             if (selectedItems.Count >= 2)
