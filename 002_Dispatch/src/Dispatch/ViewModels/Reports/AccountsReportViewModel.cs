@@ -142,7 +142,15 @@ public class AccountsReportViewModel : Screen
         {
             return;
         }
-        _accounts = await _accountRepository.GetList(new() { SelectedLocationId }, false);
+        try
+        {
+            _accounts = await _accountRepository.GetList(new() { SelectedLocationId }, false);
+        }
+        catch (Exception ex)
+        {
+            NotificationHandler.ShowNotification("Unable to Create Report", ex.Message, NotificationType.Error);
+            return;
+        }
 
         if (!IncludeCall)
         {
