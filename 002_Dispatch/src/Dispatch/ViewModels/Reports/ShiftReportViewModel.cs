@@ -399,6 +399,8 @@ public class ShiftReportViewModel : Screen, IHandle<AppEvent>
             catch (Exception ex)
             {
                 NotificationHandler.ShowNotification("Unable to Retrieve Tows", ex.Message, NotificationType.Error);
+
+                return;
             }
             finally
             {
