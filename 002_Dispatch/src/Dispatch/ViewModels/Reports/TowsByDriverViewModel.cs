@@ -35,6 +35,7 @@ public class TowsByDriverViewModel : Screen
     private BindableCollection<TowByDriverModel> _splitTows;
     private BindableCollection<TowByDriverModel> _spotTows;
     private DateTime _startDate;
+    private int _loadVersion;
 
     #endregion
 
@@ -217,6 +218,8 @@ public class TowsByDriverViewModel : Screen
 
     private async Task GetTows()
     {
+        var version = ++_loadVersion;
+
         if (SelectedDriver == null)
         {
             LightTows = MediumTows = HeavyTows = Boots = SpotTows = SplitTows = null;
@@ -230,6 +233,8 @@ public class TowsByDriverViewModel : Screen
             var tows = await _towRepository.GetTowsByDriverDateRange(driverDateRange) ?? new List<TowByDriverModel>();
             var spots = await _towRepository.GetSpotsByDriverDateRange(driverDateRange) ?? new List<TowByDriverModel>();
             var splits = await _towRepository.GetSplitsByDriverDateRange(driverDateRange) ?? new List<TowByDriverModel>();
+
+            if (version != _loadVersion) return;
 
             Boots = new BindableCollection<TowByDriverModel>(tows.Where(t => t.Booted));
             LightTows = new BindableCollection<TowByDriverModel>(tows.Where(t => !t.Booted && t.VehicleWeightId is not (2 or 3)));
