@@ -136,7 +136,7 @@ public class TowOnSightNoteViewModel : Screen
 
     public async Task Save()
     {
-        if (string.IsNullOrWhiteSpace(TowOnSightNote.Note))
+        if (string.IsNullOrWhiteSpace(TowOnSightNote?.Note))
         {
             return;
         }
