@@ -393,10 +393,12 @@ namespace Dispatch.ViewModels.TowRequest
             {
                 case 0: //Stat
                     StickerHoursVisible = false;
+                    TowRequest.StickerHours = null;
                     FutureTimeVisible = false;
                     break;
                 case 1: //Future
                     StickerHoursVisible = false;
+                    TowRequest.StickerHours = null;
                     FutureTimeVisible = true;
                     break;
                 case 2: //Sticker
