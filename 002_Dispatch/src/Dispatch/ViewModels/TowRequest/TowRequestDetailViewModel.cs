@@ -432,7 +432,7 @@ public class TowRequestDetailViewModel : Screen, IHandle<AppEvent>
     public async Task Delete()
     {
         var result = await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("Delete this tow request?", "Delete", "Cancel"), null, SetOwnerToThis());
-        if (result)
+        if (result == true)
         {
             DeleteRequest();
         }
