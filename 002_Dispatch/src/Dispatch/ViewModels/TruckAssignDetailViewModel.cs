@@ -74,6 +74,12 @@ namespace Dispatch.ViewModels.Truck
 		{
 			try
 			{
+				if (Driver?.Truck == null)
+				{
+					NotificationHandler.ShowNotification("Unable to Save Truck Assignment", "Driver is not loaded.",
+														 NotificationType.Error, "TruckAssignDetailNotificationArea");
+					return;
+				}
 				if (await _userRepository.AssignTruck(Driver.UserId, Driver.Truck.TruckId))
 				{
 					await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent { Entity = Entity.TowTruck, Action = ActionType.New });
