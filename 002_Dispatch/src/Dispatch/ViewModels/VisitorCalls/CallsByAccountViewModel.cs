@@ -269,8 +269,15 @@ namespace Dispatch.ViewModels.VisitorCalls
                 StartDate = this.StartDateTime,
                 EndDate = EndDateTime,
             };
-            List<CallDetailModel> result = await _callRepository.GetCallsByAccount(call);
-            Calls = new BindableCollection<CallDetailModel>(result);
+            try
+            {
+                List<CallDetailModel> result = await _callRepository.GetCallsByAccount(call);
+                Calls = new BindableCollection<CallDetailModel>(result);
+            }
+            catch (AppException ae)
+            {
+                NotificationHandler.ShowNotification("Unable to Load Calls", ae.Message, Notification.Wpf.NotificationType.Error, "CreateVisitorPdfNotificationArea");
+            }
         }
 
         public async Task HandleAsync(AppEvent message, CancellationToken cancellationToken)
