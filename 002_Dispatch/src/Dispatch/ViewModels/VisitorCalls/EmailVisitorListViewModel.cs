@@ -55,7 +55,14 @@ namespace Dispatch.ViewModels.VisitorCalls
 
             Task.Run(async () =>
             {
-                await GetAccount(accountId);
+                try
+                {
+                    await GetAccount(accountId);
+                }
+                catch (Exception e)
+                {
+                    NotificationHandler.ShowNotification("Unable to Load Account", e.Message, Notification.Wpf.NotificationType.Error);
+                }
             });
         }
 
@@ -162,6 +169,10 @@ namespace Dispatch.ViewModels.VisitorCalls
             var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), SelectedAccount.PropertyName + " Visitors.pdf");
 
             var calls = await GetCalls();
+            if (calls is null)
+            {
+                return;
+            }
 
             if (!calls.Any())
             {
@@ -196,6 +207,10 @@ namespace Dispatch.ViewModels.VisitorCalls
             var path = Path.Combine(Path.GetTempPath(), "VisitorList.pdf");
 
             var calls = await GetCalls();
+            if (calls is null)
+            {
+                return;
+            }
             if (!calls.Any())
             {
                 var result2 = await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("There are no calls for this period. Still send the email?", "Yes, send", "Cancel", ""));
@@ -232,7 +247,7 @@ namespace Dispatch.ViewModels.VisitorCalls
             {
                 var locationEmails = await _emailAddressRepository.GetByAccount(SelectedAccount.AccountId);
 
-                if (locationEmails is null)
+                if (locationEmails is null && SendToAccount)
                 {
                     NotificationHandler.ShowNotification("Missing Email Addresses", "There are no email addresses for this account.", Notification.Wpf.NotificationType.Warning, "CreateVisitorPdfNotificationArea");
                     return;
@@ -248,7 +263,7 @@ namespace Dispatch.ViewModels.VisitorCalls
                     Subject = "Visitor List for " + DateTime.Today.ToShortDateString()
                 };
 
-                message.ToAddresses = new List<string>(locationEmails.Select(e => e.Address));
+                message.ToAddresses = new List<string>(locationEmails?.Select(e => e.Address) ?? Enumerable.Empty<string>());
 
                 if (SendToAccount)
                 {
