@@ -222,7 +222,7 @@ namespace Dispatch.ViewModels.VisitorCalls
                 {
                     var res2 = await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("This vehicle is already registered to another address. Account does not allow vehicles to be registered by more than one address. Do you want to go to this address?", "Yes", "No"), null, SetOwnerToThis());
 
-                    if (res2)
+                    if (res2 == true)
                     {
                         await _windowManager.ShowDialogAsync(new VisitorVehiclesViewModel(vehicleRegisteredToAddress, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
                     }
@@ -283,6 +283,10 @@ namespace Dispatch.ViewModels.VisitorCalls
             if (_phone.Resident.Address.Property.AllowMultipleDayRegistration && _maxDays > 1)
             {
                 numberOfNights = await GetNumberOfNights(_maxDays);
+                if (numberOfNights <= 0)
+                {
+                    return false;
+                }
             }
 
             var newRegistration = new VisitorRegistrationModel
