@@ -108,10 +108,10 @@ public  class SendMessageViewModel : Screen
         SetLocations();
             
         // only cmds we support are KILL, nothing else for now
-        if (Message[0] == '#')
+        if (Message[0] == '#' && await SendCommand())
         {
-            await SendCommand();
             await TryCloseAsync();
+            return;
         }
 
         await _eventAggregator.PublishOnBackgroundThreadAsync(new ClientEvent
@@ -140,20 +140,23 @@ public  class SendMessageViewModel : Screen
     /// <summary>
     /// SendCommand
     /// </summary>
-    private async Task SendCommand()
+    private async Task<bool> SendCommand()
     {
         // strip the prefix
         Message = Message.Substring(1, Message.Length - 1);
         var args = Message.Split(' ');
 
         // not real enough of cmd
-        if (args.Length < 2) return;
+        if (args.Length < 2) return false;
 
         // check if real cmd, else just send the message as is
         if (args[0] == "KILL")
         {
             await ExecuteKill(args[1..]);
+            return true;
         }
+
+        return false;
     }
     
     private void SetCheckboxesChecked()
