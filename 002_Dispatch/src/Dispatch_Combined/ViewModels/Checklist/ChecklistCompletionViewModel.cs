@@ -220,7 +220,17 @@ namespace Dispatch.ViewModels.Checklist
                 return false;
             }
 
-            var tow = await _towRepository.Get(_checklistItem.TargetId.GetValueOrDefault());
+            TowDetailModel tow;
+
+            try
+            {
+                tow = await _towRepository.Get(_checklistItem.TargetId.GetValueOrDefault());
+            }
+            catch (AppException e)
+            {
+                NotificationHandler.ShowNotification("Unable to Load Tow", e.Message, Notification.Wpf.NotificationType.Error, "ChecklistCompletionNotificationArea");
+                return false;
+            }
 
             if (tow == null)
             {
@@ -275,9 +285,10 @@ namespace Dispatch.ViewModels.Checklist
                 Subject = $"Tow Report {tow.IccInvoiceNumber}"
             };
 
+            message.Attachments = new System.Collections.Generic.List<string> { CreateInvoicePdf(tow) };
+
             if (images.Any())
             {
-                message.Attachments = new System.Collections.Generic.List<string>();
                 message.Attachments.AddRange(images);
             }
 
