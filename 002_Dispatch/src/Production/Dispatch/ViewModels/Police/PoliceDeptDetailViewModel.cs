@@ -142,7 +142,15 @@ public class PoliceDeptDetailViewModel : Screen
 
     private async Task GetPoliceDept(int id)
     {
-        PoliceDept = await _policeDepartmentRepository.Get(id);
+        try
+        {
+            PoliceDept = await _policeDepartmentRepository.Get(id);
+        }
+        catch (AppException ex)
+        {
+            NotificationHandler.ShowNotification("Unable To Load Department", ex.Message, NotificationType.Error);
+            await TryCloseAsync();
+        }
     }
 
     private async Task<bool> UpdateDepartment()
