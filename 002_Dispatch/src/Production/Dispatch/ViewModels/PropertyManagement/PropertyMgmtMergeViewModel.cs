@@ -50,7 +50,7 @@ public class PropertyMgmtMergeViewModel : Screen
     {
         List<PropertyManagementNameModel> merge = PropertyManagement.OrderByDescending(p => p.IsSelected)
             .ToList();
-        if (merge[1].IsSelected)
+        if (!merge[0].IsSelected || merge[1].IsSelected)
         {
             return;
         }
