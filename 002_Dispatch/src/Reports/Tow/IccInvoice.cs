@@ -91,7 +91,7 @@ namespace Dispatch.Reports.Tow
                     table.Cell().Row(6).Column(6).ColumnSpan(2).PaddingTop(10).Text(_tow.ELocator?.ELocatorNumber);
                     table.Cell().Row(7).Column(1).ColumnSpan(5).PaddingTop(12).Text(_tow.Account?.PropertyName);
                     table.Cell().Row(8).Column(1).ColumnSpan(5).PaddingTop(-2).Text(_tow.ELocator?.Address);
-                    table.Cell().Row(8).Column(6).ColumnSpan(2).PaddingTop(-2).Text(_tow.TowedDateTime.Value.ToString("MM/dd/yyyy hh:mm tt"));
+                    table.Cell().Row(8).Column(6).ColumnSpan(2).PaddingTop(-2).Text(_tow.TowedDateTime.HasValue ? _tow.TowedDateTime.Value.ToString("MM/dd/yyyy hh:mm tt") : string.Empty);
                     table.Cell().Row(9).PaddingLeft(_tow.CallPatrol == "CALL" ? 7 : 51).PaddingTop(17).Text("X");
                     table.Cell().Row(9).Column(2).ColumnSpan(5).PaddingLeft(35).PaddingTop(21).Text(_tow.ReasonForTow);
                     table.Cell().Row(10).Column(1).ColumnSpan(3).PaddingTop(10).Text(_tow.Truck?.License);

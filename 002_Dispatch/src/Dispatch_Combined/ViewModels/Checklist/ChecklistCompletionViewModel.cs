@@ -270,7 +270,7 @@ namespace Dispatch.ViewModels.Checklist
                 Body = $@"<b>Lakeside Towing Tow Report</b><br><br>
                        A vehicle was recently towed from your property. This is the information regarding that tow:<br><br>
                        ICC Invoice No.: {tow.IccInvoiceNumber}<br>
-                       Date/Time Towed: {tow.TowedDateTime.Value.ToString("MM/dd/yy h:mm tt")}<br>
+                       Date/Time Towed: {tow.TowedDateTime:MM/dd/yy h:mm tt}<br>
                        Address: {tow.ELocator?.Address}<br>
                        Vehicle: {tow.VehicleYear} {tow.VehicleMake} {tow.VehicleModel}<br>
                        Plate: {tow.License}<br>
