@@ -95,6 +95,7 @@ namespace Dispatch.ViewModels.Admin
 
                 if (result)
                 {
+                    _editing = true;
                     NotificationHandler.ShowNotification("Success", "Settings successfully updated.",
                         NotificationType.Success, null, 3000);
                     return;
