@@ -56,10 +56,12 @@ namespace Dispatch
             {
                 if (_blacklist.Contains(item.Name)) continue;
 
+                var primary = (System.Windows.Media.Color)item.GetValue(item, null);
                 themeColors.Add(new ThemeColor()
                 {
                     ColorName = item.Name,
-                    PrimaryColor = (System.Windows.Media.Color)item.GetValue(item, null)
+                    PrimaryColor = primary,
+                    TextColor = TextColorFor(primary)
                 });
 
             }
@@ -72,6 +74,13 @@ namespace Dispatch
             return (int)Math.Sqrt((c.R * c.R) * .241 +
                                (c.G * c.G) * .691 +
                                (c.B * c.B) * .068);
+        }
+
+        private static System.Windows.Media.Color TextColorFor(System.Windows.Media.Color c)
+        {
+            var black = (System.Windows.Media.Color)ColorConverter.ConvertFromString(_colorBlack);
+            var white = (System.Windows.Media.Color)ColorConverter.ConvertFromString(_colorWhite);
+            return Brightness(c) - Brightness(black) > Brightness(white) - Brightness(c) ? black : white;
         }
 
         private static readonly List<ThemeColor> _themeColors = GetThemeColors();
