@@ -29,7 +29,7 @@ namespace Dispatch.ViewModels.Account
 
         private async Task<bool> ConfirmMarkInactive()
         {
-            return await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("This account cannot be deleted as there are tows associated with it. Would you like to mark it as inactive?", "Mark Inactive", "Cancel", ""), null, SetOwnerToThis());
+            return await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel("This account cannot be deleted as there are tows associated with it. Would you like to mark it as inactive?", "Mark Inactive", "Cancel", ""), null, SetOwnerToThis()) == true;
         }
     }
 }
