@@ -274,7 +274,16 @@ public class AccountWarningDetailViewModel : Screen
 
     private async Task GetAccountWarning(int id)
     {
-        AccountWarning = await _accountWarningRepository.Get(id);
+        try
+        {
+            AccountWarning = await _accountWarningRepository.Get(id);
+        }
+        catch (AppException ex)
+        {
+            NotificationHandler.ShowNotification("Unable to Load Account Warning", ex.Message, NotificationType.Error);
+
+            await TryCloseAsync();
+        }
     }
 
     private async Task PublishEventAndClose()
