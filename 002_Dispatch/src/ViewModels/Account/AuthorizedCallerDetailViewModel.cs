@@ -220,6 +220,7 @@ public class AuthorizedCallerDetailViewModel : Screen
         catch (AppException ex)
         {
             NotificationHandler.ShowNotification("Unable to Load Authorized Caller", ex.Message, NotificationType.Error);
+            await TryCloseAsync();
         }
     }
 
