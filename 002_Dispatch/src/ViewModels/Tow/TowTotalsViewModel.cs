@@ -218,6 +218,8 @@ public class TowTotalsViewModel : Screen
 
     public void Print()
     {
+        if (Totals == null) return;
+
         var report = new MonthlyTotalsReport($"{GetLocationString()} Tow Totals",
             $"Period: {TotalsSearch.StartDate:MM/dd/yy} - {TotalsSearch.EndDate:MM/dd/yy}", Totals.ToList());
 
