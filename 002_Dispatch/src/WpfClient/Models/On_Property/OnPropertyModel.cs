@@ -16,7 +16,7 @@ public class OnPropertyModel
     get
     {
       if (ScheduledDateTime is null) return "ASAP";
-      int scheduleDiff = (int)((DateTime)ScheduledDateTime - DateTime.Today).TotalDays;
+      int scheduleDiff = (int)(((DateTime)ScheduledDateTime).Date - DateTime.Today).TotalDays;
       return scheduleDiff switch
       {
         0 => "Today",
