@@ -206,7 +206,7 @@ namespace Dispatch.ViewModels.Reports
         {
             var report = new MonthlyTotalsReport($"{AppState.Locations.Find(l => l.LocationId == TotalsSearch.LocationId)?.Name} Tows By Account",
                 $"Period: {TotalsSearch.StartDate:MM/dd/yy} - {TotalsSearch.EndDate:MM/dd/yy}",
-                Totals.Select(t => new TowTotalModel { DriverName = t.AccountName, Light = t.Light, Medium = t.Medium, Heavy = t.Heavy, Total = t.Total }).ToList(),
+                (Totals ?? new List<TowTotalByAccountDto>()).Select(t => new TowTotalModel { DriverName = t.AccountName, Light = t.Light, Medium = t.Medium, Heavy = t.Heavy, Total = t.Total }).ToList(),
                 "Account");
 
             var filePath = Path.Combine(Path.GetTempPath(), "TowsByAccount.xps");
