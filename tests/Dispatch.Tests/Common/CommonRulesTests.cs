@@ -13,6 +13,7 @@ public class CommonRulesTests
         Assert.Equal("Expired", new DoNotTowListDto { StartDate = DateTime.Today.AddDays(-9), EndDate = DateTime.Today.AddDays(-2) }.Status);
         Assert.Equal("Plates Only", new DoNotTowListDto { PlatesOnly = true, UntilFurtherNotice = true }.Status);
         Assert.Equal("UFN", new DoNotTowListDto { UntilFurtherNotice = true }.Status);
+        Assert.Equal("UFN", new DoNotTowListDto { StartDate = DateTime.Today.AddDays(-9), EndDate = new DateTime(2009, 12, 31) }.Status);
         Assert.Equal(string.Empty, new DoNotTowListDto { UntilFurtherNotice = true, EndDate = DateTime.Today }.EndDateString);
     }
 

@@ -47,7 +47,7 @@ public class FieldScreensTests
     [Fact]
     public async Task OnProperties_ListsTheActiveJobs_AndANewJobIsSavedAsOpenAndNotifiedAndTheListReloaded()
     {
-        _api.On("GET", "/OnProperties/Active", new[] { new OnPropertyModel { OnPropId = 5, PropertyName = "OAK APTS" } });
+        _api.On("GET", "/OnProperties/Active", new[] { new OnPropertyModel { OnPropId = 5, PropertyName = "OAK APTS", ScheduledDateTime = DateTime.Today.AddHours(-4) } });
         _api.On("POST", "/OnProperties", 6);
         var http = Start();
         var events = new EventAggregator();
@@ -57,6 +57,7 @@ public class FieldScreensTests
 
         Assert.Equal("?locations=1&locations=2", Sent("GET", "/OnProperties/Active")[0].Query);
         Assert.Equal("OAK APTS", Assert.Single(list.ActiveOnProperties).PropertyName);
+        Assert.Equal(DateTime.Today.AddDays(-1).ToString("dddd, MM/dd"), list.ActiveOnProperties[0].ScheduledDate);
 
         var detail = new OnPropertyDetailViewModel(new WindowManager(), events, http);
         detail.OnProperty.PropertyName = "ELM COURT";

@@ -147,7 +147,7 @@ public class SessionScreensTests
 
         await vm.Send();
 
-        var kill = recorder.Published.First();
+        var kill = Assert.Single(recorder.Published);
         Assert.Equal(ActionType.Kill, kill.Action);
         Assert.Equal("ALL", kill.Message);
         Assert.Equal(new[] { 1, 2 }, kill.Locations);
@@ -182,6 +182,7 @@ public class SessionScreensTests
         var mail = heard.Heard.OfType<AppEvent>().First();
         Assert.Equal((Entity.Tow, ActionType.SendEmail, "OAK RIDGE"), (mail.Entity, mail.Action, mail.Item));
         Assert.Equal(["office@oakridge.test"], mail.EmailMessage.ToAddresses);
+        Assert.Equal(Path.Combine(Path.GetTempPath(), "Invoice.pdf"), Assert.Single(mail.EmailMessage.Attachments));
         Assert.Contains(_api.Requests, r => r is { Method: "DELETE", Path: "/Checklist/8" });
     }
 

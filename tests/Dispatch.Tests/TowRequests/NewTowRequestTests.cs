@@ -106,6 +106,8 @@ public class NewTowRequestTests
         sticker.TowRequest.StickerHours = 24;
         var soon = NewRequest(plate: null);
         soon.TowRequest.FutureDateTime = DateTime.Now.AddHours(2);
+        soon.TowRequest.StickerHours = 24;
+        soon.RequestTimeChecked(1);
         await soon.ActivateAsync();
 
         await sticker.Save();
