@@ -24,7 +24,7 @@ using UglyToad.PdfPig;
 namespace Dispatch.Tests.Accounts;
 
 /// <summary>
-/// The account screens (jobs 15-21), driven through their view models as the program joins them, answered at the
+/// The account screens, driven through their view models as the program joins them, answered at the
 /// HTTP boundary.
 /// </summary>
 public class AccountScreensTests
@@ -85,7 +85,7 @@ public class AccountScreensTests
         return vm;
     }
 
-    // Job 15: a new account is created, noted as pending, and the accounts list then searches for it.
+    // A new account is created, noted as pending, and the accounts list then searches for it.
     [Fact]
     public async Task NewAccount_SavedAccountIsListedByTheAccountsScreen()
     {
@@ -134,7 +134,7 @@ public class AccountScreensTests
         Assert.Empty(api.Requests);
     }
 
-    // Job 16: the account detail loads the account and its warnings, saves the tow-count limit and sets the on-hold dates.
+    // The account detail loads the account and its warnings, saves the tow-count limit and sets the on-hold dates.
     [Fact]
     public async Task AccountDetail_ShowsTheAccountSavesTowCountsAndSetsHoldDates()
     {
@@ -211,7 +211,7 @@ public class AccountScreensTests
         Assert.True(vm.CanDeleteAllRules);
     }
 
-    // Job 17: an account update saved from the account detail shows up in the account's update list.
+    // An account update saved from the account detail shows up in the account's update list.
     [Fact]
     public async Task AccountUpdate_SavedUpdateIsListedOnTheAccount()
     {
@@ -247,7 +247,7 @@ public class AccountScreensTests
         Assert.Empty(api.Requests);
     }
 
-    // Job 18: the notifications list; deleting one reloads it.
+    // The notifications list; deleting one reloads it.
     [Fact]
     public async Task AccountUpdateNotifications_ListedAndDeleted()
     {
@@ -269,7 +269,7 @@ public class AccountScreensTests
         Assert.Equal(2, api.Requests.Count(r => r.Method == "GET" && r.Path == "/AccountUpdateNotification"));
     }
 
-    // Job 19: an authorized caller added from the account detail is sent and the account's callers reloaded;
+    // An authorized caller added from the account detail is sent and the account's callers reloaded;
     // the caller search finds callers by name.
     [Fact]
     public async Task AuthorizedCaller_AddedCallerIsShownOnTheAccount()
@@ -308,7 +308,7 @@ public class AccountScreensTests
         Assert.Equal("Oak Ridge", Assert.Single(vm.AuthorizedCallers).AccountName);
     }
 
-    // Job 20: an e-mail address added from the account detail is sent and the account's addresses reloaded;
+    // An e-mail address added from the account detail is sent and the account's addresses reloaded;
     // the address search finds accounts by address.
     [Fact]
     public async Task EmailAddress_AddedAddressIsShownOnTheAccount()
@@ -358,7 +358,7 @@ public class AccountScreensTests
         Assert.Equal("office@oakridge.test", Assert.Single(vm.EmailAddresses).Address);
     }
 
-    // Job 21: set all times of the account's rules; the account detail then reloads its rules.
+    // Set all times of the account's rules; the account detail then reloads its rules.
     [Fact]
     public async Task SetAllTimes_SendsTheTimesAndTheAccountReloadsItsRules()
     {

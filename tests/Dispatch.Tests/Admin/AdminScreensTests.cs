@@ -19,7 +19,7 @@ using Dispatch.ViewModels.Yard;
 namespace Dispatch.Tests.Admin;
 
 /// <summary>
-/// Jobs 36 to 43: users, vehicle buyers, yards, yard lists, police departments and the fax screen, cities,
+/// Users, vehicle buyers, yards, yard lists, police departments and the fax screen, cities,
 /// locations, global and local settings.
 /// </summary>
 public class AdminScreensTests

@@ -5,7 +5,7 @@ using Common.DTOs.Account;
 using Common.DTOs.DoNotTowSearch;
 using Common.DTOs.User;
 using Dispatch.Models;
-using Dispatch.Tests.Accounts2;
+using Dispatch.Tests.Accounts;
 using Dispatch.ViewModels.DoNotTow;
 using Dispatch.ViewModels.DoNotTowSearch;
 
@@ -28,7 +28,7 @@ public class DoNotTowScreensTests
         return json.EnumerateObject().First(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)).Value;
     }
 
-    // Job 30: the do-not-tow searches of the user's location today
+    // The do-not-tow searches of the user's location today
     [Fact]
     public async Task DoNotTowSearch_ShowsTodaysSearchesOfTheUsersLocation()
     {
@@ -48,7 +48,7 @@ public class DoNotTowScreensTests
         Assert.Equal("ABC123", Assert.Single(vm.Searches).Plate);
     }
 
-    // Job 30: a chosen account wins over a chosen user; clearing both returns to the location
+    // A chosen account wins over a chosen user; clearing both returns to the location
     [Fact]
     public async Task DoNotTowSearch_AccountWinsOverUser_AndClearingReturnsToTheLocation()
     {
@@ -70,7 +70,7 @@ public class DoNotTowScreensTests
             api.Requests.Select(r => $"{r.Path} {Field(Body(r), "Key").GetInt32()}"));
     }
 
-    // Job 31: a new do-not-tow for an account is saved and announced
+    // A new do-not-tow for an account is saved and announced
     [Fact]
     public async Task DoNotTowDetail_NewOneIsSavedAndAnnouncedToTheOtherScreens()
     {
@@ -104,7 +104,7 @@ public class DoNotTowScreensTests
         Assert.False(vm.IsActive);
     }
 
-    // Job 31: the do-not-tows of an account for a tow's plate, reloaded when one changes, printed
+    // The do-not-tows of an account for a tow's plate, reloaded when one changes, printed
     [Fact]
     public async Task DoNotTowList_TowsPlateCheck_ReloadsOnChange_AndPrintsTheList()
     {
@@ -133,7 +133,7 @@ public class DoNotTowScreensTests
         }
     }
 
-    // Job 31: expired do-not-tows of all accounts or of one; a number of days that is no number sends nothing
+    // Expired do-not-tows of all accounts or of one; a number of days that is no number sends nothing
     [Fact]
     public async Task DeleteExpired_AllAccountsOrOne_AndOnlyForANumberOfDays()
     {
@@ -161,7 +161,7 @@ public class DoNotTowScreensTests
         Assert.False(one.IsActive);
     }
 
-    // Job 31: extending an account's expirations announces the change only where some were extended
+    // Extending an account's expirations announces the change only where some were extended
     [Fact]
     public async Task ExtendExpirations_SendsTheExtension_AndAnnouncesOnlyAChange()
     {
@@ -186,7 +186,7 @@ public class DoNotTowScreensTests
         Assert.Equal((Entity.DoNotTow, ActionType.Modified), (changed.Entity, changed.Action));
     }
 
-    // Job 31: a towed car put on the account's do-not-tow list: a plate of NONE sends the VIN as the comment
+    // A towed car put on the account's do-not-tow list: a plate of NONE sends the VIN as the comment
     [Fact]
     public async Task AddToDoNotTow_TowWithoutPlate_SendsTheVinAsComment()
     {

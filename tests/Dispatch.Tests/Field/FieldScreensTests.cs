@@ -17,7 +17,7 @@ using Dispatch.ViewModels;
 namespace Dispatch.Tests.Field;
 
 /// <summary>
-/// Jobs 32 to 35: on-property jobs, tow-on-sight orders, sign orders, tow trucks and the driver-to-truck assignment.
+/// On-property jobs, tow-on-sight orders, sign orders, tow trucks and the driver-to-truck assignment.
 /// </summary>
 public class FieldScreensTests
 {

@@ -33,8 +33,7 @@ public class ReportScreensTests
         };
     }
 
-    // Job 61: ShiftReportViewModel opens TowDetailViewModel (another job's) and is built with it; until then the test
-    // goes the way its end-of-shift print goes: the last posted shift, the unposted tows, the PDF, posting the tows.
+    // The shift report's end-of-shift print: the last posted shift, the unposted tows, the PDF, posting the tows.
     [Fact]
     public async Task ShiftReport_PostsTheUnpostedTowsForTheNextShift()
     {
@@ -56,7 +55,7 @@ public class ReportScreensTests
         Assert.Contains("\"postDate\":\"2026-03-10T00:00:00\"", post.Body);
     }
 
-    // Job 62: TowReportViewModel also waits for TowDetailViewModel; its search and its "released no charge" print.
+    // The tow report's search and its "released no charge" print.
     [Fact]
     public async Task TowReport_SearchesAndPrintsReleasedNoCharge()
     {
@@ -75,7 +74,6 @@ public class ReportScreensTests
         Assert.Contains("VOLVO", text);
     }
 
-    // Job 63
     [Fact]
     public async Task TowTotals_ShowsEachDriverAndTheTotalsRow()
     {
@@ -153,7 +151,6 @@ public class ReportScreensTests
         Assert.Contains("S1", words);
     }
 
-    // Job 64
     [Fact]
     public async Task TowsByAccount_TotalsOfTheChosenLocation()
     {
@@ -171,7 +168,6 @@ public class ReportScreensTests
         Assert.Contains("Court", XpsWords(xps));
     }
 
-    // Job 65
     [Fact]
     public async Task YardList_PrintsTheActiveTowsOfTheYard_WithoutCommercialOnes_NewestDayFirst()
     {
@@ -192,7 +188,6 @@ public class ReportScreensTests
         Assert.Equal(new[] { "A1003", "A1001" }, invoices);
     }
 
-    // Job 66
     [Fact]
     public async Task IccAnnual_ShowsLastYearsValues()
     {
@@ -206,7 +201,6 @@ public class ReportScreensTests
         Assert.Equal("A0001", vm.Report.FirstInvoiceNumber);
     }
 
-    // Job 67
     [Fact]
     public async Task BatchTowPdf_WritesOneInvoicePdfPerMonthAndLocation()
     {
@@ -236,7 +230,7 @@ public class ReportScreensTests
         Assert.True(vm.CreateButtonEnabled);
     }
 
-    // Job 68: Print opens the PDF with the shell (no shell here), so the test stops before it: the query the screen
+    // Print opens the PDF with the shell (no shell here), so the test stops before it: the query the screen
     // builds for the chosen location, the tows of that day, and the log PDF.
     [Fact]
     public async Task DispatchLog_OfTheChosenLocationAndDay()

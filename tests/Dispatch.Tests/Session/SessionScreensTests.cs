@@ -27,7 +27,6 @@ public class SessionScreensTests
         AppState.SelectedLocations = new List<int> { 1, 2 };
     }
 
-    // Job 3
     [Fact]
     public async Task ChangePassword_SendsTheUsersNewPassword()
     {
@@ -66,7 +65,6 @@ public class SessionScreensTests
         Assert.False(errors.CanOverride);
     }
 
-    // Job 4
     [Fact]
     public async Task UserLocations_ShowsTheUsersLocationsChecked_AndSavesTheCheckedOnes()
     {
@@ -93,7 +91,7 @@ public class SessionScreensTests
         Assert.Contains("\"userId\":5", put.Body);
     }
 
-    // Job 5: UserThemeViewModel lists the colours of System.Windows.Media (WPF) in its constructor, so the test goes
+    // UserThemeViewModel lists the colours of System.Windows.Media (WPF) in its constructor, so the test goes
     // through the repository its Save calls.
     [Fact]
     public async Task Theme_IsSavedForTheUser()
@@ -104,7 +102,6 @@ public class SessionScreensTests
         Assert.Equal("PUT /Users/5/Theme/SteelBlue", $"{_api.Requests[0].Method} {_api.Requests[0].Path}");
     }
 
-    // Job 7
     [Fact]
     public async Task Employees_AreThoseOfTheSelectedLocations()
     {
@@ -117,7 +114,6 @@ public class SessionScreensTests
         Assert.Equal("?locations=1&locations=2", _api.Requests[0].Query);
     }
 
-    // Job 8
     [Fact]
     public async Task SendMessage_PublishesAnAnnouncementToTheCheckedLocations()
     {
@@ -153,7 +149,7 @@ public class SessionScreensTests
         Assert.Equal(new[] { 1, 2 }, kill.Locations);
     }
 
-    // Job 10: the repository calls that complete and clear the reminders; a reminder to send an invoice mails the tow
+    // The repository calls that complete and clear the reminders; a reminder to send an invoice mails the tow
     // report to the property as the main window mails a tow's e-mail.
     [Fact]
     public async Task Checklist_CompletesAnItemAndDeletesAll_AndAnInvoiceItemMailsTheProperty()
@@ -174,7 +170,7 @@ public class SessionScreensTests
         _api.On("GET", "/EmailAddresses/Account/42", new[] { new EmailAddressModel { Address = "office@oakridge.test" } });
         _api.On("DELETE", "/Checklist/8", true);
         var events = new EventAggregator();
-        var heard = new Accounts2.EventRecorder(events);
+        var heard = new Accounts.EventRecorder(events);
         var item = new ChecklistModel { ChecklistId = 8, LocationId = 2, TargetId = 41, TargetType = (int)TargetType.Invoice };
 
         await new ChecklistCompletionViewModel(item, new WindowManager(), events, IoC.Get<IMapper>(), _api.Start()).ProcessItem();

@@ -12,7 +12,7 @@ using Dispatch.ViewModels.Validation;
 namespace Dispatch.Tests.TowRequests;
 
 /// <summary>
-/// Job 14, the new tow-request wizard (TowRequestViewModel.NewRequest opens it).
+/// The new tow-request wizard (TowRequestViewModel.NewRequest opens it).
 /// </summary>
 public class NewTowRequestTests
 {

@@ -7,7 +7,7 @@ using Dispatch.ViewModels.TowRequest;
 namespace Dispatch.Tests.TowRequests;
 
 /// <summary>
-/// Job 13, a tow request's notes (TowRequestDetailViewModel.AddNote and ShowNoteDetail open this screen).
+/// A tow request's notes (TowRequestDetailViewModel.AddNote and ShowNoteDetail open this screen).
 /// </summary>
 public class TowRequestNoteTests
 {

@@ -12,7 +12,7 @@ using Dispatch.ViewModels.TowRequest;
 namespace Dispatch.Tests.TowRequests;
 
 /// <summary>
-/// Job 13, the tow requests: the list (MainViewModel.ShowTowRequests opens it) and a request's detail (the list's
+/// The tow requests: the list (MainViewModel.ShowTowRequests opens it) and a request's detail (the list's
 /// ShowDetail opens it with the row's id; showing it sets the list's window as owner, which needs WPF, so the test
 /// opens the detail as ShowDetail builds it).
 /// </summary>

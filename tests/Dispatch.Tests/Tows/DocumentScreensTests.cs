@@ -8,7 +8,7 @@ using Dispatch.ViewModels.Document;
 namespace Dispatch.Tests.Tows;
 
 /// <summary>
-/// Job 12: the documents of a tow (or an account), their descriptions, and the account document log.
+/// The documents of a tow (or an account), their descriptions, and the account document log.
 /// </summary>
 public class DocumentScreensTests
 {

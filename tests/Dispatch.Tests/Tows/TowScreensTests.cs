@@ -19,7 +19,7 @@ using Dispatch.ViewModels.TowNote;
 namespace Dispatch.Tests.Tows;
 
 /// <summary>
-/// Job 11: a tow, its notes, the tows found by its plate, its do-not-tow check and the pictures sent with its
+/// A tow, its notes, the tows found by its plate, its do-not-tow check and the pictures sent with its
 /// invoice. TowDetailViewModel itself cannot be made here (its fields hold WPF brushes, so its type needs
 /// PresentationCore): its save is driven through the mapper and the repositories it calls.
 /// </summary>

@@ -10,7 +10,7 @@ using UglyToad.PdfPig;
 namespace Dispatch.Tests.VehicleProcessing;
 
 /// <summary>
-/// Job 60: vehicle processing (MainViewModel.OpenVehicleProcessingScreen opens VehicleProcessingViewModel, the
+/// Vehicle processing (MainViewModel.OpenVehicleProcessingScreen opens VehicleProcessingViewModel, the
 /// tows in processing; each opens VehicleOwnerViewModel, whose "Print COP" opens JunkingViewModel). The owner
 /// screen builds brushes when it is made, so it cannot be made on this machine (no WPF).
 /// </summary>

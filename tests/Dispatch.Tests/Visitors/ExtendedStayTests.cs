@@ -11,7 +11,7 @@ using Dispatch.ViewModels.ExtendedStay;
 namespace Dispatch.Tests.Visitors;
 
 /// <summary>
-/// Job 58: extended stays (MainViewModel.ShowExtendedStay opens ExtendedStayViewModel): the nights entered for an
+/// Extended stays (MainViewModel.ShowExtendedStay opens ExtendedStayViewModel): the nights entered for an
 /// account's visitors, and the vehicles or passes of the period with their count of nights.
 /// </summary>
 public class ExtendedStayTests

@@ -9,7 +9,7 @@ using UglyToad.PdfPig;
 namespace Dispatch.Tests.Visitors;
 
 /// <summary>
-/// Job 59: an account's visitor passes (MainViewModel.OpenPasses opens PassViewModel), defined in PassDetailViewModel
+/// An account's visitor passes (MainViewModel.OpenPasses opens PassViewModel), defined in PassDetailViewModel
 /// and printed two to a page (TwoPassWithImageWithDatePanel).
 /// </summary>
 public class PassesTests

@@ -14,7 +14,7 @@ using Dispatch.ViewModels.VisitorCalls;
 namespace Dispatch.Tests.Visitors;
 
 /// <summary>
-/// Job 56: a caller whose number is unknown gets a resident record (MainViewModel.GetByPhone opens
+/// A caller whose number is unknown gets a resident record (MainViewModel.GetByPhone opens
 /// ResidentDetailViewModel with the number); residents of an account can be barred from calling in visitors.
 /// </summary>
 public class ResidentsTests

@@ -14,7 +14,7 @@ using Dispatch.ViewModels.VisitorCalls;
 namespace Dispatch.Tests.Visitors;
 
 /// <summary>
-/// Job 55: a visitor calls in by phone. The main window looks the number up (GET /VisitorCalls/{phone}) and opens
+/// A visitor calls in by phone. The main window looks the number up (GET /VisitorCalls/{phone}) and opens
 /// VisitorVehiclesViewModel with what it found, as MainViewModel.GetByPhone does.
 /// </summary>
 public class VisitorCallsTests : IDisposable

@@ -12,7 +12,7 @@ using UglyToad.PdfPig;
 namespace Dispatch.Tests.Visitors;
 
 /// <summary>
-/// Job 57: an account's visitor list, made as a PDF (VisitorList) and e-mailed to the property or to the drivers at
+/// An account's visitor list, made as a PDF (VisitorList) and e-mailed to the property or to the drivers at
 /// work (EmailVisitorListViewModel, MainViewModel.EmailVisitorList), or looked up for a period (CallsByAccountViewModel).
 /// The e-mail itself is sent by the main window on the AppEvent these screens publish.
 /// </summary>

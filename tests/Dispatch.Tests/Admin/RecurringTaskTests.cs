@@ -7,10 +7,10 @@ using Dispatch.Static;
 using Dispatch.ViewModels.RecurringTask;
 using Dispatch.ViewModels.Validation;
 
-namespace Dispatch.Tests.Admin2;
+namespace Dispatch.Tests.Admin;
 
 /// <summary>
-/// Job 47: recurring tasks (the checklist schedule).
+/// Recurring tasks (the checklist schedule).
 /// </summary>
 public class RecurringTaskTests
 {

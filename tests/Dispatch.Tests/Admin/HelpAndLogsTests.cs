@@ -12,10 +12,10 @@ using Dispatch.ViewModels.Admin;
 using Dispatch.ViewModels.Help;
 using Dispatch.ViewModels.Manager;
 
-namespace Dispatch.Tests.Admin2;
+namespace Dispatch.Tests.Admin;
 
 /// <summary>
-/// Jobs 44 (help entries), 45 (system logs), 46 (deleted records) and 51 (merging duplicate visitor vehicles).
+/// Help entries, system logs, deleted records and merging duplicate visitor vehicles.
 /// </summary>
 public class HelpAndLogsTests
 {

@@ -8,10 +8,10 @@ using Dispatch.Models;
 using Dispatch.Static;
 using Dispatch.ViewModels.Form;
 
-namespace Dispatch.Tests.Admin2;
+namespace Dispatch.Tests.Admin;
 
 /// <summary>
-/// Job 48: form templates with attachments, sending a form, and the sent forms.
+/// Form templates with attachments, sending a form, and the sent forms.
 /// </summary>
 public class FormTests
 {

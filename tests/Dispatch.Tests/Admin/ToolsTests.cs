@@ -10,10 +10,10 @@ using Dispatch.ViewModels.EmailLog;
 using Dispatch.ViewModels.Manager;
 using Dispatch.ViewModels.Testing;
 
-namespace Dispatch.Tests.Admin2;
+namespace Dispatch.Tests.Admin;
 
 /// <summary>
-/// Jobs 49 (e-mail log), 50 (pruning local images), 52 (testing tools) and 53 (calendar).
+/// The e-mail log, pruning local images, testing tools and the calendar.
 /// </summary>
 public class ToolsTests
 {

@@ -6,7 +6,7 @@ using Dispatch.Mapping;
 using Dispatch.Models;
 using Dispatch.Static;
 
-namespace Dispatch.Tests.Accounts2;
+namespace Dispatch.Tests.Accounts;
 
 /// <summary>
 /// The program as the account screens find it after a login: the "api" client behind the fake, the mapper that

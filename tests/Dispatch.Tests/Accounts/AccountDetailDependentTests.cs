@@ -11,7 +11,7 @@ using Dispatch.ViewModels.ELocate;
 using Dispatch.ViewModels.MissingAddress;
 using Dispatch.ViewModels.PropertyManagement;
 
-namespace Dispatch.Tests.Accounts2;
+namespace Dispatch.Tests.Accounts;
 
 public class AccountDetailDependentTests
 {
@@ -25,7 +25,7 @@ public class AccountDetailDependentTests
         return json.EnumerateObject().First(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)).Value;
     }
 
-    // Job 22: eLocates found by address; an edited one saved, the search shows it again
+    // eLocates found by address; an edited one saved, the search shows it again
     [Fact]
     public async Task ELocateSearch_FindsAddresses_AndSearchesAgainWhenOneIsSaved()
     {
@@ -52,7 +52,7 @@ public class AccountDetailDependentTests
         await FakeApi.Until(() => api.Requests.Count(r => r.Path == "/Elocates/Search/ELM") == 2);
     }
 
-    // Job 22: an address that tows point at is not deleted; once confirmed, it is marked inactive
+    // An address that tows point at is not deleted; once confirmed, it is marked inactive
     [Fact]
     public async Task ELocateDelete_WithTows_MarksTheAddressInactiveInstead()
     {
@@ -73,7 +73,7 @@ public class AccountDetailDependentTests
         Assert.False(vm.IsActive);
     }
 
-    // Job 23: the accounts on hold of the selected locations
+    // The accounts on hold of the selected locations
     [Fact]
     public async Task AccountsOnHold_ListsThoseOfTheSelectedLocations()
     {
@@ -87,7 +87,7 @@ public class AccountDetailDependentTests
         Assert.Equal("ELM COURT", Assert.Single(vm.AccountsOnHold).PropertyName);
     }
 
-    // Job 28: missing addresses by account name; a submitted one is stamped and the list reloads; a refused one is not
+    // Missing addresses by account name; a submitted one is stamped and the list reloads; a refused one is not
     [Fact]
     public async Task MissingAddresses_SubmittedOneIsStamped_AndTheListReloads()
     {
@@ -115,7 +115,7 @@ public class AccountDetailDependentTests
         Assert.Equal(2, api.Requests.Count(r => r.Method == "GET"));
     }
 
-    // Job 29: property management in audit mode shows all of the selected locations', inactive ones too; a new
+    // Property management in audit mode shows all of the selected locations', inactive ones too; a new
     // company saved is then searched for
     [Fact]
     public async Task PropertyManagement_Audit_ShowsAllIncludingInactive()
@@ -142,7 +142,7 @@ public class AccountDetailDependentTests
         Assert.Equal("ACME WEST", vm.SearchTerm);
     }
 
-    // Job 29: merging keeps the one company selected; with two selected nothing is merged; the list searches again
+    // Merging keeps the one company selected; with two selected nothing is merged; the list searches again
     [Fact]
     public async Task PropertyMgmtMerge_KeepsTheSelectedCompany_AndNeedsExactlyOne()
     {

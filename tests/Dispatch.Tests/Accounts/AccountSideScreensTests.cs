@@ -17,12 +17,12 @@ using Dispatch.ViewModels.PendingAccount;
 using Dispatch.ViewModels.Reports;
 using Dispatch.ViewModels.Validation;
 
-namespace Dispatch.Tests.Accounts2;
+namespace Dispatch.Tests.Accounts;
 
 /// <summary>
-/// Account screens, part two: each job through its view model, answered at the HTTP boundary.
+/// The screens beside the account detail: each one through its view model, answered at the HTTP boundary.
 /// </summary>
-public class AccountScreensTests
+public class AccountSideScreensTests
 {
     private static JsonElement Body(FakeApi.Request request)
     {
@@ -34,7 +34,7 @@ public class AccountScreensTests
         return json.EnumerateObject().First(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)).Value;
     }
 
-    // Job 22: eLocates (the range of an account's eRelocator addresses)
+    // eLocates (the range of an account's eRelocator addresses)
     [Fact]
     public async Task ELocateAddRange_PostsTheAccountsRange_AndCloses()
     {
@@ -61,7 +61,7 @@ public class AccountScreensTests
         Assert.False(vm.IsActive);
     }
 
-    // Job 23: migrate on-holds to "requested"
+    // Migrate on-holds to "requested"
     [Fact]
     public async Task MigrateOnHolds_SendsTheChoiceToKeepExistingOnes_AndClosesWhenSomeMoved()
     {
@@ -77,7 +77,7 @@ public class AccountScreensTests
         Assert.False(vm.IsActive);
     }
 
-    // Job 23: a new on-hold that overlaps others goes to the combine dialog, which saves it or combines it with them
+    // A new on-hold that overlaps others goes to the combine dialog, which saves it or combines it with them
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
@@ -126,7 +126,7 @@ public class AccountScreensTests
         Assert.False(vm.IsActive);
     }
 
-    // Job 24: accounts that allow visitors
+    // Accounts that allow visitors
     [Fact]
     public async Task AccountsWithVisitors_ListsThoseOfTheSelectedLocations()
     {
@@ -141,7 +141,7 @@ public class AccountScreensTests
         Assert.Equal("OAK VILLAS", Assert.Single(vm.Accounts).PropertyName);
     }
 
-    // Job 25: a driver cleared a property; the list of clears shows it
+    // A driver cleared a property; the list of clears shows it
     [Fact]
     public async Task AccountClear_SavedClearReloadsTheListOfClears()
     {
@@ -173,7 +173,7 @@ public class AccountScreensTests
         GC.KeepAlive(clears);
     }
 
-    // Job 25: a clear without account and driver is not sent; the validation dialog says why
+    // A clear without account and driver is not sent; the validation dialog says why
     [Fact]
     public async Task AccountClear_WithoutAccountAndDriver_ShowsTheErrorsAndSendsNothing()
     {
@@ -191,7 +191,7 @@ public class AccountScreensTests
         Assert.True(vm.IsActive);
     }
 
-    // Job 26: the accounts report (PDF)
+    // The accounts report (PDF)
     [Fact]
     public async Task AccountsReport_ListsTheChosenKindsOfTheLocationInTheChosenOrder()
     {
@@ -216,7 +216,7 @@ public class AccountScreensTests
         Assert.True(text.IndexOf("MESA", StringComparison.Ordinal) < text.IndexOf("TEMPE", StringComparison.Ordinal));
     }
 
-    // Job 27: a pending account edited and saved; the list reloads, and keeps its rows when a reload fails
+    // A pending account edited and saved; the list reloads, and keeps its rows when a reload fails
     [Fact]
     public async Task PendingAccount_SavedEditReloadsTheList()
     {
@@ -250,7 +250,7 @@ public class AccountScreensTests
         Assert.Equal("BIRCH BAY", Assert.Single(list.PendingAccounts).AccountName);
     }
 
-    // Job 27: a pending account is deleted only once the user confirms
+    // A pending account is deleted only once the user confirms
     [Fact]
     public async Task PendingAccount_DeletedOnlyAfterConfirming()
     {
