@@ -1,692 +1,611 @@
 using AutoMapper;
 using Caliburn.Micro;
 using Common.Classes;
-using Dispatch.Classes;
-using Dispatch.Exceptions;
-using Dispatch.Extensions;
-using Dispatch.Models;
+using Common.DTOs.Account;
+using Common.DTOs.User;
+using Common.Static;
 using Dispatch.Models.TowNote;
 using Dispatch.Providers;
-using Dispatch.Reports.Tow;
 using Dispatch.Services;
-using Microsoft.Win32;
-using Notification.Wpf;
+using Dispatch.Views.Tow;
+using NLog;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Json;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Media;
+using AccountNameDto = Common.DTOs.Account.AccountNameDto;
+using TowStatus = Common.Classes.TowStatus;
+using UserNameDto = Common.DTOs.User.UserNameDto;
+using Common.DTOs.Police;
 
 namespace Dispatch.ViewModels.Tow;
 
-public partial class TowDetailViewModel : Screen, IHandle<AppEvent>
+public partial class TowDetailViewModel : Screen, IHandle<Models.AppEvent>
 {
-    public bool ReportedDateTimeDialogIsOpen
+	#region Fields
+
+	private readonly Brush _blackColor = Brushes.Black;
+	private readonly bool _editing;
+	private readonly IEventAggregator _eventAggregator;
+	private readonly Brush _grayColor = Brushes.Gray;
+	private readonly Brush _greenColor = Brushes.Green;
+	private readonly IHttpClientFactory _httpClientFactory;
+	private readonly NLog.ILogger _logger;
+	private readonly IMapper _mapper;
+	private readonly Brush _redColor = Brushes.Red;
+	private readonly int _towId;
+	private readonly Brush _whiteColor = Brushes.Transparent;
+	private readonly IWindowManager _windowManager;
+	private readonly Brush _yellowColor = Brushes.Yellow;
+	private AccountRepository _accountRepository;
+	private bool _allowTriggerLocationSet;
+	private ChangeLogRepository _changeLogRepository;
+	private ChecklistRepository _checklistRepository;
+	private DeletedRecordRepository _deletedRecordRepository;
+	private DocumentRepository _documentRepository;
+	private ELocateRepository _eLocateRepository;
+	private EmailAddressRepository _emailAddressRepository;
+	private EmailLogRepository _emailLogRepository;
+	private LocationRepository _locationRepository;
+	private ParkingRuleRepository _parkingRuleRepository;
+	private PoliceDepartmentRepository _policeDepartmentRepository;
+	private TowStatus _startingTowStatus;
+	private TowNoteRepository _towNoteRepository;
+	private TowRepository _towRepository;
+	private TowYardRepository _towYardRepository;
+	private UserRepository _userRepository;
+	private VehicleProcessingRepository _vehicleProcessingRepository;
+	private AccountProvider _accountProvider = new AccountProvider();
+	private BindableCollection<AccountNameDto> _accounts;
+	private AccountNameDto _accountsListBoxSelectedItem;
+	private BindableCollection<Models.ELocateModel> _addresses;
+	private Models.ELocateModel _addressListBoxSelectedItem;
+	private AddressProvider _addressProvider = new AddressProvider();
+	private string _addressText;
+	private List<string> _callPatrol;
+	private UserNameDto _driverListBoxSelectedItem;
+	private DriverProvider _driverProvider = new DriverProvider();
+	private BindableCollection<UserNameDto> _drivers;
+	private string _gvwr;
+	private bool _junkedPanelVisible;
+	private List<Models.LocationModel> _locations;
+	private object _makeColor;
+	private string _makeFromVin;
+	private object _modelColor;
+	private string _modelFromVin;
+	private bool _onHoldWarningVisible;
+	private bool _ownerReleasePanelVisible = true;
+	private bool _oxcartFeeVisible;
+	private ParkingRuleProvider _parkingRuleProvider = new ParkingRuleProvider();
+	private DateTime _payDate;
+	private bool _payDateDialogIsOpen;
+	private DateTime _payTime;
+	private BindableCollection<PoliceDepartmentNameDto> _policeDepartments;
+	private PoliceDepartmentNameDto _policeDeptListBoxSelectedItem;
+	private PoliceDeptProvider _policeDeptProvider = new PoliceDeptProvider();
+	private string _reasonText;
+	private DateTime _releasedDate;
+	private bool _releasedDateTimeDialogIsOpen;
+	private DateTime _releasedTime;
+	private BindableCollection<UserNameDto> _reportedByList;
+	private UserNameDto _reportedByListBoxSelectedItem;
+	private DateTime _reportedDate;
+	private string _towReasonHint = "Reason for Tow";
+	private TowYardProvider _towYardProvider = new TowYardProvider();
+	private VehicleBuyerProvider _vehicleBuyerProvider = new VehicleBuyerProvider();
+	private VehicleModelProvider _vehicleModelProvider = new VehicleModelProvider();
+	private BindableCollection<Models.VehicleWeightModel> _vehicleWeights = new BindableCollection<Models.VehicleWeightModel>
+	{
+		new Models.VehicleWeightModel { VehicleWeightId = 1, VehicleWeight = "LIGHT" },
+		new Models.VehicleWeightModel { VehicleWeightId = 2, VehicleWeight = "MEDIUM" },
+		new Models.VehicleWeightModel { VehicleWeightId = 3, VehicleWeight = "HEAVY" }
+	};
+
+	#endregion
+
+	#region Properties
+
+    public AccountProvider AccountProvider
     {
-        get => _reportedDateTimeDialogIsOpen;
+        get => _accountProvider;
         set
         {
-            if (_reportedDateTimeDialogIsOpen == value) return;
-            _reportedDateTimeDialogIsOpen = value;
-            OnPropertyChanged();
+            if (Equals(_accountProvider, value)) return;
+
+            _accountProvider = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(AccountProvider)));
         }
     }
 
-    public DateTime ReportedTime
+    public BindableCollection<AccountNameDto> Accounts
     {
-        get => _reportedTime;
+        get => _accounts;
         set
         {
-            if (_reportedTime.Equals(value)) return;
-            _reportedTime = value;
-            OnPropertyChanged();
+            if (Equals(_accounts, value)) return;
+
+            _accounts = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(Accounts)));
         }
     }
 
-    public bool RevertButtonTextVisible
+    public AccountNameDto AccountsListBoxSelectedItem
     {
-        get => _revertButtonTextVisible;
+        get => _accountsListBoxSelectedItem;
         set
         {
-            if (_revertButtonTextVisible == value) return;
-            _revertButtonTextVisible = value;
-            OnPropertyChanged();
+            if (Equals(_accountsListBoxSelectedItem, value)) return;
+
+            _accountsListBoxSelectedItem = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(AccountsListBoxSelectedItem)));
         }
     }
 
-    public bool RevertButtonVisible => Tow is { DaysOfStorage: not null };
-
-    public string ScreenTitle
+    public BindableCollection<Models.ELocateModel> Addresses
     {
-        get => _screenTitle;
+        get => _addresses;
         set
         {
-            if (string.Equals(_screenTitle, value, StringComparison.Ordinal)) return;
-            _screenTitle = value;
-            OnPropertyChanged();
+            if (Equals(_addresses, value)) return;
+
+            _addresses = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(Addresses)));
         }
     }
 
-    public ELocateModel SelectedAddress
+    public Models.ELocateModel AddressListBoxSelectedItem
     {
-        get => _selectedAddress;
+        get => _addressListBoxSelectedItem;
         set
         {
-            if (Equals(_selectedAddress, value)) return;
-            _selectedAddress = value;
-            OnPropertyChanged();
+            if (Equals(_addressListBoxSelectedItem, value)) return;
+
+            _addressListBoxSelectedItem = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(AddressListBoxSelectedItem)));
         }
     }
 
-    public VehicleBuyerNameModel SelectedBuyer
+    public AddressProvider AddressProvider
     {
-        get => _selectedBuyer;
+        get => _addressProvider;
         set
         {
-            if (Equals(_selectedBuyer, value)) return;
-            _selectedBuyer = value;
-            OnPropertyChanged();
+            if (Equals(_addressProvider, value)) return;
+
+            _addressProvider = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(AddressProvider)));
         }
     }
 
-    public ParkingRuleModel SelectedRule
+    public string AddressText
     {
-        get => _selectedRule;
+        get => _addressText;
         set
         {
-            if (Equals(_selectedRule, value)) return;
-            _selectedRule = value;
-            OnPropertyChanged();
+            if (string.Equals(_addressText, value, StringComparison.Ordinal)) return;
+
+            _addressText = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(AddressText)));
         }
     }
 
-    public BindableCollection<EnumItem> Statuses
+    public List<string> CallPatrol
     {
-        get => _statuses;
+        get => _callPatrol;
         set
         {
-            if (Equals(_statuses, value)) return;
-            _statuses = value;
-            OnPropertyChanged();
+            if (Equals(_callPatrol, value)) return;
+
+            _callPatrol = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(CallPatrol)));
         }
     }
 
-    public string StorageString
+    public bool CanBillBack => _editing;
+
+    public bool CanChangeLog => _editing;
+
+    public UserNameDto DriverListBoxSelectedItem
     {
-        get => _storageString;
+        get => _driverListBoxSelectedItem;
         set
         {
-            if (string.Equals(_storageString, value, StringComparison.Ordinal)) return;
-            _storageString = value;
-            OnPropertyChanged();
+            if (Equals(_driverListBoxSelectedItem, value)) return;
+
+            _driverListBoxSelectedItem = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(DriverListBoxSelectedItem)));
         }
     }
 
-    public bool SupressWarningVisible
+    public DriverProvider DriverProvider
     {
-        get => _supressWarningVisible;
+        get => _driverProvider;
         set
         {
-            if (_supressWarningVisible == value) return;
-            _supressWarningVisible = value;
-            OnPropertyChanged();
+            if (Equals(_driverProvider, value)) return;
+
+            _driverProvider = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(DriverProvider)));
         }
     }
 
-    public bool SurrenderedVisible
+    public BindableCollection<UserNameDto> Drivers
     {
-        get => _surrenderedVisible;
+        get => _drivers;
         set
         {
-            if (_surrenderedVisible == value) return;
-            _surrenderedVisible = value;
-            OnPropertyChanged();
+            if (Equals(_drivers, value)) return;
+
+            _drivers = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(Drivers)));
         }
     }
 
-    public TowDetailModel Tow
+    public string GVWR
     {
-        get => _tow;
-        set
-        {
-            if (Equals(_tow, value)) return;
-            _tow = value;
-            OnPropertyChanged(nameof(PoliceTextVisible));
-            OnPropertyChanged(nameof(PostedInfoVisible));
-            OnPropertyChanged(nameof(RevertButtonVisible));
-            OnPropertyChanged(nameof(TowRequestVisible));
-            OnPropertyChanged(nameof(VoidedWarningVisible));
-            OnPropertyChanged(nameof(ImageStorageFolder));
-            OnPropertyChanged(nameof(PreviewStorageFolder));
-            OnPropertyChanged(nameof(ThumbnailStorageFolder));
-            OnPropertyChanged();
-        }
-    }
-
-    public DateTime TowedDate
-    {
-        get => _towedDate;
-        set
-        {
-            if (_towedDate.Equals(value)) return;
-            _towedDate = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public bool TowedDateTimeDialogIsOpen
-    {
-        get => _towedDateTimeDialogIsOpen;
-        set
-        {
-            if (_towedDateTimeDialogIsOpen == value) return;
-            _towedDateTimeDialogIsOpen = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public DateTime TowedTime
-    {
-        get => _towedTime;
-        set
-        {
-            if (_towedTime.Equals(value)) return;
-            _towedTime = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public BindableCollection<TowNoteModel> TowNotes
-    {
-        get => _towNotes;
-        set
-        {
-            if (Equals(_towNotes, value)) return;
-            _towNotes = value;
-            OnPropertyChanged(nameof(NotesTabBackgroundColor));
-            OnPropertyChanged(nameof(NotesTabFontSize));
-            OnPropertyChanged(nameof(NotesTabForegroundColor));
-            OnPropertyChanged();
-        }
-    }
-
-    public string TowReasonHint
-    {
-        get => _towReasonHint;
-        set
-        {
-            if (string.Equals(_towReasonHint, value, StringComparison.Ordinal)) return;
-            _towReasonHint = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public ParkingRuleModel TowReasonListBoxSelectedItem
-    {
-        get => _towReasonListBoxSelectedItem;
-        set
-        {
-            if (Equals(_towReasonListBoxSelectedItem, value)) return;
-            _towReasonListBoxSelectedItem = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public BindableCollection<ParkingRuleModel> TowReasons
-    {
-        get => _towReasons;
-        set
-        {
-            if (Equals(_towReasons, value)) return;
-            _towReasons = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public string TowReasonWatermark
-    {
-        get => _towReasonWatermark;
-        set
-        {
-            if (string.Equals(_towReasonWatermark, value, StringComparison.Ordinal)) return;
-            _towReasonWatermark = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public bool TowRequestVisible => Tow is { TowRequestId: not null };
-
-    public BindableCollection<string> TowTypes
-    {
-        get => _towTypes;
-        set
-        {
-            if (Equals(_towTypes, value)) return;
-            _towTypes = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public TowYardProvider TowYardProvider
-    {
-        get => _towYardProvider;
-        set
-        {
-            if (Equals(_towYardProvider, value)) return;
-            _towYardProvider = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public VehicleBuyerProvider VehicleBuyerProvider
-    {
-        get => _vehicleBuyerProvider;
-        set
-        {
-            if (Equals(_vehicleBuyerProvider, value)) return;
-            _vehicleBuyerProvider = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public VehicleModelProvider VehicleModelProvider
-    {
-        get => _vehicleModelProvider;
-        set
-        {
-            if (Equals(_vehicleModelProvider, value)) return;
-            _vehicleModelProvider = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public BindableCollection<VehicleWeightModel> VehicleWeights
-    {
-        get => _vehicleWeights;
-        set
-        {
-            if (Equals(_vehicleWeights, value)) return;
-            _vehicleWeights = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public bool VinDialogIsOpen
-    {
-        get => _vinDialogIsOpen;
-        set
-        {
-            if (_vinDialogIsOpen == value) return;
-            _vinDialogIsOpen = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public bool VinErrorVisible
-    {
-        get => _vinErrorVisible;
+        get => _gvwr;
         private set
         {
-            if (_vinErrorVisible == value) return;
-            _vinErrorVisible = value;
-            OnPropertyChanged();
+            if (string.Equals(_gvwr, value, StringComparison.Ordinal)) return;
+
+            _gvwr = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(GVWR)));
         }
     }
 
-    public bool VinResultPanelVisible
+    public bool JunkedPanelVisible
     {
-        get => _vinResultPanelVisible;
-        private set
-        {
-            if (_vinResultPanelVisible == value) return;
-            _vinResultPanelVisible = value;
-            OnPropertyChanged();
-        }
-    }
-
-    public bool VoidedTowIdVisible
-    {
-        get => _voidedTowIdVisible;
+        get => _junkedPanelVisible;
         set
         {
-            if (_voidedTowIdVisible == value) return;
-            _voidedTowIdVisible = value;
-            OnPropertyChanged();
+            if (_junkedPanelVisible == value) return;
+
+            _junkedPanelVisible = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(JunkedPanelVisible)));
         }
     }
 
-    public bool VoidedWarningVisible => Tow?.Status == (int)Common.Classes.TowStatus.Voided;
-
-    public bool VoidReleaseVisible
+    public List<Models.LocationModel> Locations
     {
-        get => _voidReleaseVisible;
+        get => _locations;
         set
         {
-            if (_voidReleaseVisible == value) return;
-            _voidReleaseVisible = value;
-            OnPropertyChanged();
+            if (Equals(_locations, value)) return;
+
+            _locations = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(Locations)));
         }
     }
 
-    public string WarningText
+    public object MakeColor
     {
-        get => _warningText;
+        get => _makeColor;
+        private set
+        {
+            if (Equals(_makeColor, value)) return;
+
+            _makeColor = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(MakeColor)));
+        }
+    }
+
+    public string MakeFromVin
+    {
+        get => _makeFromVin;
+        private set
+        {
+            if (string.Equals(_makeFromVin, value, StringComparison.Ordinal)) return;
+
+            _makeFromVin = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(MakeFromVin)));
+        }
+    }
+
+    public object ModelColor
+    {
+        get => _modelColor;
+        private set
+        {
+            if (Equals(_modelColor, value)) return;
+
+            _modelColor = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(ModelColor)));
+        }
+    }
+
+    public string ModelFromVin
+    {
+        get => _modelFromVin;
+        private set
+        {
+            if (string.Equals(_modelFromVin, value, StringComparison.Ordinal)) return;
+
+            _modelFromVin = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(ModelFromVin)));
+        }
+    }
+
+    public Brush NotesTabBackgroundColor => TowNotes?.Count() > 0 ? _yellowColor : _whiteColor;
+
+    public int NotesTabFontSize => TowNotes?.Count > 0 ? 15 : 13;
+
+    public Brush NotesTabForegroundColor => TowNotes?.Count > 0 ? _blackColor : _grayColor;
+
+    public bool OnHoldWarningVisible
+    {
+        get => _onHoldWarningVisible;
         set
         {
-            if (string.Equals(_warningText, value, StringComparison.Ordinal)) return;
-            _warningText = value;
-            OnPropertyChanged();
-        }
-    }
-    public object YearColor
-    {
-        get => _yearColor;
-        private set
-        {
-            if (Equals(_yearColor, value)) return;
-            _yearColor = value;
-            OnPropertyChanged();
-        }
-    }
-    
-    public string YearFromVin
-    {
-        get => _yearFromVin;
-        private set
-        {
-            if (string.Equals(_yearFromVin, value, StringComparison.Ordinal)) return;
-            _yearFromVin = value;
-            OnPropertyChanged();
-        }
-    }
-    
-    private string ImageStorageFolder => $"Tows\\Images\\{Tow?.TowId / 100}";
-    private string PreviewStorageFolder => $"Tows\\Previews\\{Tow?.TowId / 100}";
-    private string ThumbnailStorageFolder => $"Tows\\Thumbnails\\{Tow?.TowId / 100}";
+            if (_onHoldWarningVisible == value) return;
 
-    public void AccountSelected()
-    {
-        if (Tow.Account is { IsOnHold: true })
-        {
-            OnHoldWarningVisible = true;
-            WarningText = "Account is on hold " + (Tow.Account.OnHoldEndDate.HasValue ? $"until {Tow.Account.OnHoldEndDate.Value:MM/dd/yy @ hh:mm tt}" : "UFN");
-        }
-        else
-        {
-            OnHoldWarningVisible = false;
-        }
-        if (Tow.Account is not null)
-        {
-            AddressProvider.AccountId = Tow.Account.AccountId;
-            ParkingRuleProvider.AccountId = Tow.Account.AccountId;
-            Tow.PoliceDepartment = Tow.Account.PoliceDepartment;
-            Tow.LocationId = Tow.Account.LocationId;
-            Tow.ELocator = null;
-            SetRates();
-            SetAddress();
-            NotifyOfPropertyChange(() => Tow.PoliceDepartment);
-            SetSupressWarningVisibility();
+            _onHoldWarningVisible = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(OnHoldWarningVisible)));
         }
     }
 
-    public async Task AddDocument()
+    public bool OwnerReleasePanelVisible
     {
-        OpenFileDialog dlg = new() { Multiselect = true };
-        bool? dialogResult = dlg.ShowDialog();
-        if (dialogResult.GetValueOrDefault())
+        get => _ownerReleasePanelVisible;
+        set
         {
-            string[] files = dlg.FileNames;
-            int numFiles = files.Count();
-            if (numFiles > 0)
-            {
-                try
-                {
-                    await ProcessFiles(files);
-                }
-                catch (AppException ex)
-                {
-                    NotificationHandler.ShowNotification("Unable to Save Document", ex.Message,
-                        NotificationType.Error, "AccountDetailNotificationArea");
-                }
-            }
+            if (_ownerReleasePanelVisible == value) return;
+
+            _ownerReleasePanelVisible = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(OwnerReleasePanelVisible)));
         }
     }
 
-    public async Task AddImages()
+    public bool OxcartFeeVisible
     {
-        OpenFileDialog dlg = new() { Multiselect = true };
-        bool? dialogResult = dlg.ShowDialog();
-        if (dialogResult.GetValueOrDefault())
+        get => _oxcartFeeVisible;
+        set
         {
-            string[] files = dlg.FileNames;
-            List<string> filesToProcess = files.Where(f => f.GetFiletype() == FileAttachment.Type.Image).ToList();
-            if (filesToProcess.Count > 0)
-            {
-                await SetHasPictures(Tow.TowId, true);
-                await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
-                {
-                    Entity = Entity.Tow,
-                    Action = ActionType.AddImages,
-                    Id = Tow.TowId,
-                    Location = Tow.LocationId,
-                    Images = filesToProcess
-                });
-            }
+            if (_oxcartFeeVisible == value) return;
+
+            _oxcartFeeVisible = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(OxcartFeeVisible)));
         }
     }
 
-    public void BarnacleChanged()
+    public ParkingRuleProvider ParkingRuleProvider
     {
-        if (Tow.Barnacle)
+        get => _parkingRuleProvider;
+        set
         {
-            Tow.Booted = true;
+            if (Equals(_parkingRuleProvider, value)) return;
+
+            _parkingRuleProvider = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(ParkingRuleProvider)));
         }
     }
 
-    public void BillBack()
+    public DateTime PayDate
     {
-        BillBackReport report = new(Tow);
-        (bool success, string errorMessage) = report.GenerateReport();
-        if (!success)
+        get => _payDate;
+        set
         {
-            NotificationHandler.ShowNotification("Unable to Generate Bill-Back Report", errorMessage,
-                NotificationType.Error, "YardListNotificationArea");
+            if (DateTime.Equals(_payDate, value)) return;
+
+            _payDate = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(PayDate)));
         }
     }
 
-    public async Task BootedChanged()
+    public bool PayDateDialogIsOpen
     {
-        if (!Tow.Booted)
+        get => _payDateDialogIsOpen;
+        set
         {
-            Tow.Barnacle = false;
-        }
-        if (_editing) return;
-        Tow.IccInvoiceNumber = Tow.Booted ? await GetNextCommercialNumber() : await GetNextInvoiceNumber();
-    }
+            if (_payDateDialogIsOpen == value) return;
 
-    public void CallTypeSelected()
-    {
-        if (Tow.CallPatrol == "CALL" && string.IsNullOrWhiteSpace(ReasonText))
-        {
-            ReasonText = "MANAGEMENT CALL-IN";
+            _payDateDialogIsOpen = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(PayDateDialogIsOpen)));
         }
     }
 
-    public void ClearSplitDriver()
+    public DateTime PayTime
     {
-        Tow.SplitDriver = null;
-        NotifyOfPropertyChange(nameof(Tow));
-    }
-
-    public void ClearSpotDriver()
-    {
-        Tow.SpotDriver = null;
-        NotifyOfPropertyChange(nameof(Tow));
-    }
-
-    public async Task CloseWindow()
-    {
-        await this.TryCloseAsync();
-    }
-    public void CloseVinDialog()
-    {
-        VinDialogIsOpen = false;
-    }
-
-    public void CopyReleaseInfo()
-    {
-        ReleaseInfo.ReleasedToAddress1 = Tow.ReleasedToAddress1;
-        ReleaseInfo.ReleasedToAddress2 = Tow.ReleasedToAddress2;
-        ReleaseInfo.ReleasedToCity = Tow.ReleasedToCity;
-        ReleaseInfo.ReleasedToFirstName = Tow.ReleasedToFirstName;
-        ReleaseInfo.ReleasedToLastName = Tow.ReleasedToLastName;
-        ReleaseInfo.ReleasedToDlnumber = Tow.ReleasedToDlnumber;
-        ReleaseInfo.ReleasedToState = Tow.ReleasedToState;
-        ReleaseInfo.ReleasedToZip = Tow.ReleasedToZip;
-        ReleaseInfo.ReleasedDateTime = Tow.ReleasedDateTime;
-        ReleaseInfo.PaymentMethod = Tow.PayMethod;
-        ReleaseInfo.PayNumber = Tow.PayNumber;
-        ReleaseInfo.PayExpirationDate = Tow.PayExpirationDate;
-    }
-
-    public void CopyVinInfo()
-    {
-        if (!string.IsNullOrWhiteSpace(YearFromVin))
+        get => _payTime;
+        set
         {
-            Tow.VehicleYear = YearFromVin;
-        }
-        if (!string.IsNullOrWhiteSpace(MakeFromVin))
-        {
-            Tow.VehicleMake = MakeFromVin;
-        }
-        if (!string.IsNullOrWhiteSpace(ModelFromVin))
-        {
-            Tow.VehicleModel = ModelFromVin;
-        }
-        VinDialogIsOpen = false;
-    }
+            if (DateTime.Equals(_payTime, value)) return;
 
-    public void CreateInvoice(bool includePayment)
-    {
-        if (CreateInvoicePdf(Tow, includePayment, true) == null) return;
-        NotificationHandler.ShowNotification("Invoice Created", "Invoice has been save to desktop",
-            NotificationType.Success, null, 5000);
-    }
+            _payTime = value;
 
-    public async Task DeleteTow()
-    {
-        if (!await Delete()) return;
-        try
-        {
-            if (await _towRepository.Delete(Tow.TowId))
-            {
-                NotificationHandler.ShowNotification("Deleted", "Tow successfully deleted", NotificationType.Success, null, 5000);
-                await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
-                {
-                    Action = ActionType.Delete,
-                    Entity = Entity.Tow
-                });
-                await _eventAggregator.PublishOnBackgroundThreadAsync(new ClientEvent
-                {
-                    Action = ActionType.Delete,
-                    Entity = Entity.Tow,
-                    Locations = new List<int> {Tow.LocationId}
-                });
-                await TryCloseAsync();
-            }
-            else
-            {
-                NotificationHandler.ShowNotification("Unable to Delete Tow",
-                    "See log for details.",
-                    NotificationType.Error,
-                    "TowDetailNotificationArea");
-            }
-        }
-        catch (AppException ex)
-        {
-            NotificationHandler.ShowNotification("Unable to Delete Tow",
-                ex.Message,
-                NotificationType.Error,
-                "TowDetailNotificationArea");
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(PayTime)));
         }
     }
 
-    public void DriverGotFocus()
+    public BindableCollection<PoliceDepartmentNameDto> PoliceDepartments
     {
-        if (Tow.Driver is not null)
+        get => _policeDepartments;
+        set
         {
-            Clipboard.SetText(Tow.Driver.FullName + "/" + Tow.Driver.IccPermitNumber);
+            if (Equals(_policeDepartments, value)) return;
+
+            _policeDepartments = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(PoliceDepartments)));
         }
     }
 
-    public void DriverSelected()
+    public PoliceDepartmentNameDto PoliceDeptListBoxSelectedItem
     {
-        if (Tow.Driver is not null)
+        get => _policeDeptListBoxSelectedItem;
+        set
         {
-            Tow.Truck = Tow.Driver.Truck;
-            NotifyOfPropertyChange(nameof(Tow));
+            if (Equals(_policeDeptListBoxSelectedItem, value)) return;
+
+            _policeDeptListBoxSelectedItem = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(PoliceDeptListBoxSelectedItem)));
         }
     }
 
-    public async Task DuplicateTow(bool confirm = true)
+    public PoliceDeptProvider PoliceDeptProvider
     {
-        bool? dialogResult;
-        if (confirm)
+        get => _policeDeptProvider;
+        set
         {
-            dialogResult = await _windowManager.ShowDialogAsync(
-                new ConfirmationDialogViewModel("Duplicate this tow?", "Yes", "Cancel"));
-            if (!dialogResult.GetValueOrDefault()) return;
-        }
-        try
-        {
-            int id = await _towRepository.Duplicate(Tow.TowId, Tow.Driver?.UserId ?? 0);
-            if (id > -1)
-            {
-                if (!await _vehicleProcessingRepository.Create(Tow.LocationId, id, VehicleProcessingStatus.Unassigned))
-                {
-                    NotificationHandler.ShowNotification("Unable to Create Vehicle Processing Entry",
-                        "See log for details.",
-                        NotificationType.Warning);
-                }
+            if (Equals(_policeDeptProvider, value)) return;
 
-                NotificationHandler.ShowNotification("Success", "Tow successfully duplicated.",
-                    NotificationType.Success, null, 5000);
-                await _eventAggregator.PublishOnBackgroundThreadAsync(new AppEvent
-                {
-                    Entity = Entity.Tow,
-                    Action = ActionType.Delete
-                });
-                await _eventAggregator.PublishOnBackgroundThreadAsync(new ClientEvent
-                {
-                    Action = ActionType.Delete,
-                    Entity = Entity.Tow,
-                    Locations = new List<int> {Tow.LocationId}
-                });
-                await TryCloseAsync();
-            }
-            else
-            {
-                NotificationHandler.ShowNotification("Unable to Duplicate Tow", "See log for details.", NotificationType.Error,
-                    "TowDetailNotificationArea");
-            }
-        }
-        catch (AppException ex)
-        {
-            NotificationHandler.ShowNotification("Unable to Duplicate Tow", ex.Message, NotificationType.Error,
-                "TowDetailNotificationArea");
+            _policeDeptProvider = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(PoliceDeptProvider)));
         }
     }
 
-    public void ELocatorMouseDown()
+    public bool PoliceTextVisible => Tow?.PoliceDepartment != null;
+
+    public bool PostedInfoVisible => Tow?.PostedDateTime != null;
+
+    public string ReasonText
     {
-        if (Tow.ELocator is not null)
+        get => _reasonText;
+        set
         {
-            Clipboard.SetText(Tow.ELocator.ELocatorNumber);
+            if (string.Equals(_reasonText, value, StringComparison.Ordinal)) return;
+
+            _reasonText = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(ReasonText)));
         }
     }
 
-    public async Task EmailInvoice()
+    public DateTime ReleasedDate
     {
-        await SendInvoice(SendInvoiceType.InvoiceAndPictures);
+        get => _releasedDate;
+        set
+        {
+            if (DateTime.Equals(_releasedDate, value)) return;
+
+            _releasedDate = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(ReleasedDate)));
+        }
     }
+
+    public bool ReleasedDateTimeDialogIsOpen
+    {
+        get => _releasedDateTimeDialogIsOpen;
+        set
+        {
+            if (_releasedDateTimeDialogIsOpen == value) return;
+
+            _releasedDateTimeDialogIsOpen = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(ReleasedDateTimeDialogIsOpen)));
+        }
+    }
+
+    public DateTime ReleasedTime
+    {
+        get => _releasedTime;
+        set
+        {
+            if (DateTime.Equals(_releasedTime, value)) return;
+
+            _releasedTime = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(ReleasedTime)));
+        }
+    }
+
+    public BindableCollection<UserNameDto> ReportedByList
+    {
+        get => _reportedByList;
+        set
+        {
+            if (Equals(_reportedByList, value)) return;
+
+            _reportedByList = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(ReportedByList)));
+        }
+    }
+
+    public UserNameDto ReportedByListBoxSelectedItem
+    {
+        get => _reportedByListBoxSelectedItem;
+        set
+        {
+            if (Equals(_reportedByListBoxSelectedItem, value)) return;
+
+            _reportedByListBoxSelectedItem = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(ReportedByListBoxSelectedItem)));
+        }
+    }
+
+    public DateTime ReportedDate
+    {
+        get => _reportedDate;
+        set
+        {
+            if (DateTime.Equals(_reportedDate, value)) return;
+
+            _reportedDate = value;
+
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(ReportedDate)));
+        }
+    }
+	#endregion
+	#region Methods
+    public TowDetailViewModel(int id, IWindowManager windowManager, IEventAggregator eventAggregator, IMapper mapper, IHttpClientFactory httpClientFactory)
+    {
+        _editing = true;
+        _windowManager = windowManager;
+        _eventAggregator = eventAggregator;
+        _eventAggregator.SubscribeOnBackgroundThread(this);
+        _mapper = mapper;
+        _httpClientFactory = httpClientFactory;
+        _logger = IoC.Get<NLog.ILogger>();
+        Initialize();
+        _towId = id;
+        GetTow(id);
+        ScreenTitle = $"Tow Detail ({id})";
+    }
+
+    public TowDetailViewModel(IWindowManager windowManager, IEventAggregator eventAggregator, IMapper mapper, IHttpClientFactory httpClientFactory)
+    {
+        _windowManager = windowManager;
+        _eventAggregator = eventAggregator;
+        _mapper = mapper;
+        _httpClientFactory = httpClientFactory;
+        _logger = IoC.Get<NLog.ILogger>();
+        Initialize();
+        Tow = Task.Run(async () => await InitializeNewTow()).Result;
+        SetLocation();
+        ScreenTitle = " New Tow";
+    }
+    #endregion
 }
