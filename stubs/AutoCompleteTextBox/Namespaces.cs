@@ -1,5 +1,5 @@
 // Stand-in for the AutoCompleteTextBox package (not served here): a namespace the client names in a using line
-// (Dispatch/Dispatch/ViewModels/MainViewModel.cs: using AutoCompleteTextBox.Helpers;) but calls nothing from.
+// (MainViewModel.EmailListsAndPermissions.cs: using AutoCompleteTextBox.Helpers;) but calls nothing from.
 // A using line needs its namespace to exist; this marker makes it so and adds no API.
 namespace AutoCompleteTextBox.Helpers
 {

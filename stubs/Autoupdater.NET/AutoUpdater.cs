@@ -1,5 +1,5 @@
 // Stand-in for AutoUpdaterDotNET.AutoUpdater (Autoupdater.NET.Official package, not served here), written from
-// MainViewModel's update check (Dispatch/ViewModels/MainViewModel.2.cs):
+// MainViewModel's update check (MainViewModel.MenuCommands.cs):
 //     AutoUpdater.RunUpdateAsAdmin = false;
 //     AutoUpdater.Start("https://.../DispatchVersion.xml?...");
 // The real Start reads the update feed and asks the user in a dialog whether to update; that needs a screen and the

@@ -1,5 +1,5 @@
 // Stand-in for the Notification.Wpf package (not served here): namespaces the client names in using lines
-// (_Wpf/Dispatch/ViewModels/MainViewModel.cs: using Notification.Wpf.Classes; using Notification.Wpf.Views;)
+// (MainViewModel.TrucksUsersBuyers.cs: using Notification.Wpf.Classes; using Notification.Wpf.Views;)
 // but calls nothing from. A using line needs its namespace to exist; these markers make it so and add no API.
 namespace Notification.Wpf.Classes
 {

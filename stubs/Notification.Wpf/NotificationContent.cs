@@ -1,5 +1,5 @@
 // Stand-in for Notification.Wpf.NotificationContent (Notification.Wpf package, not served here), written from
-// MainViewModel's tow-request prompt (Dispatch/ViewModels/MainViewModel.3.cs), which fills these properties and hands
+// MainViewModel's tow-request prompt (MainViewModel.StartupAndHub.cs), which fills these properties and hands
 // the content to the notification manager.
 using System.Windows.Media;
 

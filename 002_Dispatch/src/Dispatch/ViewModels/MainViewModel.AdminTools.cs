@@ -25,7 +25,7 @@ namespace Dispatch.ViewModels
             await _windowManager.ShowDialogAsync(new BatchTowPdfViewModel(_httpClientFactory), null, SetOwnerToThis());
         }
 
-        // ModifyImages and DispatchLog, from the piece Dispatch_2025_WELROTIA/ViewModels/MainViewModel.cs that stays out
+        // ModifyImages and DispatchLog, from the piece MainViewModel.LookupTypes.cs that stays out
         public async Task ModifyImages()
         {
             await _windowManager.ShowDialogAsync(new PruneImagesViewModel(_httpClientFactory), null, SetOwnerToThis());

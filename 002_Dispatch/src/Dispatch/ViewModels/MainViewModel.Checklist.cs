@@ -23,7 +23,7 @@ public partial class MainViewModel : Screen,
         await _windowManager.ShowDialogAsync(new ChecklistCompletionViewModel(checklistItem, _windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());
     }
 
-#if REPEAT // NewTow in MainViewModel.6.cs opens the new tow request; CreateNewTow opens this tow form
+#if REPEAT // NewTow in MainViewModel.NewRecords.cs opens the new tow request; CreateNewTow opens this tow form
     public async Task NewTow()
     {
         await _windowManager.ShowWindowAsync(new TowDetailViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory), null, SetOwnerToThis());

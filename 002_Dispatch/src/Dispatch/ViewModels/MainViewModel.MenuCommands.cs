@@ -171,7 +171,7 @@ public partial class MainViewModel : Screen, IHandle<AppEvent>, IHandle<ClientEv
         await _windowManager.ShowDialogAsync(new AuthorizedCallersSearchViewModel(_windowManager, _eventAggregator, _mapper, _httpClientFactory));
     }
 
-#if REPEAT // ShowBatchTowPdf in MainViewModel.8.cs opens BatchTowPdfViewModel; PdfConverter is not in source
+#if REPEAT // ShowBatchTowPdf in MainViewModel.AdminTools.cs opens BatchTowPdfViewModel; PdfConverter is not in source
     public async Task ShowBatchTowPdf()
     {
         var ofd = new Microsoft.Win32.OpenFileDialog

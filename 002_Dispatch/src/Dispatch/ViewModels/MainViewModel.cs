@@ -262,7 +262,7 @@ namespace Dispatch.ViewModels
 #endif
         }
 
-#if REPEAT // ChangePassword in ViewModels/MainViewModel.cs opens UserChangePasswordViewModel
+#if REPEAT // ChangePassword in MainViewModel.PropertyPasswordTheme.cs opens UserChangePasswordViewModel
         public async Task ChangePassword()
         {
             var changePasswordViewModel = new AccountChangePasswordViewModel(_mapper, _httpClientFactory);
@@ -562,7 +562,7 @@ namespace Dispatch.ViewModels
             }
         }
 
-#if REPEAT // IccAnnualReport in MainViewModel.5.cs opens IccAnnualViewModel; ReportGenerationHelper is not in source
+#if REPEAT // IccAnnualReport in MainViewModel.IccReportAndMigration.cs opens IccAnnualViewModel; ReportGenerationHelper is not in source
         public async Task IccAnnualReport()
         {
             var folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog { Description = "Select a folder" };
@@ -626,7 +626,7 @@ namespace Dispatch.ViewModels
             }
         }
 
-#if REPEAT // MigrateOnHolds in MainViewModel.5.cs opens MigrateOnHoldsViewModel; PathRepository.MigrateOnHolds is not in source
+#if REPEAT // MigrateOnHolds in MainViewModel.IccReportAndMigration.cs opens MigrateOnHoldsViewModel; PathRepository.MigrateOnHolds is not in source
         public async Task MigrateOnHolds()
         {
             var msgBoxViewModel = new ConfirmationDialogViewModel("Migrate all on holds to requested?");
@@ -654,7 +654,7 @@ namespace Dispatch.ViewModels
             await _eventAggregator.PublishOnCurrentThreadAsync(new AppEvent { Entity = Entity.DoNotTow });
         }
 
-#if REPEAT // NewOnProperty in MainViewModel.6.cs opens OnPropertyDetailViewModel
+#if REPEAT // NewOnProperty in MainViewModel.NewRecords.cs opens OnPropertyDetailViewModel
         public async Task NewOnProperty()
         {
             var viewModel = new OnPropertyFormViewModel(_mapper, _httpClientFactory);

@@ -114,7 +114,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
     }
 #endif
 
-#if REPEAT // AddRestrictedResident in ViewModels/Account/AccountDetailViewModel.2.cs (RestrictedResidentViewModel); RestrictedResidentNameDialogViewModel is not in source
+#if REPEAT // AddRestrictedResident in AccountDetailViewModel.ResidentsAndChangeLog.cs (RestrictedResidentViewModel); RestrictedResidentNameDialogViewModel is not in source
     public async Task AddRestrictedResident()
     {
         var nameModel = new RestrictedResidentNameModel(Account.AccountId);
@@ -215,7 +215,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         await EditParkingRules();
     }
 
-#if REPEAT // Delete in AccountDetailViewModel.5.cs (HasTows check, AccountRepository.Delete(id))
+#if REPEAT // Delete in AccountDetailViewModel.Delete.cs (HasTows check, AccountRepository.Delete(id))
     public async Task Delete()
     {
         var dialog = new ConfirmationDialogViewModel($"Are you sure that you want to delete this account {Account.PropertyName}?", "Delete", "Cancel");
@@ -299,7 +299,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         }
     }
 
-#if REPEAT // CancelOnHold in AccountDetailViewModel.6.cs; EditOnHold/OnHoldModel are not in source
+#if REPEAT // CancelOnHold in AccountDetailViewModel.CancelOnHoldAndEdit.cs; EditOnHold/OnHoldModel are not in source
     public async Task DeleteOnHold(OnHoldDto onHold)
     {
         var hold = new OnHoldModel(Account.AccountId, false, PoliceDeptProvider);
@@ -686,7 +686,7 @@ public partial class AccountDetailViewModel : Screen, IHandle<AppEvent>
         }
     }
 
-#if REPEAT // SetAllTimes in ViewModels/Account/AccountDetailViewModel.3.cs (SetAllTimesViewModel)
+#if REPEAT // SetAllTimes in AccountDetailViewModel.SignTimesAndAddresses.cs (SetAllTimesViewModel)
     public async Task SetAllTimes()
     {
         await Account.SetAllTimesToAssignedTimes(_windowManager);
