@@ -5,9 +5,9 @@ namespace Dispatch.DataAccess;
 
 public interface IAccountClearData
 {
-    [Get("/AccountClear/Get")]
-    Task<ApiResponse<List<AccountClearListModel>>> Get(AccountClearQueryModel accountClearQuery);
-
-    [Post("/AccountClear/Create")]
+    [Post("/AccountClear")]
     Task<ApiResponse<int>> Create(AccountClearModel accountClear);
+
+    [Get("/AccountClear")]
+    Task<ApiResponse<List<AccountClearListModel>>> Get([Body] AccountClearQueryModel accountClearQuery);
 }

@@ -6,73 +6,73 @@ namespace Dispatch.DataAccess;
 
 public interface IAccountData
 {
-    // Account
-    [Get("/Account/AllowsMultipleAddressRegistration")]
-    Task<ApiResponse<bool>> AllowsMultipleAddressRegistration(int residentId);
-
-    [Post("/Account/CopyAddressesToVisitor")]
-    Task<ApiResponse<bool>> CopyAddressesToVisitor(int accountId, bool deleteExisting);
-
-    [Post("/Account/Create")]
+    [Post("/Accounts")]
     Task<ApiResponse<int>> Create([Body] AccountCreateUpdateModel account);
 
-    [Post("/Account/Delete")]
-    Task<ApiResponse<bool>> Delete([Body] int id);
+    [Delete("/Accounts/{id}")]
+    Task<ApiResponse<bool>> Delete(int id);
+        
+    [Put("/Accounts/{id}/DeleteAllRules")]
+    Task<ApiResponse<bool>> DeleteAllRules(int id);
 
-    [Post("/Account/DeleteAllRules")]
-    Task<ApiResponse<bool>> DeleteAllRules([Body] int id);
-
-    [Get("/Account/Get")]
+    [Get("/Accounts/{id}")]
     Task<ApiResponse<AccountDetailModel>> Get(int id);
 
-    [Get("/Account/Get")]
-    Task<ApiResponse<List<AccountNameDto>>> Get(List<int> locations, string searchTerm, bool includeInactive);
+    [Get("/Accounts/Names/Search")]
+    Task<ApiResponse<List<AccountNameDto>>> Get([Query(CollectionFormat.Multi)] List<int> locations,
+        string searchTerm, bool includeInactive);
 
-    [Post("/Account/GetAccountsOnHold")]
-    Task<ApiResponse<List<AccountOnHoldDto>>> GetAccountsOnHold(List<int> locations);
+    [Get("/Accounts/OnHold/")]
+    Task<ApiResponse<List<AccountOnHoldDto>>> GetAccountsOnHold([Query(CollectionFormat.Multi)] List<int> locations);
 
-    [Post("/Account/GetAccountsWhichAllowVisitors")]
-    Task<ApiResponse<List<AccountNameOnlyModel>>> GetAccountsWhichAllowVisitors(List<int> locations);
+    [Get("/Accounts/AllowVisitors")]
+    Task<ApiResponse<List<AccountNameOnlyModel>>> GetAccountsWhichAllowVisitors([Query(CollectionFormat.Multi)] List<int> locations);
 
-    [Get("/Account/GetAccountsWithAllowedVisitors")]
+    [Get("/Accounts/{locationId}/{searchTerm}/AllowVisitors")]
     Task<ApiResponse<List<AccountNameDto>>> GetAccountsWithAllowedVisitors(int locationId, string searchTerm);
 
-    [Get("/Account/GetByLocation")]
-    Task<ApiResponse<List<AccountNameDto>>> GetByLocation(List<int> locations, bool includeInactive);
+    [Get("/Accounts")]
+    Task<ApiResponse<List<AccountNameDto>>> GetByLocation([Query(CollectionFormat.Multi)] List<int> locations, bool includeInactive);
 
-    [Post("/Account/GetExtendedStayAccounts")]
-    Task<ApiResponse<List<AccountExtendedStayDto>>> GetExtendedStayAccounts(List<int> locations);
+    [Get("/Accounts/ExtendedStay")]
+    Task<ApiResponse<List<AccountExtendedStayDto>>> GetExtendedStayAccounts([Query(CollectionFormat.Multi)] List<int> locations);
 
-    [Get("/Account/GetList")]
-    Task<ApiResponse<List<AccountNameDto>>> GetList(List<int> locations, bool includeInactive);
+    [Get("/Accounts")]
+    Task<ApiResponse<List<AccountNameDto>>> GetList([Query(CollectionFormat.Multi)] List<int> locations, bool includeInactive);
 
-    [Get("/Account/GetNames")]
-    Task<ApiResponse<List<AccountNameDto>>> GetNames(List<int> locations, bool includeCallAccounts);
+    [Get("/Accounts/Names")]
+    Task<ApiResponse<List<AccountNameDto>>> GetNames([Query(CollectionFormat.Multi)] List<int> locations, bool includeCallAccounts);
 
-    [Get("/Account/GetOnlyELocate")]
+    [Get("/Accounts/GetOnlyELocate/{id}")]
     Task<ApiResponse<ELocateModel>> GetOnlyELocate(int id);
 
-    [Get("/Account/GetTowsCount")]
+    [Get("/Accounts/{id}/TowsCount")]
     Task<ApiResponse<MaxTowsCountReturnDto>> GetTowsCount(int id);
-
-    [Get("/Account/GetVoidedStickers")]
+        
+    [Get("/Accounts/{id}/VoidedStickers")]
     Task<ApiResponse<List<StickerModel>>> GetVoidedStickers(int id);
 
-    [Get("/Account/HasEmailAddresses")]
+    [Get("/Accounts/{id}/HasEmailAddresses")]
     Task<ApiResponse<bool>> HasEmailAddresses(int id);
 
-    [Get("/Account/HasTows")]
+    [Get("/Accounts/HasTows/{id}")]
     Task<ApiResponse<bool>> HasTows(int id);
 
-    [Post("/Account/MigrateOnHolds")]
+    [Post("/Accounts/MigrateOnHolds/{deleteExisting}")]
     Task<ApiResponse<int>> MigrateOnHolds(bool deleteExisting);
 
-    [Post("/Account/SetMaxTowsCount")]
-    Task<ApiResponse<bool>> SetMaxTowsCount(MaxTowsCountDto maxTowsCount);
+    [Put("/Accounts/SetMaxTowsCount")]
+    Task<ApiResponse<bool>> SetMaxTowsCount([Body] MaxTowsCountDto maxTowsCount);
 
-    [Post("/Account/Update")]
-    Task<ApiResponse<bool>> Update(AccountCreateUpdateModel accountDetail);
+    [Put("/Accounts")]
+    Task<ApiResponse<bool>> Update([Body] AccountCreateUpdateModel accountDetail);
 
-    [Post("/Account/UpdatePropertyManagement")]
+    [Put("/Accounts/UpdateManagement/{accountId}/{propertyManagementId}")]
     Task<ApiResponse<bool>> UpdatePropertyManagement(int accountId, int propertyManagementId);
+
+    [Post("/Accounts/{accountId}/CopyAddressesToVisitor/{deleteExisting}")]
+    Task<ApiResponse<bool>> CopyAddressesToVisitor(int accountId, bool deleteExisting);
+
+    [Get("/Accounts/AllowsMultipleAddressRegistration/{residentId}")]
+    Task<ApiResponse<bool>> AllowsMultipleAddressRegistration(int residentId);
 }

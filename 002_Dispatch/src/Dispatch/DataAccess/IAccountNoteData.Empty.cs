@@ -1,0 +1,5 @@
+namespace Dispatch.DataAccess;
+
+public interface IAccountNoteData
+{
+}
