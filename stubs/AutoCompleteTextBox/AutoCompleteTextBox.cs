@@ -1,6 +1,6 @@
 // Stand-in for AutoCompleteTextBox.Editors.AutoCompleteTextBox (AutoCompleteTextBox package, not served here): the
 // control the views place as <editors:AutoCompleteTextBox x:Name="..."/>, setting Watermark, AllowUserDefinedValue
-// and binding AutoCompletedItemSource (views/visitorcalls/CallsByAccountView.xaml); code-behind gives it the keyboard
+// and binding AutoCompletedItemSource (Views/VisitorCalls/CallsByAccountView.xaml); code-behind gives it the keyboard
 // focus. The stand-in holds these values; the text box with its drop-down of suggestions is the real package's work.
 // The pickers also bind Provider (the view model's ISuggestionProvider, e.g. AccountProvider), SelectedItem (the
 // view model's picked item, e.g. SelectedAccount, two-way), DisplayMember (the item's property shown, e.g.

@@ -1,5 +1,5 @@
 // Stand-in for AutoCompleteTextBox.Editors.ISuggestionProvider (AutoCompleteTextBox package, not served here): what the
-// client's providers implement (src/Providers/*Provider.cs: `public IEnumerable GetSuggestions(string filter)`).
+// client's providers implement (src/Dispatch/Providers/*Provider.cs: `public IEnumerable GetSuggestions(string filter)`).
 using System.Collections;
 
 namespace AutoCompleteTextBox.Editors

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 namespace Dispatch.ViewModels.ImageViewer;
 
 /// <summary>
-/// Picks the pictures of a tow to send with its invoice (view: views/imageviewer/imageselectorview.xaml, whose
+/// Picks the pictures of a tow to send with its invoice (view: Views/ImageViewer/imageselectorview.xaml, whose
 /// code-behind fills PictureList with the previews of the selected thumbnails and calls ReturnPictureList).
 /// Result: true = send the pictures of PictureList, false = send no pictures, null = cancelled.
 /// </summary>

@@ -15,7 +15,7 @@ namespace Dispatch.ViewModels.ImageViewer;
 
 /// <summary>
 /// Shows the pictures of a tow (or of an account) kept under the storage path: Images (full size), Previews and
-/// Thumbnails, one file of the same name in each (view: views/imageviewer/imageviewerview.xaml; its code-behind
+/// Thumbnails, one file of the same name in each (view: Views/ImageViewer/imageviewerview.xaml; its code-behind
 /// hands the selected thumbnails to CopyImages and DeleteImages).
 /// </summary>
 public class ImageViewerViewModel : Screen
