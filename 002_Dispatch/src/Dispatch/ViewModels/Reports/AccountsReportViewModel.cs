@@ -162,7 +162,7 @@ public class AccountsReportViewModel : Screen
             _accounts = _accounts.Where(a => a.CallPatrol != "PATROL").ToList();
         }
         _accounts = SortBySelection(_accounts);
-        AccountUpdateListDto report = new AccountUpdateListDto(_accounts);
+        AccountListReport report = new AccountListReport(_accounts);
         (bool ok, string message) = report.GenerateReport();
         if (!ok)
         {

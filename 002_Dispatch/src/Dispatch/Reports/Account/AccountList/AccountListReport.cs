@@ -6,11 +6,11 @@ using QuestPDF.Infrastructure;
 
 namespace Dispatch.Reports.Account.AccountList
 {
-	public class AccountUpdateListDto : IDocument
+	public class AccountListReport : IDocument
 	{
 		private readonly AccountListReportModel _model = new AccountListReportModel();
 
-		public AccountUpdateListDto(List<AccountNameDto> accounts)
+		public AccountListReport(List<AccountNameDto> accounts)
 		{
 			_model.Accounts = accounts;
 		}
