@@ -441,7 +441,7 @@ namespace Dispatch.ViewModels.TowRequest
             var towRequest = _mapper.Map<TowRequestCreateUpdateModel>(TowRequest);
             if (towRequest.DriverId != null)
             {
-                towRequest.RequestStatus = 1;
+                towRequest.RequestStatus = (int)TowRequestStatus.Assigned;
             }
 
             if (towRequest.FutureDateTime != null && DateTime.Now.AddHours(3d) > towRequest.FutureDateTime)
