@@ -53,8 +53,8 @@ public static class DateTimeExtensions
 
     public static DateTime GetSundayBefore(this DateTime date)
     {
-        var num = ((int)date.DayOfWeek + 7) % 7;
-        return date.AddDays(-num);
+        var daysSinceSunday = ((int)date.DayOfWeek + 7) % 7;
+        return date.AddDays(-daysSinceSunday);
     }
 
     public static DateTime ToDateTime(this DateOnly date)

@@ -9,9 +9,9 @@ public static class StringExtensions
             return str;
         }
 
-        int num = len - str.Length;
+        int missingZeros = len - str.Length;
 
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < missingZeros; i++)
         {
             str = str.Insert(0, "0");
         }
@@ -26,9 +26,6 @@ public static class StringExtensions
             return str;
         }
 
-        string str2 = str;
-        int length = str2.Length;
-        int num = length - 2;
-        return str2.Substring(num, length - num);
+        return str.Substring(str.Length - 2);
     }
 }

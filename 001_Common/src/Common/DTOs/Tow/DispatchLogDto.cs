@@ -30,10 +30,7 @@ public class DispatchLogDto
                 return string.Empty;
             else
             {
-                string str = Vin;
-                int length = str.Length;
-                int num = length - 6;
-                return str[num..length];
+                return Vin[^6..];
             }
         }
     }

@@ -187,12 +187,9 @@ namespace Dispatch.ViewModels.VisitorCalls
                   }
                   else
                   {
-                    DateTime? nullable = noGood.EndDate;
-                    DateTime dateTime = nullable.Value;
-                    until = "through " + dateTime.ToString("MM/dd");
+                    until = "through " + noGood.EndDate.Value.ToString("MM/dd");
                   }
-                  string msg = until;
-                  var registerAnyway = await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel($"Vehicle is on a Do Not Tow {msg} and does not need to be called in for visitor.", "Register", "Cancel", string.Empty), null, SetOwnerToThis());
+                  var registerAnyway = await _windowManager.ShowDialogAsync(new ConfirmationDialogViewModel($"Vehicle is on a Do Not Tow {until} and does not need to be called in for visitor.", "Register", "Cancel", string.Empty), null, SetOwnerToThis());
                   if (registerAnyway != true)
                   {
                     return;
