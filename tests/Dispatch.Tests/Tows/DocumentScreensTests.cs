@@ -1,3 +1,4 @@
+using System.Net;
 using AutoMapper;
 using Caliburn.Micro;
 using Common.DTOs.Document;
@@ -19,7 +20,6 @@ public class DocumentScreensTests
     {
         _api.On("GET", "/Documents/2/120045", new[] { new DocumentModel { DocumentId = 8, TableId = 2, PrimaryKey = 120045, Description = "TITLE" } });
         _api.On("GET", "/Documents/8", new DocumentModel { DocumentId = 8, TableId = 2, PrimaryKey = 120045, Description = "TITLE" });
-        _api.On("PUT", "/Documents", true);
         var factory = _api.Start();
         var eventAggregator = new EventAggregator();
         var windowManager = new WindowManager();
@@ -31,10 +31,18 @@ public class DocumentScreensTests
         // What EditDocument opens for the chosen document.
         var description = new DocumentDescriptionViewModel(8, windowManager, factory, eventAggregator);
         await FakeApi.Until(() => description.Description == "TITLE");
+        await description.ActivateAsync();
         description.Description = "TITLE (SIGNED)";
-        await description.Save();
 
-        Assert.Contains("TITLE (SIGNED)", _api.Requests.Single(r => r.Method == "PUT").Body);
+        // A refused update keeps the dialog open; the next one closes it.
+        _api.On("PUT", "/Documents", "\"Document is locked\"", HttpStatusCode.InternalServerError);
+        await description.Save();
+        Assert.True(description.IsActive);
+        _api.On("PUT", "/Documents", true);
+        await description.Save();
+        Assert.False(description.IsActive);
+
+        Assert.Contains("TITLE (SIGNED)", _api.Requests.Last(r => r.Method == "PUT").Body);
         await FakeApi.Until(() => _api.Requests.Count(r => r.Path == "/Documents/2/120045") == 2);
     }
 

@@ -91,9 +91,9 @@ public class DocumentDescriptionViewModel : Screen
             return;
         }
 
-        if (_editing)
+        if (_editing && !await UpdateDescription())
         {
-            await UpdateDescription();
+            return;
         }
 
         await TryCloseAsync(true);
@@ -101,11 +101,19 @@ public class DocumentDescriptionViewModel : Screen
 
     private async Task GetDocument(int id)
     {
-        Document = await _documentRepository.Get(id);
-        Description = Document.Description;
+        try
+        {
+            Document = await _documentRepository.Get(id);
+            Description = Document.Description;
+        }
+        catch (AppException ex)
+        {
+            NotificationHandler.ShowNotification("Unable to Load Document", ex.Message);
+            await TryCloseAsync(false);
+        }
     }
 
-    private async Task UpdateDescription()
+    private async Task<bool> UpdateDescription()
     {
         try
         {
@@ -118,11 +126,13 @@ public class DocumentDescriptionViewModel : Screen
                 Action = Common.Classes.ActionType.Edit,
                 Entity = Common.Classes.Entity.Document
             });
+            return true;
         }
         catch (AppException ex)
         {
             NotificationHandler.ShowNotification("Unable to Delete Log", ex.Message,
                 areaName: "DocumentDescriptionNotificationArea");
+            return false;
         }
     }
 }
