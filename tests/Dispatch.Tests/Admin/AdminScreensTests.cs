@@ -243,5 +243,10 @@ public class AdminScreensTests
 
         await local.Save();
         Assert.Contains("C:\\\\Tows", Assert.Single(Sent("PUT", "/Paths")).Body);
+
+        // Saved before its loads have answered, the paths saved are still this machine's.
+        var held = new FakeApi().Hold("GET", "/DefaultValues/1");
+        await new LocalSettingsViewModel(new WindowManager(), new EventAggregator(), held.Start()).Save();
+        Assert.Contains("C:\\\\Tows", Assert.Single(held.Requests, r => r.Method == "PUT").Body);
     }
 }

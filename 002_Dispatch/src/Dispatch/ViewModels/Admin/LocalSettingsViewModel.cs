@@ -158,10 +158,10 @@ namespace Dispatch.ViewModels.Admin
 
         private async Task GetDefaultValues()
         {
+            Paths = AppState.Paths;
             DefaultValues = await _defaultValueRepository.Get(AppState.Token.User.LocationId);
             var towYards = await _towYardRepository.GetByLocation(AppState.Token.User.LocationId);
             TowYards = new BindableCollection<TowYardModel>(towYards);
-            Paths = AppState.Paths;
         }
     }
 }
